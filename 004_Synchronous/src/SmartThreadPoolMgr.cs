@@ -1,7 +1,7 @@
+using SmartThreadPool;
 namespace Synchronous
 {
     using CommonUtility;
-    using SmartThreadPool;
     using System.Threading;
 
     /// <summary>
