@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using Kes.Properties;
+using Telsavia.Properties;
 
 namespace Telsavia.DataSource
 {
