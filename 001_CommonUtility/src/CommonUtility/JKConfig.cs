@@ -1,5 +1,5 @@
 using CommonUtility;
-using CommonUtility.DataType;
+using DataType;
 
 namespace CommonUtility
 {

@@ -14,5 +14,12 @@ namespace DataType
         downloaded,//已下载
         installing,//正在安装
         none,
+
+        AlreadyInstall = allreadyInstall,
+        DownloadNormal = nonInstall,
+        DownloadAbort = downloading,
+        Download = downloaded,
+        Installing = installing,
+        NoExit = none,
     }
 }

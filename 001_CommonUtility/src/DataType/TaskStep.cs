@@ -15,7 +15,19 @@ namespace DataType
         TaskAdjustBid,//根据排名变化判断是否进行调价
         TaskWait,//如果没有变化，则sleep限定的时间
         TaskProcessError,
-        TaskFinish
+        TaskFinish,
+
+        TS_Init = TaskInit,
+        CHECKPOSITION = TaskCheckPos,
+        Que_Rank = TaskCheckPos,
+        Que_Post_Price = TaskAdjustBid,
+        TASK_STATUS_WAITE = TaskWait,
+        NEEDINTERNET = TaskProcessError,
+        TS_Finish = TaskFinish,
+        END_JCRW_STATE = TaskFinish,
+        TASK_STEP_WORDFINISH = TaskFinish,
+        FINISHED = TaskFinish,
+        FISISH = TaskFinish
     }
 
 }

@@ -13,7 +13,36 @@ namespace DataType
         BatchMatchTask,
         BatchPauseTask,
         BatchDifBidTask,
-        Default
+        Default,
+
+        /// <summary>
+        /// 新插入的关键词（只查排名，不参与分析）
+        /// </summary>
+        FIRST,
+        TOP_WORD,
+        TASK_TYPE_GRUBBING,
+        BatchQueryRank,
+        BatchInit,
+        BatchPromotion,
+        BatchDown,
+        TaskType_Dispatch,
+        TASKTYPE_LOADTASKLIST,
+
+        /// <summary>
+        /// 调价（“一键智能竞价”、自动优化）
+        /// </summary>
+        TT_ADJUSTPRICE = NormalAdjustTask,
+        BID_TYPE = NormalAdjustTask,
+        keyword = NormalAdjustTask,
+        Mdf = NormalAdjustTask,
+        REALTIME_TASK = NormalAdjustTask,
+        EAutoTask = NormalAdjustTask,
+        /// <summary>
+        /// 仅查看排名
+        /// </summary>
+        TT_CHECKPRICE = CheckPosTask,
+        PCSHOW = CheckPosTask,
+        REGULAR_TASK = CheckPosTask
     }
 
     public enum BATCHTYPE
@@ -22,6 +51,32 @@ namespace DataType
         BatchMatch,
         BatchBids,
         BatchPause,
-        BatchBidDif
+        BatchBidDif,
+
+        /// <summary>
+        /// 修改线程组的线程数（ModifyDataMgr.AddTask）
+        /// </summary>
+        MBT_ADD_GROUP = 5,
+        BATCH_QUERYRANK,
+        BATCH_INIT,
+        BATCH_PROMOTION,
+        BATCH_DOWN,
+
+        BATCH_NONE_MODIFY = BatchUnknow,
+        CHGMATCH = BatchMatch,
+        BATCH_MATCH = BatchMatch,
+        BATCH_MATCH_MODIFY = BatchMatch,
+        CHGBID = BatchBids,
+        BATCH_MODIFY = BatchBids,
+        BATCH_BID_MODIFY = BatchBids,
+        WORD = BatchBids,
+        MBT_MODIFY_PRICE = BatchBids,
+        CHGSTOP = BatchPause,
+        BATCH_PAUSE = BatchPause,
+        BATCH_PAUSE_MODIFY = BatchPause,
+        CHGDIFBID = BatchBidDif,
+        EBATCH_MODIFY_DIF = BatchBidDif,
+        BATCH_DIFMODIFY = BatchBidDif,
+        BATCH_DIF_MODIFY = BatchBidDif
     }
 }

@@ -10,5 +10,15 @@ namespace HttpUtil
         /// </summary>
         BaiduAPI,
         Http,
+
+        InterfaceAPI = BaiduAPI,
+        BAIDU_API = BaiduAPI,
+        BAIDUAPI = BaiduAPI,
+        API = BaiduAPI,
+        InterfaceType_BAIDU = BaiduAPI,
+        InterfaceHttp = Http,
+        HTTP_INTERFACE = Http,
+        NORMAL = Http,
+        OLD = Http,
     }
 }

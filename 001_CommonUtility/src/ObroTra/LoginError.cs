@@ -12,6 +12,25 @@ namespace ObroTra
         LoginMobileCodeError,
         LoginUnknowError,
         LoginKaiqiErr,
-        LoginCancel
+        LoginCancel,
+
+        LOGIN_ERROR_SUC = LoginSucess,
+        LOGIN_SUCC = LoginSucess,
+        Suc = LoginSucess,
+        eLogin_Success = LoginSucess,
+        success = LoginSucess,
+        LOGIN_ERROR_USERNAME = LoginNameOrPWDError,
+        PasswordError = LoginNameOrPWDError,
+        LOGIN_ERROR_ANWSER = LoginQuestionAndAnswerError,
+        CaptError = LoginQuestionAndAnswerError,
+        LOGIN_ERROR_VERCODE = LoginImageError,
+        ImageError = LoginImageError,
+        LOGIN_ERROR_MOBILE_VERCODE = LoginMobileCodeError,
+        PhoneError = LoginMobileCodeError,
+        LOGIN_ERROR_EXCEPTION = LoginUnknowError,
+        NoDefineError = LoginUnknowError,
+        LOGIN_ERROR_NOT_KAIQI = LoginKaiqiErr,
+        LOGIN_ERROR_CANCEL = LoginCancel,
+        Cancel = LoginCancel
     }
 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Net;
 using System.IO;
-using Telsavia.DataType;
+using DataType;
 using System.Diagnostics;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;

@@ -7,7 +7,7 @@ using System.Timers;
 using System.Collections.Generic;
 using DataType.DBDefineType.KES.KEY;
 using DataType.KES.KEY;
-using CommonUtility.CommonUtility.BaseType;
+using CommonUtility;
 using CommonUtility.BasicQueueManage;
 using KeywordExpandEngine;
 using QueryRank.QueryExec;
