@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommonUtility.word;
+using CommonUtility;
 using BaiduAPI;
 using CommonUtility;
 using CommonUtility.keyword;

@@ -65,7 +65,7 @@ namespace Telsavia.DXForm
           new Dictionary<string, Dictionary<string, TreeListNode>>();
 
         //UI更新队列
-        private BasicQueueManage.BasicQueue _updateNodeQue = new BasicQueueManage.BasicQueue();
+        private CommonUtility.BasicQueueManage.BasicQueue _updateNodeQue = new CommonUtility.BasicQueueManage.BasicQueue();
 
         #endregion
 
