@@ -152,6 +152,14 @@ namespace DataType
             }
         }
 
+        /// <summary>
+        /// 是否安装（表格的“是否安装”列）
+        /// </summary>
+        public string ProductsInstall
+        {
+            get { return _status == ProductStatus.allreadyInstall ? "已安装" : "未安装"; }
+        }
+
         public string ProductsUrl
         {
             set { this._productsUrl = value; }
