@@ -8,7 +8,10 @@ namespace CommonUtility.keyword
         public long keywordId;
         public long adgroupId;
         public string keyword;
-        public double price;
+        /// <summary>
+        /// 关键词出价；null 表示使用单元出价
+        /// </summary>
+        public double? price;
         public bool pause;
         public int status;
         public int matchType;
