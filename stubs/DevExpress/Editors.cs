@@ -28,7 +28,21 @@ namespace DevExpress.XtraEditors
         {
             m_properties = properties;
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            m_properties.PropertiesChanged += (s, e) => ApplyProperties();
+            m_properties.PropertiesChanged += OnPropertiesChanged;
+        }
+
+        private void OnPropertiesChanged(object sender, EventArgs e)
+        {
+            ApplyProperties();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_properties.PropertiesChanged -= OnPropertiesChanged;
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>
