@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using System.Windows.Forms.Ribbon;
 
 using DataType;
 using HttpUtil;
-using WriteExcel;
 using CommonUtility;
 
 using Telsavia.Imp;

@@ -1,6 +1,5 @@
 using CommonUtility;
 using DataType;
-using Kes.Login;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using DataType;
 using Telsavia.DataSource;
-using Kes.Light.TargetPlaceAttach;
 using System;
 using System.IO;
 using System.Text;

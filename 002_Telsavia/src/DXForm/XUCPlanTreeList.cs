@@ -18,8 +18,6 @@ using HttpUtil;
 
 using DataType;
 using DbMgr;
-using HttpUtilV2;
-using SxTaskMgr;
 using CallBackManager;
 using CommonUtility;
 using Telsavia.DataSource;

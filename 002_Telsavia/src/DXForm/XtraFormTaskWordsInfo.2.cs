@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
-using Telsavia.Common.Web;
 
 using System.Web;
 using System.ComponentModel;
@@ -22,23 +21,13 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
 
 
-using Telsavia.ImportWordsModule;
 
 using DataType;
 using Telsavia.Imp;
-using Telsavia.ExpWordsModule;
-using Telsavia.DataGenerateReportModule;
-using Telsavia.SynchronousModule;
 
-using Telsavia.AccountsAndTemplatePrivilegeManage;
-using Telsavia.Report;
 using Telsavia.DataSource;
-using Telsavia.LogManage;
-using Telsavia.ClientConflictManage;
 
-using Telsavia.Common;
 using Telsavia.MenuAndToolBarManage;
-using Telsavia.Task;
 
 namespace Telsavia.DXForm
 {
@@ -47,11 +36,18 @@ namespace Telsavia.DXForm
     /// </summary>
     public partial class XtraFormTaskWordsInfo : XtraUserControl, UIArgsAcceptor
     {
-        //特定用户名称
-        private string _accName;
-        //任务名称
-        private string _taskName;
-
+        public XtraFormTaskWordsInfo()
+        {
+            InitializeComponent();
+            RegBarManagerItemClickEvent();
+            OnFreshDataGrid = new RefreshDataGrid(FreshDataGrid);
+            OnTaskFinish = new delgTaskFinish(TaskFinish);
+            _refreshAllDataDelegate = new RefreshGridAllData(gridView1.RefreshData);
+            _lastWordlist = new List<REPORT_ENTITY_T>();
+            //非医疗版的按质量度选词菜单
+            GenerateNotMedicalSelectWordsByQualityMenu();
+            TaskAllocator.GetInstance().AddUIArgAcceptor(this);
+        }
 
         public string _AccName
         {

@@ -16,11 +16,6 @@ namespace Telsavia.DXForm
 {
 	public partial class XtraFormTaskWordsInfo : XtraUserControl, UIArgsAcceptor
 	{
-		/// <summary>
-		/// This is the designer container. Anything added to it is disposed together in Dispose
-		/// rather than one by one.
-		/// </summary>
-		private IContainer components;
 
 		private BarManager barManager1;
 
@@ -640,7 +635,7 @@ namespace Telsavia.DXForm
 		private RankTaskInfo _RankTaskInfo;
 
 		/// <summary>
-		/// Null until a word list is stored, so readers must handle null as well as an empty list.
+		/// Created empty by the constructor; JudgeToUpdateTreeNode refills it with the task's words.
 		/// </summary>
 		private List<REPORT_ENTITY_T> _lastWordlist;
 

@@ -16,7 +16,6 @@ using Telsavia.UIManage;
 using Telsavia.DataSource;
 using Telsavia.GroupHtml;
 
-using Telsavia.TaskDispose;
 using DataType;
 using KEYWORDTYPE = DataType.KEYWORDTYPE;
 

@@ -18,8 +18,6 @@ using DevExpress.XtraSplashScreen;
 using Telsavia.AccountExpire;
 using Telsavia.Synmanager;
 using Telsavia.AdjustColumnManage;
-using Telsavia.Imp.TaskManage;
-using Telsavia.SysFunc;
 
 namespace Telsavia.DXForm
 {

@@ -139,7 +139,8 @@ namespace Telsavia.DataSource
             lock (_lock)
             {
                 bRun = true;
-                mWords.RemoveAll(e => wordList.Contains(e.WordInfo));
+                HashSet<REPORT_ENTITY_T> reAdjustWords = new HashSet<REPORT_ENTITY_T>(wordList);
+                mWords.RemoveAll(e => reAdjustWords.Contains(e.WordInfo));
                 mWords.InsertRange(0, wordList.ConvertAll(w => NewElement(w, taskType)));
             }
         }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CommonUtility.BasicQueueManage;
-using qRank.Queue;
 using CommonUtility;
 using CommonUtility.DataModule;
-using RankCore.Query;
 
 namespace Telsavia.DataSource
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using DbMgr;
-using Controller;
 using DataType;
 using DevExpress.XtraGrid.Views.Grid;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Controller;
 using DbMgr;
 using DataType;
 using DevExpress.XtraGrid.Views.Grid;

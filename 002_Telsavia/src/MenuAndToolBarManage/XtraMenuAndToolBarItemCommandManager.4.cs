@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using Telsavia.UIManage;
 using Telsavia.Imp;
 using DevExpress.XtraGrid.Views.Grid;
-using Kes.Constant;
 using DbMgr;
 using Telsavia.CopyAndPasteManage;
 using DevExpress.XtraBars;

@@ -10,17 +10,9 @@ using CommonUtility;
 using Telsavia.Imp;
 using Telsavia.DataSource;
 using Telsavia.UIManage;
-using Telsavia.TaskTree;
 using Telsavia.UpdateWordInfo;
-using Telsavia.LogRecord;
-using Telsavia.MyQuestion;
-using Telsavia.ModuleSelect;
 using Telsavia.TaskOperator;
-using Telsavia.WatchInfo_New;
-using Telsavia.TaskOpHistory;
 using Telsavia.UpdateWordInfo.ReplaceAndInvalideWords;
-using Telsavia.AnalysisInfo;
-using Telsavia.MainGrid.AskPhone;
 
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraBars;

@@ -5,24 +5,13 @@ using Telsavia.UIManage;
 using System.Linq;
 using DataType;
 using System.Collections.Generic;
-using Telsavia.Queue;
 using System.ComponentModel;
 using Telsavia.Imp;
 using Telsavia.DataSource;
 using DevExpress.XtraEditors;
-using Telsavia.MenuAndToolBarManage.Command;
-using Telsavia.Command.Manager;
-using Telsavia.Command;
-using Telsavia.XtraGrid.Rtf;
 using DevExpress.XtraRichEdit;
 using CommonUtility;
-using Telsavia.Interface;
-using Telsavia.AccountManage;
-using Telsavia.Thread;
-using Telsavia.AlertHp;
-using Telsavia.PurchaseOfGoods;
 using DevExpress.XtraPrinting;
-using Telsavia.DataManage;
 namespace Telsavia.MenuAndToolBarManage
 {
     public partial class XtraMenuAndToolBarItemCommandManager : IDisposable

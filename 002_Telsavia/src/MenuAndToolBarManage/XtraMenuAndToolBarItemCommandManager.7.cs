@@ -15,8 +15,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Telsavia.DataSource;
-using Telsavia.UIManage.UIBaseDialog;
-using Telsavia.DataSource.TranslateResult;
 
 namespace Telsavia.MenuAndToolBarManage
 {

@@ -10,7 +10,6 @@ using DataType;
 using Telsavia.DataSource;
 using Telsavia;
 using Telsavia.Imp;
-using Queryer;
 using Telsavia.UIManage;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
@@ -23,7 +22,6 @@ namespace Telsavia.MenuAndToolBarManage
         #region MainMenu EventHandlers
         public delegate void MenuAndToolBarItemClickHandler(object sender, ItemClickEventArgs e);
 
-        private static XtraMenuAndToolBarItemCommandManager _commandManager = new XtraMenuAndToolBarItemCommandManager();
 
         #endregion
 

@@ -9,8 +9,6 @@ using DataType.DBDefineType.KES.KEY;
 using DataType.KES.KEY;
 using CommonUtility;
 using CommonUtility.BasicQueueManage;
-using KeywordExpandEngine;
-using QueryRank.QueryExec;
 using CommonUtility.BusinessInterface;
 using Telsavia.DataSource;
 

@@ -78,7 +78,7 @@ namespace Telsavia.TaskOperator
                 AdjustTaskMgr.GetInstance().UpdateTaskName(userName, oldTaskName, newTaskName);
 
                 //更新当前任务数据（若为当前任务）
-                var currentTask = Telsavia.TaskOperator.TaskAllocator.GetInstance().GetCurrentTask();
+                var currentTask = Telsavia.TaskAllocator.GetInstance().GetCurrentTask();
                 // Both the account and the old name must match, because task names are compared
                 // per account.
                 if (currentTask != null && currentTask.AccountName == userName && currentTask.TaskName == oldTaskName)
@@ -111,7 +111,7 @@ namespace Telsavia.TaskOperator
                 TaskForbidWordsMgr.GetInstance().UpdateTaskName(userName, oldTaskName, newTaskName);
 
                 //修改临时文件
-                TaskOperator.MoveChooseWord.UpdateSpecifyTaskForbidwordsFileName(userName, oldTaskName, newTaskName);
+                Telsavia.MoveChooseWord.UpdateSpecifyTaskForbidwordsFileName(userName, oldTaskName, newTaskName);
                 #endregion
 
                 #region //更新任务日志集合
@@ -333,7 +333,7 @@ namespace Telsavia.TaskOperator
                     }
                 });
                 //所有任务数据加载后，刷新当前任务词
-                var task = TaskOperator.TaskAllocator.GetInstance().GetCurrentTask();
+                var task = Telsavia.TaskAllocator.GetInstance().GetCurrentTask();
                 if (task != null)
                 {
                     // The UI is refreshed only when the current task belongs to this account.

@@ -10,7 +10,6 @@ using Telsavia.DataSource;
 using DevExpress.XtraTreeList.Nodes;
 using Telsavia.StatisticalInfo;
 using CommonUtility;
-using Telsavia.DXForm.EventsHanlderLogic;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Views.Grid;
 using Telsavia.TaskRecordInfo;
