@@ -16,7 +16,7 @@
 //       paysum trans avgprice
 //   /console/words         {"planids"} | {"unitids"} | {"winfoids"}  → + "listData":[word rows]
 //       winfoid wordid showword planid planname unitid unitname bid("" = unit bid) unitbid wmatch
-//       wctrl pausestat wordstat activestat pcqscore mqscore shows clks paysum trans avgprice
+//       wctrl pausestat wordstat activestat("0" not modelled) pcqscore mqscore shows clks paysum trans avgprice
 //   /console/folders       {}                              → + "listData":[folder rows]
 //       folderid foldername fstat moniwordcount shows clks paysum trans avgprice
 //   /console/monitorwords  {"folderids":[..]}              → + "listData":[monitor word rows]
@@ -297,7 +297,7 @@ namespace BaiduServer
                 ["wctrl"] = w.wctrl,
                 ["pausestat"] = w.pause ? "1" : "0",
                 ["wordstat"] = Store.WordStat(w).ToString(),
-                ["activestat"] = w.status == 4 ? "1" : "0",
+                ["activestat"] = "0",
                 ["pcqscore"] = w.pcq.ToString(),
                 ["mqscore"] = w.mq.ToString()
             };

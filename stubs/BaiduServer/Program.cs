@@ -71,7 +71,7 @@ namespace BaiduServer
             Port = nPort;
             if (string.IsNullOrEmpty(strDataFile))
             {
-                strDataFile = Path.Combine(Path.GetDirectoryName(typeof(StubServer).Assembly.Location), "BaiduData.json");
+                strDataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BaiduData.json");
             }
             WorkFile = strWorkFile ?? Path.Combine(Path.GetTempPath(), "BaiduServer-" + nPort + ".json");
             Store = Store.Load(strDataFile, WorkFile);

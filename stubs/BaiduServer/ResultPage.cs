@@ -7,7 +7,7 @@
 //   <div class="ad" data-area="A" data-slot="N" data-domain="D"><a href="http://D/">title</a></div>
 // in page order. Areas and slots: PC  "top" 1..4, then "left" 5..8 (the left column goes on
 // counting), then "right" 1..6; mobile "top" 1..3, then "bottom" 1..3. More ads are not shown.
-// Who shows: per account (state 0) its keyword that matches the query with the highest bid, if
+// Who shows: per account (state 2 正常生效) its keyword that matches the query with the highest bid, if
 // the keyword, its unit and plan run (wordstat 0) and the plan's regions hold the province or
 // city (no regions = everywhere); the ad's domain is the account's display domain. Match: wmatch
 // 63 query = keyword, 31 query contains keyword, 15 either contains the other. Competitors: the
@@ -98,7 +98,7 @@ namespace BaiduServer
                     }
                     decimal dBid = bMobile ? Store.MobileBid(w) : Store.Bid(w);
                     List<int> regions = w.Unit.Plan.regions;
-                    if (acc.state == "0" && Store.WordStat(w) == 0 && dBid > 0 && Matches(strWord, w)
+                    if (acc.state == "2" && Store.WordStat(w) == 0 && dBid > 0 && Matches(strWord, w)
                         && (regions.Count == 0 || regions.Contains(nProvince) || regions.Contains(nCity))
                         && (best == null || dBid > best.Bid))
                     {

@@ -17,8 +17,9 @@
 //      (LoginingStatus PhoneVreifyCode): the code goes to the server's console output.
 // POST /passport/sms     {"loginid","code"} → success or error "sms".
 // A login id serves one answer (or one SMS code); after an error the sign-in starts again.
-// Success: {"status":"ok","username","userid","token","session"} with the cookie
-//   Set-Cookie: SESSIONID=<session>; Path=/   → userid = SingleAccount strId, token = strToken.
+// Success: {"status":"ok","username","userid","token","domain","session"} with the cookie
+//   Set-Cookie: SESSIONID=<session>; Path=/   → userid = SingleAccount strId, token = strToken,
+//   domain = the account's display domain (strDomain).
 // A session ends after 30 minutes without a request, or when the server stops.
 namespace BaiduServer
 {
@@ -169,6 +170,7 @@ namespace BaiduServer
                 ["username"] = acc.username,
                 ["userid"] = acc.userid.ToString(),
                 ["token"] = s.Token,
+                ["domain"] = acc.domain,
                 ["session"] = s.Id
             };
         }

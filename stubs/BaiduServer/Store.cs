@@ -4,11 +4,13 @@
 // copy after every change; the loaded file itself is never written.
 //
 // Codes used in the answers (all strings on the wire):
-//   account state  0 有效 (other codes are kept as the data file has them)
+// (the codes the program's CommMethod.getAccStateInfo / getWordStateInfo and its plan tree map)
+//   account state  as the data file has it: 1 开户金未到, 2 正常生效, 3 余额为零, 4 未通过审核,
+//                  6 审核中, 7 被禁用, 11 预算不足
 //   planstat       0 有效, 2 暂停推广 (plan paused)
 //   unitstat       0 有效, 1 暂停推广 (unit paused), 11 所在推广计划暂停推广
-//   wordstat       0 有效, 1 暂停推广 (keyword paused), 11 所在单元或计划暂停, else the keyword's
-//                  own status from the data (2 不宜推广, 3 搜索量过低, 4 待激活, 5 审核中)
+//   wordstat       0 有效, 1 暂停推广 (keyword, its unit or its plan paused), else the keyword's
+//                  own status from the data (2 不宜推广, 3 审核中, 4 审核不通过, 5 搜索无效, 6 搜索量过低)
 //   wmatch         15 广泛, 31 短语 (with wctrl 0 同义包含, 1 精确包含, 3 核心包含), 63 精确
 //   pausestat      0 running, 1 paused
 //   quality        pcqscore / mqscore 1..3 (stars)
@@ -93,7 +95,7 @@ namespace BaiduServer
         public string token;
         public string domain;
         public string company;
-        public string state = "0";
+        public string state = "2";
         /// <summary>
         /// The sign-in asks for an SMS code after the answer.
         /// </summary>
@@ -161,11 +163,7 @@ namespace BaiduServer
 
         public static int WordStat(Word w)
         {
-            if (w.pause)
-            {
-                return 1;
-            }
-            return UnitStat(w.Unit) != 0 ? 11 : w.status;
+            return w.pause || UnitStat(w.Unit) != 0 ? 1 : w.status;
         }
 
         /// <summary>
