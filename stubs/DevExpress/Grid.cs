@@ -2276,10 +2276,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void Paint(Graphics g)
         {
             GridControl host = GridControl;
-            if (m_nDataLock == 0)
-            {
-                EnsureRows();
-            }
+            EnsureRows();
             Rectangle area = DataArea;
             if (Appearance.Empty.Options.UseBackColor)
             {
