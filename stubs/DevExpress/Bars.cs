@@ -178,6 +178,7 @@ namespace DevExpress.XtraBars
             items.Clear();
             foreach (ToolStripItem item in old)
             {
+                (item as ToolStripControlHost)?.Control.Dispose();
                 item.Dispose();
             }
         }
@@ -317,6 +318,8 @@ namespace DevExpress.XtraBars
             host.Caption.Visible = Caption.Length > 0;
             host.Editor.Width = Width > 0 ? Width : 100;
             host.Size = new Size((host.Caption.Visible ? host.Caption.PreferredWidth + 2 : 0) + host.Editor.Width, 22);
+            view.AutoSize = false;
+            view.Size = host.Size;
             m_bSyncing = true;
             try
             {
@@ -358,9 +361,8 @@ namespace DevExpress.XtraBars
                 Caption.AutoSize = true;
                 Caption.Dock = DockStyle.Left;
                 Caption.TextAlign = ContentAlignment.MiddleLeft;
-                Caption.Padding = new Padding(0, 4, 0, 0);
+                Caption.Padding = new Padding(0, 3, 0, 0);
                 Controls.Add(Caption);
-                BackColor = Color.Transparent;
             }
 
             internal void SetEditor(BarEditItem item)

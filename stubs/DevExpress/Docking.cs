@@ -53,6 +53,7 @@ namespace DevExpress.XtraBars.Docking
         private DockPanel m_parentPanel;
         private DockPanel m_activeChild;
         private string m_tabText;
+        private TabPage m_page;
 
         public DockPanel()
         {
@@ -219,6 +220,7 @@ namespace DevExpress.XtraBars.Docking
                 form.Controls.SetChildIndex(this, form.Controls.GetChildIndex(beside));
             }
             Visible = true;
+            Invalidate(true);
         }
 
         internal void SetFloating(Rectangle bounds)
@@ -257,10 +259,9 @@ namespace DevExpress.XtraBars.Docking
             m_tabChildren.Add(child);
             child.m_caption.Visible = false;
             child.Dock = DockingStyle.Fill;
-            TabPage page = new TabPage();
-            page.Tag = child;
-            page.Controls.Add(child);
-            child.Tag = page;
+            child.m_page = new TabPage();
+            child.m_page.Tag = child;
+            child.m_page.Controls.Add(child);
             UpdateTabs();
         }
 
@@ -276,16 +277,15 @@ namespace DevExpress.XtraBars.Docking
             m_tabs.TabPages.Clear();
             foreach (DockPanel child in m_tabChildren)
             {
-                TabPage page = (TabPage)child.Tag;
-                page.Text = child.TabCaption;
+                child.m_page.Text = child.TabCaption;
                 if (child.m_visibility != DockVisibility.Hidden)
                 {
-                    m_tabs.TabPages.Add(page);
+                    m_tabs.TabPages.Add(child.m_page);
                 }
             }
-            if (m_activeChild != null && m_tabs.TabPages.Contains((TabPage)m_activeChild.Tag))
+            if (m_activeChild != null && m_activeChild.m_page != null && m_tabs.TabPages.Contains(m_activeChild.m_page))
             {
-                m_tabs.SelectedTab = (TabPage)m_activeChild.Tag;
+                m_tabs.SelectedTab = m_activeChild.m_page;
             }
             if (m_tabs.SelectedTab != null)
             {
@@ -416,11 +416,11 @@ namespace DevExpress.XtraBars.Docking
             foreach (DockPanel panel in m_panels)
             {
                 DockPanel current = panel;
-                Tab tab = new Tab(Vertical);
-                tab.Text = panel.TabCaption;
+                Tab tab = new Tab();
+                tab.Text = Vertical ? string.Join("\n", panel.TabCaption.ToCharArray()) : panel.TabCaption;
                 tab.Font = Font;
                 Size size = TextRenderer.MeasureText(tab.Text, tab.Font);
-                tab.Bounds = Vertical ? new Rectangle(0, offset, Width, size.Width + 12)
+                tab.Bounds = Vertical ? new Rectangle(0, offset, Width, size.Height + 12)
                     : new Rectangle(offset, 0, size.Width + 12, Height);
                 offset += (Vertical ? tab.Height : tab.Width) + 2;
                 tab.Click += (s, e) => Toggle(current);
@@ -461,6 +461,7 @@ namespace DevExpress.XtraBars.Docking
             panel.SetFloating(bounds);
             panel.Visible = true;
             panel.BringToFront();
+            Parent.Invalidate(true);
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
@@ -489,15 +490,12 @@ namespace DevExpress.XtraBars.Docking
         }
 
         /// <summary>
-        /// A tab of the strip; on a left or right strip its text runs downwards.
+        /// A tab of the strip; on a left or right strip its text runs downwards, a character a line.
         /// </summary>
         private sealed class Tab : Control
         {
-            private readonly bool m_bVertical;
-
-            internal Tab(bool bVertical)
+            internal Tab()
             {
-                m_bVertical = bVertical;
                 SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
                 Cursor = Cursors.Hand;
             }
@@ -511,10 +509,6 @@ namespace DevExpress.XtraBars.Docking
                 {
                     format.Alignment = StringAlignment.Center;
                     format.LineAlignment = StringAlignment.Center;
-                    if (m_bVertical)
-                    {
-                        format.FormatFlags = StringFormatFlags.DirectionVertical;
-                    }
                     e.Graphics.DrawString(Text, Font, brush, ClientRectangle, format);
                 }
             }

@@ -27,7 +27,6 @@ namespace DevExpress.XtraEditors
         internal BaseEdit(RepositoryItem properties)
         {
             m_properties = properties;
-            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             m_properties.PropertiesChanged += OnPropertiesChanged;
         }
 
@@ -43,6 +42,11 @@ namespace DevExpress.XtraEditors
                 m_properties.PropertiesChanged -= OnPropertiesChanged;
             }
             base.Dispose(disposing);
+        }
+
+        protected override Size DefaultSize
+        {
+            get { return new Size(100, 20); }
         }
 
         /// <summary>
@@ -297,7 +301,7 @@ namespace DevExpress.XtraEditors
                 button.Text = current.Caption ?? (current.Kind == ButtonPredefines.Combo ? "▾" : "…");
                 button.Enabled = current.Enabled;
                 button.Margin = Padding.Empty;
-                button.Size = new Size(Math.Max(18, TextRenderer.MeasureText(button.Text, Font).Width + 8), Math.Max(16, Height));
+                button.Size = new Size(current.Caption == null ? 18 : TextRenderer.MeasureText(button.Text, Font).Width + 8, Math.Max(16, Height));
                 button.Click += (s, e) => Properties.RaiseButtonClick(this, current);
                 m_buttons.Controls.Add(button);
             }

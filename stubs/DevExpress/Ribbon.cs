@@ -276,30 +276,15 @@ namespace DevExpress.XtraBars.Ribbon
             caption.Height = 18;
             caption.TextAlign = ContentAlignment.MiddleCenter;
             caption.ForeColor = SystemColors.GrayText;
-            FlowLayoutPanel columns = new FlowLayoutPanel();
-            columns.WrapContents = false;
-            columns.AutoSize = true;
-            columns.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            columns.Location = new Point(1, 1);
+            view.Controls.Add(caption);
             int contentHeight = height - caption.Height - 4;
-            ToolStrip column = null;
+            ToolStrip large = NewStrip(view);
+            ToolStrip[] rows = { NewStrip(view), NewStrip(view), NewStrip(view) };
+            int nSmall = 0;
             foreach (BarItemLink link in group.ItemLinks)
             {
-                bool bLarge = link.Item.LargeImageIndex >= 0 && !(link.Item is BarEditItem);
-                if (column == null || bLarge || column.Items.Count == 3 || column.Tag != null)
-                {
-                    column = new ToolStrip();
-                    column.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-                    column.GripStyle = ToolStripGripStyle.Hidden;
-                    column.CanOverflow = false;
-                    column.Dock = DockStyle.None;
-                    column.RenderMode = ToolStripRenderMode.System;
-                    column.Margin = Padding.Empty;
-                    BarAndDockingController.ApplyFont(Controller, column);
-                    columns.Controls.Add(column);
-                }
                 ToolStripItem item = link.Item.CreateView(false);
-                if (bLarge)
+                if (link.Item.LargeImageIndex >= 0 && !(link.Item is BarEditItem))
                 {
                     Image image = ImageCollection.GetImage(LargeImages, link.Item.LargeImageIndex);
                     if (image != null)
@@ -308,16 +293,43 @@ namespace DevExpress.XtraBars.Ribbon
                     }
                     item.TextImageRelation = TextImageRelation.ImageAboveText;
                     item.AutoSize = false;
-                    item.Size = new Size(Math.Max(48, TextRenderer.MeasureText(item.Text, column.Font).Width + 16), contentHeight - 6);
-                    column.Tag = link;
+                    item.Size = new Size(Math.Max(48, TextRenderer.MeasureText(item.Text, large.Font).Width + 16), contentHeight - 6);
+                    large.Items.Add(item);
                 }
-                column.Items.Add(item);
+                else
+                {
+                    rows[nSmall++ % 3].Items.Add(item);
+                }
             }
-            view.Controls.Add(columns);
-            view.Controls.Add(caption);
-            Size size = columns.GetPreferredSize(Size.Empty);
-            view.Size = new Size(Math.Max(size.Width, caption.PreferredWidth) + 6, height);
+            int right = 1;
+            foreach (ToolStripItem item in large.Items)
+            {
+                right += item.Width + item.Margin.Horizontal;
+            }
+            large.AutoSize = false;
+            large.Size = new Size(right + 2, contentHeight);
+            right = large.Items.Count > 0 ? large.Right + 1 : 1;
+            int rowsRight = right;
+            for (int i = 0; i < rows.Length; i++)
+            {
+                rows[i].Location = new Point(right, 1 + i * contentHeight / 3);
+                rowsRight = rows[i].Items.Count > 0 ? Math.Max(rowsRight, rows[i].Right) : rowsRight;
+            }
+            view.Size = new Size(Math.Max(rowsRight, caption.PreferredWidth) + 6, height);
             return view;
+        }
+
+        private ToolStrip NewStrip(Control view)
+        {
+            ToolStrip strip = new ToolStrip();
+            strip.Dock = DockStyle.None;
+            strip.GripStyle = ToolStripGripStyle.Hidden;
+            strip.CanOverflow = false;
+            strip.RenderMode = ToolStripRenderMode.System;
+            strip.Location = new Point(1, 1);
+            BarAndDockingController.ApplyFont(Controller, strip);
+            view.Controls.Add(strip);
+            return strip;
         }
     }
 
@@ -333,12 +345,27 @@ namespace DevExpress.XtraBars.Ribbon
             Dock = DockStyle.Bottom;
             m_strip.Dock = DockStyle.Fill;
             m_strip.SizingGrip = false;
+            m_strip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             Controls.Add(m_strip);
             ItemLinks.Changed += (s, e) =>
             {
-                BarItem.DisposeViews(m_strip.Items);
-                BarItem.AddViews(m_strip.Items, ItemLinks.Links, false);
+                if (IsHandleCreated)
+                {
+                    Fill();
+                }
             };
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Fill();
+        }
+
+        private void Fill()
+        {
+            BarItem.DisposeViews(m_strip.Items);
+            BarItem.AddViews(m_strip.Items, ItemLinks.Links, false);
         }
 
         public BarItemLinks ItemLinks { get; } = new BarItemLinks();

@@ -191,20 +191,14 @@ namespace DevExpress.Utils
         }
 
         /// <summary>
-        /// Puts the colours and font that are set on a control.
+        /// Puts the colours and font that are set on a control; a transparent back colour
+        /// leaves the control with its parent's.
         /// </summary>
         internal void ApplyTo(Control control)
         {
-            if (!m_backColor.IsEmpty)
+            if (!m_backColor.IsEmpty && m_backColor.A == 255)
             {
-                try
-                {
-                    control.BackColor = m_backColor;
-                }
-                catch (ArgumentException)
-                {
-                    // a transparent colour on a control that cannot show it: keep the parent's
-                }
+                control.BackColor = m_backColor;
             }
             if (!m_foreColor.IsEmpty)
             {
