@@ -131,14 +131,8 @@ namespace DevExpress.XtraEditors
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
             inner.Click += (s, e) => OnClick(e);
-            inner.DoubleClick += (s, e) => OnDoubleClick(e);
             inner.KeyDown += (s, e) => OnKeyDown(e);
-            inner.KeyUp += (s, e) => OnKeyUp(e);
             inner.KeyPress += (s, e) => OnKeyPress(e);
-            inner.MouseDown += (s, e) => OnMouseDown(e);
-            inner.MouseUp += (s, e) => OnMouseUp(e);
-            inner.Enter += (s, e) => OnEnter(e);
-            inner.Leave += (s, e) => OnLeave(e);
         }
 
         protected override void OnClick(EventArgs e)
@@ -302,7 +296,7 @@ namespace DevExpress.XtraEditors
                 button.Enabled = current.Enabled;
                 button.Margin = Padding.Empty;
                 button.Size = new Size(current.Caption == null ? 18 : TextRenderer.MeasureText(button.Text, Font).Width + 8, Math.Max(16, Height));
-                button.Click += (s, e) => Properties.RaiseButtonClick(this, current);
+                button.Click += (s, e) => Properties.RaiseButtonClick(this);
                 m_buttons.Controls.Add(button);
             }
             TextBox box = Inner as TextBox;

@@ -78,12 +78,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class ButtonPressedEventArgs : EventArgs
     {
-        internal ButtonPressedEventArgs(EditorButton button)
-        {
-            Button = button;
-        }
-
-        internal EditorButton Button { get; private set; }
     }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
@@ -395,9 +389,9 @@ namespace DevExpress.XtraEditors.Repository
             return new ButtonEdit(this);
         }
 
-        internal void RaiseButtonClick(object editor, EditorButton button)
+        internal void RaiseButtonClick(object editor)
         {
-            ButtonClick?.Invoke(editor, new ButtonPressedEventArgs(button));
+            ButtonClick?.Invoke(editor, new ButtonPressedEventArgs());
         }
     }
 

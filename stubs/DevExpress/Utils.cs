@@ -171,11 +171,6 @@ namespace DevExpress.Utils
         public AppearanceOptions Options { get; private set; }
         public TextOptions TextOptions { get; private set; }
 
-        internal bool HasFont
-        {
-            get { return m_font != null; }
-        }
-
         private void OnChanged()
         {
             Changed?.Invoke(this, EventArgs.Empty);
@@ -208,18 +203,6 @@ namespace DevExpress.Utils
             {
                 control.Font = m_font;
             }
-        }
-
-        /// <summary>
-        /// Takes the values that are set here and keeps the rest of the target.
-        /// </summary>
-        internal void CopyTo(AppearanceObject target)
-        {
-            if (!m_backColor.IsEmpty) target.BackColor = m_backColor;
-            if (!m_foreColor.IsEmpty) target.ForeColor = m_foreColor;
-            if (m_font != null) target.Font = m_font;
-            if (TextOptions.HAlignment != HorzAlignment.Default) target.TextOptions.HAlignment = TextOptions.HAlignment;
-            if (TextOptions.VAlignment != VertAlignment.Default) target.TextOptions.VAlignment = TextOptions.VAlignment;
         }
     }
 
@@ -403,13 +386,6 @@ namespace DevExpress.Utils
         {
             control.MouseMove += OnControlMouseMove;
             control.MouseLeave += OnControlMouseLeave;
-        }
-
-        internal void Detach(Control control)
-        {
-            control.MouseMove -= OnControlMouseMove;
-            control.MouseLeave -= OnControlMouseLeave;
-            m_toolTip.Hide(control);
         }
 
         private void OnControlMouseMove(object sender, MouseEventArgs e)
