@@ -308,6 +308,7 @@ namespace DevExpress.XtraBars.Ribbon
             }
             large.AutoSize = false;
             large.Size = new Size(right + 2, contentHeight);
+            large.PerformLayout();
             right = large.Items.Count > 0 ? large.Right + 1 : 1;
             int rowsRight = right;
             for (int i = 0; i < rows.Length; i++)
