@@ -411,7 +411,10 @@ namespace DevExpress.XtraBars.Docking
 
         internal void UpdateTabs()
         {
-            Controls.Clear();
+            while (Controls.Count > 0)
+            {
+                Controls[0].Dispose();
+            }
             int offset = 0;
             foreach (DockPanel panel in m_panels)
             {
