@@ -27,7 +27,6 @@ namespace DevExpress.XtraEditors
         internal BaseEdit(RepositoryItem properties)
         {
             m_properties = properties;
-            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             m_properties.PropertiesChanged += OnPropertiesChanged;
         }
 
@@ -43,6 +42,11 @@ namespace DevExpress.XtraEditors
                 m_properties.PropertiesChanged -= OnPropertiesChanged;
             }
             base.Dispose(disposing);
+        }
+
+        protected override Size DefaultSize
+        {
+            get { return new Size(100, 20); }
         }
 
         /// <summary>
@@ -127,14 +131,8 @@ namespace DevExpress.XtraEditors
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
             inner.Click += (s, e) => OnClick(e);
-            inner.DoubleClick += (s, e) => OnDoubleClick(e);
             inner.KeyDown += (s, e) => OnKeyDown(e);
-            inner.KeyUp += (s, e) => OnKeyUp(e);
             inner.KeyPress += (s, e) => OnKeyPress(e);
-            inner.MouseDown += (s, e) => OnMouseDown(e);
-            inner.MouseUp += (s, e) => OnMouseUp(e);
-            inner.Enter += (s, e) => OnEnter(e);
-            inner.Leave += (s, e) => OnLeave(e);
         }
 
         protected override void OnClick(EventArgs e)
@@ -297,8 +295,8 @@ namespace DevExpress.XtraEditors
                 button.Text = current.Caption ?? (current.Kind == ButtonPredefines.Combo ? "▾" : "…");
                 button.Enabled = current.Enabled;
                 button.Margin = Padding.Empty;
-                button.Size = new Size(Math.Max(18, TextRenderer.MeasureText(button.Text, Font).Width + 8), Math.Max(16, Height));
-                button.Click += (s, e) => Properties.RaiseButtonClick(this, current);
+                button.Size = new Size(current.Caption == null ? 18 : TextRenderer.MeasureText(button.Text, Font).Width + 8, Math.Max(16, Height));
+                button.Click += (s, e) => Properties.RaiseButtonClick(this);
                 m_buttons.Controls.Add(button);
             }
             TextBox box = Inner as TextBox;
