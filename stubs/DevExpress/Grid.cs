@@ -2150,7 +2150,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     edit.SetEditValueSilent(value);
                     if (bButton)
                     {
-                        ((RepositoryItemButtonEdit)item).RaiseButtonClick(edit, ((RepositoryItemButtonEdit)item).Buttons[0]);
+                        ((RepositoryItemButtonEdit)item).RaiseButtonClick(edit);
                     }
                     else
                     {

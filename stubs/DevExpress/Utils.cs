@@ -204,6 +204,23 @@ namespace DevExpress.Utils
                 control.Font = m_font;
             }
         }
+
+        internal bool HasFont
+        {
+            get { return m_font != null; }
+        }
+
+        /// <summary>
+        /// Takes the values that are set here and keeps the rest of the target.
+        /// </summary>
+        internal void CopyTo(AppearanceObject target)
+        {
+            if (!m_backColor.IsEmpty) target.BackColor = m_backColor;
+            if (!m_foreColor.IsEmpty) target.ForeColor = m_foreColor;
+            if (m_font != null) target.Font = m_font;
+            if (TextOptions.HAlignment != HorzAlignment.Default) target.TextOptions.HAlignment = TextOptions.HAlignment;
+            if (TextOptions.VAlignment != VertAlignment.Default) target.TextOptions.VAlignment = TextOptions.VAlignment;
+        }
     }
 
     public partial class SerializableAppearanceObject : AppearanceObject
@@ -386,6 +403,13 @@ namespace DevExpress.Utils
         {
             control.MouseMove += OnControlMouseMove;
             control.MouseLeave += OnControlMouseLeave;
+        }
+
+        internal void Detach(Control control)
+        {
+            control.MouseMove -= OnControlMouseMove;
+            control.MouseLeave -= OnControlMouseLeave;
+            m_toolTip.Hide(control);
         }
 
         private void OnControlMouseMove(object sender, MouseEventArgs e)
