@@ -13,9 +13,9 @@ namespace CommonUtility
             /// </summary>
             WRONG_PARAM = 2,
             /// <summary>
-            /// 登录已失效
+            /// 登录已失效（BaiduInterface 对失效的会话返回 0）
             /// </summary>
-            FAIL_AUTHORITY = 5
+            FAIL_AUTHORITY = 0
         }
     }
 
