@@ -70,7 +70,7 @@ namespace DataType
         BATCH_MODIFY = BatchBids,
         BATCH_BID_MODIFY = BatchBids,
         WORD = BatchBids,
-        MBT_MODIFY_PRICE = BatchBids,
+        MBT_MODIFY_PRICE = BatchBidDif,
         CHGSTOP = BatchPause,
         BATCH_PAUSE = BatchPause,
         BATCH_PAUSE_MODIFY = BatchPause,
