@@ -149,7 +149,7 @@ namespace HttpUtil
         /// <summary>
         /// 账户的 cookie 加上 BAIDUID，拼成 Cookie 头
         /// </summary>
-        private static string CookieHeader(SingleAccount Acc)
+        internal static string CookieHeader(SingleAccount Acc)
         {
             CookieCollection cookies = new CookieCollection();
             Acc.CopyCookie(cookies);

@@ -1,0 +1,319 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+using CommonUtility;
+using CommonUtility.BasicQueueManage;
+using CommonUtility.BusinessInterface;
+using DataType;
+
+namespace QueryRank
+{
+    /// <summary>
+    /// 一个查询任务：几个线程从登记的队列取关键词，查它在结果页上的排名，写入关键词的排名块
+    /// （pPCPosi / pMPosi，GetPosi 读出的 Posi），再经 ICheckPosCallBack 交回。
+    /// 暂停时正在查的词经 CheckPosSinglePauseResult 交回并留在任务中，恢复后重查；停止时正在查的词
+    /// 经 CheckPosSingleStopResult 交回（队列中剩下的词由队列自己处理）；强制停止时不等正在查的词，
+    /// 经 ForbideStopNotify 通知任务
+    /// </summary>
+    internal class QueryTask : IQueryTask
+    {
+        /// <summary>
+        /// 一个关键词的两个排名块（PC、移动），关键词对象被回收时释放
+        /// </summary>
+        private sealed class PosiBlocks
+        {
+            public readonly IntPtr pPC = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Posi)));
+            public readonly IntPtr pM = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Posi)));
+
+            ~PosiBlocks()
+            {
+                Marshal.FreeHGlobal(pPC);
+                Marshal.FreeHGlobal(pM);
+            }
+        }
+
+        private static ConditionalWeakTable<SingleWordElement, PosiBlocks> m_Blocks = new ConditionalWeakTable<SingleWordElement, PosiBlocks>();
+
+        private string m_strAccount = "";
+        private string m_strTaskName = "";
+        private ITaskCallBack m_TaskCallBack;
+        private BasicQueue m_WordsQue;
+        private ICheckPosCallBack m_CheckPosCallBack;
+        private int m_nThread = 1;
+        private TimeLimit m_TimeLimit;
+        private KES_TSKCONFIG_OPT m_Config = new KES_TSKCONFIG_OPT();
+        private volatile bool m_bAccUsingCtl = false;
+        private TASK_STATUS m_Status = TASK_STATUS.TS_INIT;
+        /// <summary>
+        /// 每次停止加一：旧的线程看到后结束
+        /// </summary>
+        private int m_nRun = 0;
+        private int m_nForcedRun = -1;
+        private bool m_bThreads = false;
+        /// <summary>
+        /// 暂停时交回的词，恢复后先查
+        /// </summary>
+        private List<SingleWordElement> m_Held = new List<SingleWordElement>();
+        private object m_lock = new object();
+
+        public QueryTask(string strAccount, string strTaskName, ITaskCallBack callBack)
+        {
+            m_strAccount = strAccount;
+            m_strTaskName = strTaskName;
+            m_TaskCallBack = callBack;
+        }
+
+        #region IQueryTask
+        public void Register(string strTaskName, BasicQueue que, ICheckPosCallBack callBack)
+        {
+            lock (m_lock)
+            {
+                m_strTaskName = strTaskName;
+                m_WordsQue = que;
+                m_CheckPosCallBack = callBack;
+            }
+        }
+
+        public void SetTaskName(string strTaskName)
+        {
+            m_strTaskName = strTaskName;
+        }
+
+        /// <summary>
+        /// 下次开始时的线程数
+        /// </summary>
+        public void SetThreadNumber(int nThread)
+        {
+            m_nThread = Math.Max(1, nThread);
+        }
+
+        public void SetLimit(TimeLimit limit)
+        {
+            m_TimeLimit = limit;
+        }
+
+        public void SetConfig(KES_TSKCONFIG_OPT config)
+        {
+            if (config != null)
+            {
+                m_Config = config;
+            }
+        }
+
+        public void SetAccUsingCtl(bool bAccUsingCtl)
+        {
+            m_bAccUsingCtl = bAccUsingCtl;
+        }
+
+        public void StartTask()
+        {
+            lock (m_lock)
+            {
+                m_Status = TASK_STATUS.TS_RUNNING;
+                if (!m_bThreads)
+                {
+                    m_bThreads = true;
+                    int nRun = m_nRun;
+                    for (int i = 0; i < m_nThread; i++)
+                    {
+                        QueryRank.GetInstance().StartWorker(() => Work(nRun), "QueryRank " + m_strTaskName);
+                    }
+                }
+            }
+        }
+
+        public void PauseTask()
+        {
+            lock (m_lock)
+            {
+                if (m_Status == TASK_STATUS.TS_RUNNING)
+                {
+                    m_Status = TASK_STATUS.TS_PAUSE;
+                }
+            }
+        }
+
+        public void ResumeTask()
+        {
+            lock (m_lock)
+            {
+                if (m_Status == TASK_STATUS.TS_PAUSE)
+                {
+                    m_Status = TASK_STATUS.TS_RUNNING;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 线程查完正在查的词后结束；暂停时留下的词作为停止结果交回
+        /// </summary>
+        public void StopTask()
+        {
+            List<SingleWordElement> vHeld;
+            ICheckPosCallBack callBack;
+            lock (m_lock)
+            {
+                Stop();
+                vHeld = new List<SingleWordElement>(m_Held);
+                m_Held.Clear();
+                callBack = m_CheckPosCallBack;
+            }
+            vHeld.ForEach(se => callBack.CheckPosSingleStopResult(se));
+        }
+
+        /// <summary>
+        /// 强制停止：正在查和暂停留下的词都不再交回，随即通知任务
+        /// </summary>
+        public void ForbideStopTask()
+        {
+            lock (m_lock)
+            {
+                m_nForcedRun = m_nRun;
+                Stop();
+                m_Held.Clear();
+            }
+            if (m_TaskCallBack != null)
+            {
+                m_TaskCallBack.ForbideStopNotify(TASK_MODULE.TM_QUERYRANK);
+            }
+        }
+        #endregion
+
+        private void Stop()
+        {
+            m_Status = TASK_STATUS.TS_STOP;
+            m_nRun++;
+            m_bThreads = false;
+        }
+
+        private void Work(int nRun)
+        {
+            while (!QueryRank.GetInstance().IsStopped)
+            {
+                SingleWordElement se = null;
+                lock (m_lock)
+                {
+                    if (nRun != m_nRun)
+                    {
+                        return;
+                    }
+                    if (m_Status == TASK_STATUS.TS_RUNNING)
+                    {
+                        if (m_Held.Count > 0)
+                        {
+                            se = m_Held[0];
+                            m_Held.RemoveAt(0);
+                        }
+                        else if (m_WordsQue != null)
+                        {
+                            se = m_WordsQue.Dequeue() as SingleWordElement;
+                        }
+                    }
+                }
+                if (se == null)
+                {
+                    Thread.Sleep(100);
+                    continue;
+                }
+                bool bSuc = false;
+                try
+                {
+                    bSuc = QueryWord(se);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("QueryRank: " + e);
+                }
+                Report(se, bSuc, nRun);
+            }
+        }
+
+        /// <summary>
+        /// 查一个词：任务设置的地域（本地模式时不带地域），元素的设备；ShowTotalRank 时 PC 和移动都查。
+        /// 上一名、下一名和标题取自元素设备的页面
+        /// </summary>
+        private bool QueryWord(SingleWordElement se)
+        {
+            KES_TSKCONFIG_OPT config = m_Config;
+            string strWord = string.IsNullOrEmpty(se.WordInfo.ReplacedWord) ? se.WordInfo.WordName : se.WordInfo.ReplacedWord;
+            int nDevice = 2 == se.Device ? 2 : 1;
+            int nProvince = config.LocalMode ? 0 : config.Province;
+            int nCity = config.LocalMode ? 0 : config.City;
+            foreach (int nPage in se.ShowTotalRank ? new int[] { 1, 2 } : new int[] { nDevice })
+            {
+                List<RankAd> ads;
+                if (!QueryDeal.GetInstance().QueryPage(m_strAccount, strWord, nPage, nProvince, nCity, m_TimeLimit, m_bAccUsingCtl, out ads))
+                {
+                    se.WordInfo.Status = "查询排名失败";
+                    return false;
+                }
+                int nIndex = QueryDeal.GetInstance().FindAd(m_strAccount, ads);
+                Posi posi = nIndex < 0 ? new Posi { vType = Layout.NONE, v = 0 } : ads[nIndex].ToPosi();
+                PosiBlocks blocks = m_Blocks.GetValue(se, k => new PosiBlocks());
+                IntPtr p = 2 == nPage ? blocks.pM : blocks.pPC;
+                Marshal.StructureToPtr(posi, p, false);
+                if (2 == nPage)
+                {
+                    se.pMPosi = p;
+                }
+                else
+                {
+                    se.pPCPosi = p;
+                }
+                if (nPage == nDevice)
+                {
+                    se.Title = nIndex < 0 ? "" : ads[nIndex].strTitle;
+                    se.LastPlayer = nIndex > 0 ? ads[nIndex - 1].strDomain : "";
+                    se.NextPlayer = nIndex >= 0 && nIndex + 1 < ads.Count ? ads[nIndex + 1].strDomain : "";
+                }
+            }
+            se.iPosSource = 0;
+            return true;
+        }
+
+        /// <summary>
+        /// 交回一个查完的词：任务已停止时作为停止结果（强制停止时不交回），暂停时作为暂停结果并留下，
+        /// 复查过的词进完成队列，其余按成功/失败交给队列
+        /// </summary>
+        private void Report(SingleWordElement se, bool bSuc, int nRun)
+        {
+            ICheckPosCallBack callBack;
+            bool bStop, bPause = false;
+            lock (m_lock)
+            {
+                callBack = m_CheckPosCallBack;
+                bStop = nRun != m_nRun;
+                if (bStop && nRun == m_nForcedRun)
+                {
+                    return;
+                }
+                if (!bStop && m_Status == TASK_STATUS.TS_PAUSE)
+                {
+                    m_Held.Add(se);
+                    bPause = true;
+                }
+            }
+            if (bStop)
+            {
+                callBack.CheckPosSingleStopResult(se);
+            }
+            else if (bPause)
+            {
+                callBack.CheckPosSinglePauseResult(se);
+            }
+            else if (bSuc && se.IsReChecked)
+            {
+                callBack.AddSingleCheckPosResultToFinishQue(se);
+            }
+            else
+            {
+                BasicQueue QueSuccess = new BasicQueue();
+                BasicQueue QueFail = new BasicQueue();
+                (bSuc ? QueSuccess : QueFail).Enqueue(se);
+                callBack.AddCheckPosResultToQues(QueSuccess, QueFail);
+            }
+        }
+    }
+}
