@@ -226,7 +226,15 @@ namespace QueryRank
                 {
                     Console.WriteLine("QueryRank: " + e);
                 }
-                Report(se, bSuc, nRun);
+                // 回调出错不影响查询线程
+                try
+                {
+                    Report(se, bSuc, nRun);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("QueryRank: " + e);
+                }
             }
         }
 
