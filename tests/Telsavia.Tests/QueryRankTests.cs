@@ -123,6 +123,7 @@ namespace Telsavia.Tests
         public void PausedAndStoppedTasksHandTheirWordsBack()
         {
             // one request a second: each word waits about a second before its page is read
+            string strRate = CommMethod.ReadValue("COMMUNICATIONRATE", "Rate", "1");
             CommMethod.WriteValue("COMMUNICATIONRATE", "Rate", "2");
             try
             {
@@ -156,7 +157,7 @@ namespace Telsavia.Tests
             }
             finally
             {
-                CommMethod.WriteValue("COMMUNICATIONRATE", "Rate", "0");
+                CommMethod.WriteValue("COMMUNICATIONRATE", "Rate", strRate);
             }
         }
 
