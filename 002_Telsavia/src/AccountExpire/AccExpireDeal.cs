@@ -113,7 +113,7 @@ namespace Telsavia.AccountExpire
         /// service cannot be reached). The codes read as in the login manager: 2 expired, 3
         /// invalid, others not opened.
         /// </summary>
-        private string QueryExpire(string strAccName)
+        internal string QueryExpire(string strAccName)
         {
             try
             {
