@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using CommonUtility;
 using HttpUtil;
 using Telsavia.DataSource;
@@ -29,7 +31,7 @@ namespace Telsavia.Synmanager
         private static readonly string[,] COLUMNS = {
             { "AccName", "账户" }, { "PlanCount", "计划" }, { "UnitCount", "单元" }, { "WordCount", "关键词" },
             { "MonitorCount", "监控文件夹" }, { "MonitorWordCount", "重点关键词" }, { "Status", "同步状态" }, { "Content", "详细内容" } };
-        private static readonly int[] COLUMN_WIDTHS = { 120, 60, 60, 70, 80, 80, 150, 300 };
+        private static readonly int[] COLUMN_WIDTHS = { 120, 60, 60, 70, 80, 80, 200, 250 };
 
         private void InitializeComponent()
         {
@@ -150,6 +152,8 @@ namespace Telsavia.Synmanager
         /// 只在界面线程上读写
         /// </summary>
         private BindingList<SynRow> _rows = new BindingList<SynRow>();
+        private Thread m_uiThread;
+        private SynchronizationContext m_uiContext;
 
         public static XtraFrmSynManage GetInstance()
         {
@@ -167,14 +171,15 @@ namespace Telsavia.Synmanager
         }
 
         /// <summary>
-        /// 第一次取实例的是界面线程（登录成功后的 InitAccListData），窗口句柄在这里建立，
-        /// 之后同步线程的回调都能 BeginInvoke 到界面线程。
+        /// 第一次取实例的是界面线程（登录成功后的 InitAccListData）：记下它和它的同步上下文。
+        /// 窗体关闭后句柄可能已销毁，所以回调经同步上下文而不经窗体 BeginInvoke 转到界面线程。
         /// </summary>
         private XtraFrmSynManage()
         {
             InitializeComponent();
             this.gridControl1.DataSource = _rows;
-            IntPtr hWnd = this.Handle;
+            m_uiThread = Thread.CurrentThread;
+            m_uiContext = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
         }
 
         #region 调用者
@@ -196,6 +201,11 @@ namespace Telsavia.Synmanager
                     row.Account = x;
                 });
                 this.gridView1.RefreshData();
+                // 未选账户时全选，“完整同步”默认同步全部账户
+                if (this.gridView1.SelectedRowsCount == 0)
+                {
+                    this.gridView1.SelectAll();
+                }
                 UpdateButtons();
             });
         }
@@ -262,13 +272,13 @@ namespace Telsavia.Synmanager
 
         private void RunOnUI(Action action)
         {
-            if (this.InvokeRequired)
+            if (Thread.CurrentThread == m_uiThread)
             {
-                this.BeginInvoke(action);
+                action();
             }
             else
             {
-                action();
+                m_uiContext.Post(state => action(), null);
             }
         }
 
