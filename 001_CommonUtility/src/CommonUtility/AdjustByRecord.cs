@@ -99,7 +99,7 @@ namespace CommonUtility
             {
                 if (CommMethod.CompareValue(d_Abs, fPricePrecision) == 1)
                 {
-                    _recordPrice -= fPricePrecision;
+                    _recordPrice += fPricePrecision;
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace CommonUtility
             {
                 if (CommMethod.CompareValue(d_Abs, fPricePrecision) == 1)
                 {
-                    _recordPrice += fPricePrecision;
+                    _recordPrice -= fPricePrecision;
                 }
                 else
                 {
@@ -393,9 +393,9 @@ namespace CommonUtility
             #region 3.等于调价
             if (targetType == MatchTargetPosiType.EQ)
             {
-                // For an exact match, a recorded matching price that compares not below the
-                // current price is taken as the final bid.
-                if (fMinMatchPrice != 0 && CommMethod.CompareValue(fMinMatchPrice, _rankInfo._CurrPrice) >= 0)
+                // For an exact match, a recorded matching price that compares not above the
+                // current price (the same slot for less) is taken as the final bid.
+                if (fMinMatchPrice != 0 && CommMethod.CompareValue(fMinMatchPrice, _rankInfo._CurrPrice) <= 0)
                 {
                     _recordPrice = fMinMatchPrice;
                     return JudgeRecordResult.FINISHAFTERADJUST;
@@ -541,10 +541,10 @@ namespace CommonUtility
                                 }
                                 else
                                 {
-                                    MatchTargetPosiType targetTypeTemp1 = _adjustPriceRecord.JudgeByRecord(fHighestPrice);
+                                    MatchTargetPosiType targetTypeTemp1 = _adjustPriceRecord.JudgeByRecord(fLowestPrice);
                                     if (targetTypeTemp1 == MatchTargetPosiType.None)
                                     {
-                                        fResult = fHighestPrice;
+                                        fResult = fLowestPrice;
                                     }
                                     else
                                     {
@@ -586,10 +586,10 @@ namespace CommonUtility
                             }
                             else
                             {
-                                MatchTargetPosiType targetTypeTemp = _adjustPriceRecord.JudgeByRecord(fHighestPrice);
+                                MatchTargetPosiType targetTypeTemp = _adjustPriceRecord.JudgeByRecord(fLowestPrice);
                                 if (targetTypeTemp == MatchTargetPosiType.None)
                                 {
-                                    fResult = fHighestPrice;
+                                    fResult = fLowestPrice;
                                 }
                                 else
                                 {
@@ -601,7 +601,7 @@ namespace CommonUtility
                         {
                             return DepressToPosi();
                         }
-                        return JudgeRecordResult.T0ADJUST;
+                        return CommitPrice(fResult, fc) ? JudgeRecordResult.T0ADJUST : JudgeRecordResult.FINISHED;
                     }
                     else
                     {
@@ -616,7 +616,7 @@ namespace CommonUtility
                         {
                             if (fMaxUnderPrice != 0 && CommMethod.CompareValue(fMaxUnderPrice, fLowestPrice) == -1)
                             {
-                                fResult = (fLowestPrice + fMinEQorOverPrice) / 2;
+                                fResult = (fMaxUnderPrice + fMinEQorOverPrice) / 2;
                             }
                             else
                             {
@@ -654,7 +654,7 @@ namespace CommonUtility
                                 }
                                 else
                                 {
-                                    fResult = (fLowestPrice + fMinEQorOverPrice) / 2;
+                                    fResult = (fHighestPrice + fMinEQorOverPrice) / 2;
                                 }
                             }
                         }
@@ -774,13 +774,13 @@ namespace CommonUtility
                         }
                         else
                         {
-                            if (CommMethod.CompareValue(fMaxUnderPrice, currExtent.Max) == 1)
+                            if (CommMethod.CompareValue(fMaxUnderPrice, currExtent.Min) == -1)
                             {
-                                fResult = currExtent.Max;
+                                fResult = currExtent.Min;
                             }
-                            else if (CommMethod.CompareValue(fMaxUnderPrice, fHighestPrice) == 1)
+                            else if (CommMethod.CompareValue(fMaxUnderPrice, fLowestPrice) == -1)
                             {
-                                fResult = fHighestPrice;
+                                fResult = fLowestPrice;
                             }
                             else
                             {
@@ -803,7 +803,7 @@ namespace CommonUtility
                             }
                             else
                             {
-                                fResult = (fLowestPrice + fMinEQorOverPrice) / 2;
+                                fResult = (fHighestPrice + fMinEQorOverPrice) / 2;
                             }
                         }
                         else if (CommMethod.CompareValue(fMinEQorOverPrice, currExtent.Min) == -1
@@ -816,7 +816,7 @@ namespace CommonUtility
                             }
                             else
                             {
-                                fResult = currExtent.Min;
+                                fResult = currExtent.Max;
                             }
                         }
                         else if (CommMethod.CompareValue(fMinEQorOverPrice, currExtent.Max) == -1
@@ -865,7 +865,7 @@ namespace CommonUtility
     /// comparing position numbers: a current v below the target gives Over, above it gives Under,
     /// and equal gives EQ. When the aim switches side, the type is fixed for that switch.
     /// </summary>
-    private MatchTargetPosiType GetTargetPosi(ref DataType.Posi targetPosi)
+    internal MatchTargetPosiType GetTargetPosi(ref DataType.Posi targetPosi)
         {
             MatchTargetPosiType targetType = MatchTargetPosiType.Over;
             if (_adjustConfig._RankConfigRight._Posi.v == 0 && _adjustConfig._RankConfigLeft._Posi.v == 0 && _adjustConfig._RankConfigTop._Posi.v == 0)
@@ -1109,11 +1109,12 @@ namespace CommonUtility
 
         /// <summary>
         /// Must be set before GetRecordPrice and FinishRecordAdjust, since both fall back to or
-        /// divide by this value.
+        /// divide by this value; the first step starts from it.
         /// </summary>
         public void SetOriginalPrice(float orginalPrice)
         {
             _originalPrice = orginalPrice;
+            _recordPrice = orginalPrice;
         }
         public void SetConfig(AdjustConfig config)
         {

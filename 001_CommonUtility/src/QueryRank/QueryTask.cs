@@ -15,7 +15,8 @@ namespace QueryRank
     /// （pPCPosi / pMPosi，GetPosi 读出的 Posi），再经 ICheckPosCallBack 交回。
     /// 暂停时正在查的词经 CheckPosSinglePauseResult 交回并留在任务中，恢复后重查；停止时正在查的词
     /// 经 CheckPosSingleStopResult 交回（队列中剩下的词由队列自己处理）；强制停止时不等正在查的词，
-    /// 经 ForbideStopNotify 通知任务
+    /// 经 ForbideStopNotify 通知任务。
+    /// 调价任务的词查完后在这里决定下一次出价（AdjustBid）
     /// </summary>
     internal class QueryTask : IQueryTask
     {
@@ -35,6 +36,10 @@ namespace QueryRank
         }
 
         private static ConditionalWeakTable<SingleWordElement, PosiBlocks> m_Blocks = new ConditionalWeakTable<SingleWordElement, PosiBlocks>();
+        /// <summary>
+        /// 调价中的词的历史调价，从第一次查到排名到调价结束
+        /// </summary>
+        private ConditionalWeakTable<SingleWordElement, AdjustByRecord> m_Adjust = new ConditionalWeakTable<SingleWordElement, AdjustByRecord>();
 
         private string m_strAccount = "";
         private string m_strTaskName = "";
@@ -261,7 +266,20 @@ namespace QueryRank
                 Posi posi = nIndex < 0 ? new Posi { vType = Layout.NONE, v = 0 } : ads[nIndex].ToPosi();
                 PosiBlocks blocks = m_Blocks.GetValue(se, k => new PosiBlocks());
                 IntPtr p = 2 == nPage ? blocks.pM : blocks.pPC;
+                if (nPage == nDevice && se.IsReChecked && IntPtr.Zero != (2 == nPage ? se.pMPosi : se.pPCPosi))
+                {
+                    Posi old = se.GetPosi(p);
+                    se.WordInfo.RankIsStable = old.vType == posi.vType && old.v == posi.v ? 1 : 0;
+                }
                 Marshal.StructureToPtr(posi, p, false);
+                if (2 == nPage && string.IsNullOrEmpty(se.WordInfo.MobileFormalRank))
+                {
+                    se.WordInfo.MobileFormalRank = CommMethod.MobileGeneratePosString(posi);
+                }
+                else if (2 != nPage && string.IsNullOrEmpty(se.WordInfo.FormalRank))
+                {
+                    se.WordInfo.FormalRank = CommMethod.GeneratePosString(posi);
+                }
                 if (2 == nPage)
                 {
                     se.pMPosi = p;
@@ -317,10 +335,123 @@ namespace QueryRank
             }
             else
             {
+                if (bSuc && se.ElementType == TaskType.TT_ADJUSTPRICE)
+                {
+                    try
+                    {
+                        AdjustBid(se);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("QueryRank: " + e);
+                    }
+                }
                 BasicQueue QueSuccess = new BasicQueue();
                 BasicQueue QueFail = new BasicQueue();
                 (bSuc ? QueSuccess : QueFail).Enqueue(se);
                 callBack.AddCheckPosResultToQues(QueSuccess, QueFail);
+            }
+        }
+
+        /// <summary>
+        /// 调价任务的词查到排名后决定出价：词第一次查到排名时按任务设置建一个历史调价（AdjustByRecord），
+        /// 以后每次查到的出价和排名交给它，由它给出下一次出价。要出新价时 AdjustedBidFlag 为真，
+        /// 出价后等待、再查。达到目标、跳过排名、限价阻止（按“超过则”的设置出价）或历史调价结束时
+        /// 调价结束：新出的价再查一次后、或出价不变时 AdjustedBidFlag 为假并保存调价记录
+        /// </summary>
+        private void AdjustBid(SingleWordElement se)
+        {
+            KES_TSKCONFIG_OPT config = m_Config;
+            float fBid = se.CurrBid;
+            AdjustByRecord record;
+            bool bNew = !m_Adjust.TryGetValue(se, out record);
+            if (bNew)
+            {
+                record = new AdjustByRecord();
+                record.SetOriginalPrice(fBid);
+                record.SetConfig(NewAdjustConfig(se, config));
+                record.GetTaskRecordPrice();
+                m_Adjust.Add(se, record);
+            }
+            RankInfo info = new RankInfo();
+            info._CurrPrice = fBid;
+            info._Posi = se.GetPosi(2 == se.Device ? se.pMPosi : se.pPCPosi);
+            record.CommitRankInfo(info);
+            if (bNew && config.IgnoreCor > 0)
+            {
+                // 跳过排名：1 等于目标，2 等于或高于目标的词不调价
+                Posi target = new Posi();
+                MatchTargetPosiType type = record.GetTargetPosi(ref target);
+                record._RecordAdjustFinished = type == MatchTargetPosiType.EQ || (2 == config.IgnoreCor && type == MatchTargetPosiType.Over);
+            }
+            float fNew = fBid;
+            if (!record._RecordAdjustFinished)
+            {
+                if (1 != record.GetRecordPrice(ref fNew) || 0 == CommMethod.CompareValue(fNew, fBid))
+                {
+                    fNew = fBid;
+                    record._RecordAdjustFinished = true;
+                }
+                if (record._RecordAdjustFinished && info._MatchTargetPosiType == MatchTargetPosiType.Under)
+                {
+                    fNew = BeyondLimitBid(se, config, info._TargetPosi.vType, fNew);
+                }
+            }
+            se.AdjustedBidFlag = 0 != CommMethod.CompareValue(fNew, fBid);
+            if (se.AdjustedBidFlag)
+            {
+                se.CurrBid = (float)Math.Round(fNew, 2);
+            }
+            else
+            {
+                m_Adjust.Remove(se);
+                record.FinishRecordAdjust();
+            }
+        }
+
+        /// <summary>
+        /// 任务设置换成词的调价配置：各区域的目标排名（忽略为 0，移动设备没有左侧）、限价、
+        /// 启用时的最低限价和调价精度
+        /// </summary>
+        private AdjustConfig NewAdjustConfig(SingleWordElement se, KES_TSKCONFIG_OPT config)
+        {
+            AdjustConfig adjust = new AdjustConfig();
+            adjust._Device = se.Device;
+            adjust._WordId = se.WordInfo.WordID;
+            adjust._AccName = m_strAccount;
+            adjust._RankConfigLeft = NewRankConfig(Layout.LEFT, 2 == se.Device ? new Rank_Set_S() : config.sLeftRankSet, config);
+            adjust._RankConfigTop = NewRankConfig(Layout.TOP, config.sTopRankSet, config);
+            adjust._RankConfigRight = NewRankConfig(Layout.RIGHT, config.sRightRankSet, config);
+            return adjust;
+        }
+
+        private static RankConfig NewRankConfig(Layout area, Rank_Set_S set, KES_TSKCONFIG_OPT config)
+        {
+            RankConfig rank = new RankConfig();
+            rank._Posi = new Posi { vType = area, v = set.Ignore ? 0 : set.TargetRank };
+            rank._LowestPrice = (float)set.TargetBid;
+            rank._HighestPrice = config.LowestPriceCheck ? config.LowestPrice : 0;
+            rank._PricePrecision = (float)config.FaultTolerant;
+            return rank;
+        }
+
+        /// <summary>
+        /// 限价内达不到目标区域的排名时，按该区域“超过则”的设置出价：0 限价内最优排名（历史调价给出的价），
+        /// 1 最高限价，2 设为起价（最低限价），3 保持关键词原价
+        /// </summary>
+        private static float BeyondLimitBid(SingleWordElement se, KES_TSKCONFIG_OPT config, Layout area, float fBid)
+        {
+            Rank_Set_S set = Layout.LEFT == area ? config.sLeftRankSet : (Layout.TOP == area ? config.sTopRankSet : config.sRightRankSet);
+            switch (set.AfterOver)
+            {
+                case 1:
+                    return (float)set.TargetBid;
+                case 2:
+                    return config.LowestPrice;
+                case 3:
+                    return CommMethod.StringToFloat(se.WordInfo.FormalPrice);
+                default:
+                    return fBid;
             }
         }
     }
