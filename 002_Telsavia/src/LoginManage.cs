@@ -349,7 +349,7 @@ namespace Telsavia
             DataType.LOGIN_INFO_T log = GetLoginInfo(strName);
             if (null != log)
             {
-                AddAccount dlg = new AddAccount();
+                DXForm.XtraFrmAddAccount dlg = new DXForm.XtraFrmAddAccount(_NameToLoginInfo);
                 dlg.StartPosition = FormStartPosition.CenterScreen;
 
                 // Puts the dialog in edit mode for an existing record.
@@ -370,7 +370,7 @@ namespace Telsavia
         //新增账号
         private void Btn_new_Account_Click(object sender, EventArgs e)
         {
-            AddAccount addAcc = new AddAccount();
+            DXForm.XtraFrmAddAccount addAcc = new DXForm.XtraFrmAddAccount(_NameToLoginInfo);
             addAcc.StartPosition = FormStartPosition.CenterScreen;
             if (addAcc.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {

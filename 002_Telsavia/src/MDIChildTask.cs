@@ -444,12 +444,12 @@ namespace Telsavia
 		/// <param name="e"></param>
 		private void RevisePrice(object sender, EventArgs e)
 		{
-			CheagePriceForm mCheagePriceForm = new CheagePriceForm();
+			UpdateWordInfo.XtraFrmUpdatePrice mCheagePriceForm = new UpdateWordInfo.XtraFrmUpdatePrice();
 			var dataSoure = dataGridView1.DataSource;
 			if (mCheagePriceForm.ShowDialog() == DialogResult.OK)
 			{
 				//当选中的原始价格小于当前选择后的价格则该词为升价出价,否则为降价出价
-				if (Convert.ToDouble(dataGridView1.CurrentRow.Cells["FormalPrice"].Value) < mCheagePriceForm.GetChangePrice())
+				if (Convert.ToDouble(dataGridView1.CurrentRow.Cells["FormalPrice"].Value) < Convert.ToDouble(mCheagePriceForm.GetChangePrice()))
 				{   //设置修改后的出价
 					// The new price goes into both mobile columns, MCurrentPrice and MFormalPrice.
 					// FormalPrice is left unchanged, so a later change is still compared against
@@ -460,7 +460,7 @@ namespace Telsavia
 					//标记降价或者升价的行的颜色
 					dataGridView1.SelectedRows[0].DefaultCellStyle.ForeColor = Color.Red;
 				}
-				else if (Convert.ToDouble(dataGridView1.CurrentRow.Cells["FormalPrice"].Value) > mCheagePriceForm.GetChangePrice())
+				else if (Convert.ToDouble(dataGridView1.CurrentRow.Cells["FormalPrice"].Value) > Convert.ToDouble(mCheagePriceForm.GetChangePrice()))
 				{
 					//设置修改后的出价
 					dataGridView1.CurrentRow.Cells["MCurrentPrice"].Value = mCheagePriceForm.GetChangePrice();

@@ -127,7 +127,7 @@ namespace Telsavia.MenuAndToolBarManage
         /// <param name="e">鼠标单击事件参数</param>
         private void EnjoinAdjustWordEventHandler(object sender, EventArgs e)
         {
-            Telsavia.NoToneWords.XtraFrmNoToneWords NoToneWordsForm = new XtraFrmNoToneWords();
+            Telsavia.NoToneWords.XtraFrmNoToneWordName NoToneWordsForm = new XtraFrmNoToneWordName();
             NoToneWordsForm.ShowDialog();
         }
 
@@ -809,7 +809,7 @@ namespace Telsavia.MenuAndToolBarManage
         {
             List<int> listIndex = SelectChooseWord.SelectPitchByWordName(_currentGrid);
             string strWordIdList = string.Empty;
-            CheagePriceForm cheagePriceForm = new CheagePriceForm();
+            XtraFrmUpdatePrice cheagePriceForm = new XtraFrmUpdatePrice();
             if (DialogResult.OK == cheagePriceForm.ShowDialog())
             {
                 if (listIndex.Count != 0)
