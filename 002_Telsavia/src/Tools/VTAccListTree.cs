@@ -14,7 +14,7 @@ namespace Telsavia.Tools
     static class VTAccListTree
     {
         /// <summary>
-        /// 重建账户树，列到 deepest 一级为止
+        /// 重建账户树，列到 deepest 一级为止；焦点在第一个账户上
         /// </summary>
         public static void Fill(TreeList tree, List<SingleAccount> accounts, VTAccListDataType deepest)
         {
@@ -45,6 +45,10 @@ namespace Telsavia.Tools
                 }
             }
             tree.EndUnboundLoad();
+            if (tree.Nodes.Count > 0)
+            {
+                tree.FocusedNode = tree.Nodes[0];
+            }
         }
 
         /// <summary>

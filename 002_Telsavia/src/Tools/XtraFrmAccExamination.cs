@@ -137,6 +137,8 @@ namespace Telsavia.Tools
             this.colSuggest.Visible = true;
             this.colSuggest.VisibleIndex = 4;
             this.colSuggest.Width = 200;
+            this.colPlan.Width = 110;
+            this.colUnit.Width = 90;
             // 
             // timerSyn
             // 
@@ -337,6 +339,7 @@ namespace Telsavia.Tools
                     {
                         treeListResult.AppendNode(new object[] { row["Name"], row["Status"], row["PlanName"], row["UnitName"], row["Suggest"] }, childNode);
                     }
+                    childNode.Expanded = rows.Length > 0;
                 }
                 item["Count"] = nItemCount;
                 nTotal += nItemCount;

@@ -119,7 +119,7 @@ namespace Telsavia.Tools
             this.colTime.Name = "colTime";
             this.colTime.Visible = true;
             this.colTime.VisibleIndex = 0;
-            this.colTime.Width = 110;
+            this.colTime.Width = 130;
             this.colAccount.Caption = "账户";
             this.colAccount.FieldName = "Account";
             this.colAccount.Name = "colAccount";
