@@ -496,15 +496,15 @@ namespace Telsavia.DXForm
 
 		public void BtnStatusChange(DataType.TASK_STATUS status)
 		{
-			// protect and stoped share the stopped layout, and idle and finished share the running
+			// idle, finished and stoped share the stopped layout, protect (running) has the running
 			// layout. Statuses not listed leave the buttons unchanged.
 			switch (status)
 			{
-				case DataType.TASK_STATUS.idle:
-				case DataType.TASK_STATUS.finished:
+				case DataType.TASK_STATUS.protect:
 					StartBtnStatus();
 					break;
-				case DataType.TASK_STATUS.protect:
+				case DataType.TASK_STATUS.idle:
+				case DataType.TASK_STATUS.finished:
 				case DataType.TASK_STATUS.stoped:
 					StopBtnStatus();
 					break;

@@ -922,9 +922,7 @@ namespace Telsavia.UIManage
         /// <returns></returns>
         public bool CheckTaskInfoFormIsShow()
         {
-            // No null check here, unlike the other _taskInfoForm members. Call this only after
-            // AddNewTaskInfoForm or ShowTaskInfoForm has created the form.
-            return _taskInfoForm.Visible;
+            return _taskInfoForm != null && _taskInfoForm.Visible;
         }
         /// <summary>
         /// 隐藏特定账户质量监控的研究界面
