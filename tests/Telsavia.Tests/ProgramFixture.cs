@@ -1,0 +1,369 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using BaiduServer;
+using CommonUtility;
+using DataType;
+using DbMgr;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraSplashScreen;
+using LoginDeal;
+using ModuleModifyData;
+using QueryRank;
+using Synchronous;
+using ObroTra;
+using Telsavia.DataSource;
+using Telsavia.DXForm;
+using Telsavia.Imp;
+using Telsavia.Synmanager;
+using Telsavia.UIManage;
+using Xunit;
+
+// the program's singletons and its data folder are shared by the whole process
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// The compiler's module initializer mark, which net48 lacks.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace Telsavia.Tests
+{
+    [CollectionDefinition("BaiduServer")]
+    public class BaiduServerCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+
+    /// <summary>
+    /// The program behind the licence gate, for the job tests of the "BaiduServer" collection. The first
+    /// Open() starts it once for the test run: the server stand-in, the splash and
+    /// XtraMainForm on a UI thread of their own as Program.Main starts them, and the seed account signed in
+    /// at the stand-in without the licence step and handed to XtraMainForm.LoginResuleCallBack, as
+    /// XtraFrmLoginManage hands a successful batch. Each Open() points [SERVER] BaseUrl at that server again
+    /// (other classes of the collection point it at their own).
+    /// </summary>
+    public sealed class ProgramFixture : IDisposable
+    {
+        /// <summary>
+        /// A fresh data folder (databases, settings, task files) for each test run, before any test opens
+        /// a database in it.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void FreshData()
+        {
+            string strData = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+            if (Directory.Exists(strData))
+            {
+                Directory.Delete(strData, true);
+            }
+        }
+
+        public const string AccName = "huayuan_sem";
+        public const int Timeout = 60000;
+        private Thread m_ui;
+        private bool m_bSynced;
+
+        public StubServer Server { get; private set; }
+        public XtraMainForm Main { get; private set; }
+        public LoginAccount Account { get; private set; }
+        /// <summary>
+        /// Exceptions that reached the UI thread's message loop.
+        /// </summary>
+        public ConcurrentQueue<Exception> Errors { get; } = new ConcurrentQueue<Exception>();
+
+        /// <summary>
+        /// The workspace the login opened (account tree, plan trees, keyword grid).
+        /// </summary>
+        public XtraFormChild Child
+        {
+            get { return (XtraFormChild)UIManager.Manager.GetSpecifyTypeChildForm("home"); }
+        }
+
+        public ProgramFixture Open()
+        {
+            lock (this)
+            {
+                if (Main == null)
+                {
+                    Start();
+                }
+                CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + Server.Port + "/");
+                DealLogin.RegLoginCallBack(LoginWindowType.LOGIN_WINDOWS_LOGIN_MANAGE, Main.m_LoginManage);
+                if (Account == null)
+                {
+                    Login();
+                }
+            }
+            return this;
+        }
+
+        private void Start()
+        {
+            Server = new StubServer(0, null);
+            Server.Start();
+            CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + Server.Port + "/");
+
+            ManualResetEventSlim shown = new ManualResetEventSlim();
+            m_ui = new Thread(() =>
+            {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (s, e) => Errors.Enqueue(e.Exception);
+                SplashScreenManager.ShowForm(typeof(XtraFrmStartUp));
+                Main = new XtraMainForm();
+                Main.Shown += (s, e) => shown.Set();
+                Application.Run(Main);
+            }) { IsBackground = true, Name = "UI" };
+            m_ui.SetApartmentState(ApartmentState.STA);
+            m_ui.Start();
+            Assert.True(shown.Wait(Timeout), "the main window did not show");
+        }
+
+        /// <summary>
+        /// The seed account: stored as XtraFrmAddAccount stores it, signed in without the licence step (as
+        /// assist accounts are), then what XtraFrmLoginManage does at the end of a successful batch: the
+        /// account marked "2" with its domain stored, the marked accounts handed to QueryDeal as rank-query
+        /// accounts (StartLoginQueryAccount), the batch handed to the main form on its thread.
+        /// </summary>
+        private void Login()
+        {
+            LOGIN_INFO_T info = new LOGIN_INFO_T { strName = AccName, strPwd = "Hy2024flower", bSavePwd = "1", iProtQuestion = "0", strProtAnwser = "杭州", AssistAcc = "1", MainAcc = "1" };
+            DBManager.GetInstance().deleteLoginInfo(new LOGIN_INFO_T { strName = AccName });
+            Assert.True(DBManager.GetInstance().insertLoginInfo(info));
+
+            LoginAccount pAccount = NewLoginAccount(info);
+            List<LoginAccount> vAccount = new List<LoginAccount> { pAccount };
+            DealLogin.GetInstance().AddMainAccountList(vAccount);
+            WaitFor(() => pAccount.m_bLoginSuc, "the seed account's sign-in");
+            DBManager.GetInstance().UpdateLoginInfoAssistAcc(AccName, "2");
+            DBManager.GetInstance().UpdateDomainInLoginInfo(AccName, pAccount.m_SingleAccount.mInfo.strDomain);
+            QueryDeal.GetInstance().SetQueryMethod(QueryMethod.QUERY_METHOD_MAIN_FIRST);
+            QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { NewLoginAccount(info) });
+
+            Ui(() => Main.LoginResuleCallBack(vAccount, LoginError.LOGIN_ERROR_SUC, ""));
+            Account = pAccount;
+        }
+
+        private static LoginAccount NewLoginAccount(LOGIN_INFO_T info)
+        {
+            LoginAccount pAccount = new LoginAccount { m_bLoginKaiqiService = false, m_SearchEngineer = SearchEngineer.BAIDU_ENGINE };
+            pAccount.m_SingleAccount.mInfo.strAccName = info.strName;
+            pAccount.m_SingleAccount.mInfo.strAccPWd = info.strPwd;
+            pAccount.m_SingleAccount.mInfo.strProtectQuestion = info.iProtQuestion;
+            pAccount.m_SingleAccount.mInfo.strProtectAnwser = info.strProtAnwser;
+            return pAccount;
+        }
+
+        /// <summary>
+        /// The account's data in the local database: synced once, as the user does it, through 账户同步 and
+        /// the sync manager's 完整同步.
+        /// </summary>
+        public void Sync()
+        {
+            if (m_bSynced)
+            {
+                return;
+            }
+            Click("账户同步", false);
+            XtraFrmSynManage dlg = Dialog<XtraFrmSynManage>();
+            Ui(() => Find<SimpleButton>(dlg, b => b.Text == "完整同步").PerformClick());
+            WaitFor(() => SynAccInfoMgr.GetInstance().JudgeSynAccCompleted(AccName), "the sync");
+            Ui(() => Find<SimpleButton>(dlg, b => b.Text == "关闭").PerformClick());
+            m_bSynced = true;
+        }
+
+        /// <summary>
+        /// Focuses the task's node in the account tree, as a click on it does; the task is then the current one.
+        /// </summary>
+        internal TaskBase SelectTask(string strTask = "默认任务")
+        {
+            return Ui(() =>
+            {
+                TreeList tree = Find<TreeList>(Child, t => t.Name == "treeListAccounts");
+                tree.SetFocusedNode(tree.Nodes[0].Nodes.Cast<TreeListNode>().First(n => (string)n.Tag == strTask));
+                return TaskAllocator.GetInstance().GetCurrentTask();
+            });
+        }
+
+        /// <summary>
+        /// Runs the code on the UI thread and waits for it; its exception is rethrown here.
+        /// </summary>
+        public T Ui<T>(Func<T> func)
+        {
+            if (!Main.InvokeRequired)
+            {
+                return func();
+            }
+            IAsyncResult ar = Main.BeginInvoke(func);
+            Assert.True(ar.AsyncWaitHandle.WaitOne(Timeout), "the UI thread did not finish in time");
+            try
+            {
+                return (T)Main.EndInvoke(ar);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException is TargetInvocationException ? e.InnerException.InnerException : e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        public void Ui(Action action)
+        {
+            Ui(() => { action(); return 0; });
+        }
+
+        /// <summary>
+        /// Starts the code on the UI thread without waiting (for code that opens a modal dialog).
+        /// </summary>
+        public void Post(Action action)
+        {
+            Main.BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// Waits until the condition (read on the calling thread) holds.
+        /// </summary>
+        public void WaitFor(Func<bool> cond, string strWhat, int nTimeout = Timeout)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(nTimeout);
+            while (!cond())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for " + strWhat);
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Waits until a form of the type (and matching the condition) is open, e.g. a dialog a click opened.
+        /// </summary>
+        public T Dialog<T>(Func<T, bool> match = null) where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f))))) != null, "a " + typeof(T).Name);
+            return form;
+        }
+
+        /// <summary>
+        /// The bar or ribbon item with the caption, in the bar managers and ribbons of the open forms (the
+        /// main form first; a command before a sub-menu of the same caption, e.g. 停止).
+        /// </summary>
+        public BarItem Item(string strCaption)
+        {
+            return Ui(() =>
+            {
+                List<BarItem> items = new List<BarItem>();
+                foreach (Form form in new Form[] { Main }.Concat(Application.OpenForms.Cast<Form>()))
+                {
+                    CollectItems(form, items);
+                }
+                BarItem item = items.OrderBy(i => i is BarSubItem).FirstOrDefault(i => i.Caption == strCaption);
+                Assert.True(item != null, "no bar item " + strCaption);
+                return item;
+            });
+        }
+
+        /// <summary>
+        /// Raises the item's ItemClick as a click on it does, on the UI thread; a disabled or hidden item
+        /// can't be clicked. With bWait false it does not wait for the handler (a modal dialog).
+        /// </summary>
+        public void Click(string strCaption, bool bWait = true)
+        {
+            BarItem item = Item(strCaption);
+            Assert.True(item.Enabled && item.Visibility != BarItemVisibility.Never, strCaption + " is disabled or hidden");
+            Action click = () => typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            if (bWait)
+            {
+                Ui(click);
+            }
+            else
+            {
+                Post(click);
+            }
+        }
+
+        /// <summary>
+        /// The first control of the type under the root that matches (e.g. a dialog's button by its text).
+        /// </summary>
+        public T Find<T>(Control root, Func<T, bool> match = null) where T : Control
+        {
+            return Ui(() => Descendants(root).OfType<T>().FirstOrDefault(c => match == null || match(c)));
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child))
+                {
+                    yield return descendant;
+                }
+            }
+        }
+
+        private static void CollectItems(Control control, List<BarItem> items)
+        {
+            if (control is RibbonControl)
+            {
+                items.AddRange(((RibbonControl)control).Items.Cast<BarItem>());
+            }
+            foreach (FieldInfo field in control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Where(f => f.FieldType == typeof(BarManager)))
+            {
+                BarManager manager = (BarManager)field.GetValue(control);
+                if (manager != null)
+                {
+                    items.AddRange(manager.Items.Cast<BarItem>());
+                }
+            }
+            foreach (Control child in control.Controls)
+            {
+                CollectItems(child, items);
+            }
+        }
+
+        /// <summary>
+        /// Stops what the main form's FormClosed stops (it then ends the process, which a test run can't
+        /// have), then ends the UI thread.
+        /// </summary>
+        public void Dispose()
+        {
+            if (Main != null)
+            {
+                Ui(() =>
+                {
+                    DealLogin.GetInstance().Abort();
+                    QueryDeal.GetInstance().StopThreadPool();
+                    ModifyDataMgr.GetInstance().StopPool();
+                    TaskDataOptMgr.GetInstance().StopThreadPool();
+                    QueryRank.QueryRank.GetInstance().StopThreadPool();
+                    CSynWordTask.GetInstance().StopThreadPool();
+                    SynAccInfoMgr.GetInstance().StopThreadPool();
+                    SmartThreadPoolMgr.GetTreadPool().Shutdown();
+                    HeartBeatTask.GetInstance().Stop();
+                    HeartBeatTask.GetInstance().StopHeartBeatTask();
+                    UIManager.Manager.StopUpdateTreeNodes();
+                    Main.Dispose();
+                    Application.ExitThread();
+                });
+                m_ui.Join(10000);
+            }
+            Server?.Stop();
+        }
+    }
+}
