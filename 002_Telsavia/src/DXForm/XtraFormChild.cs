@@ -378,6 +378,8 @@ namespace Telsavia.DXForm
                         }
                         
                         UIManager.Manager.ShowTaskInfoForm(pData, pTaskWordsInfoFrm);
+                        // the form made just now takes the task too (the update above had no form yet)
+                        UIManager.Manager.UpdateTaskInfoFormPropity(accountName, taskNameNew);
                     }
                     XUCTaskRecordInfo TaskRecordInfo = UIManager.Manager.GetTaskRecordInfoForm();
                     if (null == TaskRecordInfo)
