@@ -263,7 +263,7 @@ namespace Telsavia
         {
             //分组处理：取出每个词，质量度最大的保留 [相同词组，最大算法]
             List<REPORT_ENTITY_T> wordSort = wordInfo.OrderBy(x => x.WordName).ToList();//词排序
-            // Same scan, but rows merge only when both sides carry the status 暂停推广.
+            // Same scan, but rows merge only when both sides carry the status text 暂停推广 (Status).
             List<IGrouping<String, REPORT_ENTITY_T>> Initial = wordInfo.GroupBy(x => x.WordName).ToList();
             int aa = wordInfo.Count - Initial.Count;
             REPORT_ENTITY_T Compare = wordSort[0];
@@ -274,9 +274,9 @@ namespace Telsavia
                 {
                     // A pair with any other status is handled as a group boundary, so sorted
                     // a(暂停推广, 2), a(other status, 5) keeps both rows.
-                    if (wordSort[i].WordName.Equals(wordSort[i - 1].WordName) && wordSort[i].WordrStat == "暂停推广" && wordSort[i-1].WordrStat == "暂停推广")
+                    if (wordSort[i].WordName.Equals(wordSort[i - 1].WordName) && wordSort[i].Status == "暂停推广" && wordSort[i-1].Status == "暂停推广")
                     {
-                        if (!Compare.WordName.Equals(wordSort[i].WordName) && Compare.WordrStat == "暂停推广" && wordSort[i].WordrStat == "暂停推广")
+                        if (!Compare.WordName.Equals(wordSort[i].WordName) && Compare.Status == "暂停推广" && wordSort[i].Status == "暂停推广")
                         {
                             if (CommMethod.StringToInt(wordSort[i].Quality) > CommMethod.StringToInt(wordSort[i - 1].Quality))
                                 Compare = wordSort[i];

@@ -354,9 +354,9 @@ namespace Telsavia
             {
                 REPORT_ENTITY_T rptEntity = m[i];
 
-                // Match types are compared as the exact display strings held in the report, so a
-                // change in their wording makes these filters match nothing.
-                if (rptEntity.MatchPattern == "精确")
+                // MatchPattern holds the match code the account data gives (63 精确, 15 广泛, 31 短语),
+                // a phrase's kind is its WCtrl (3 核心包含, 0 同义包含, 1 精确包含), as the match commands send them.
+                if (rptEntity.MatchPattern == "63")
                 {
                     listIndexW.Add(i);
                 }
@@ -370,7 +370,7 @@ namespace Telsavia
             for (int i = 0; i < m.Count; i++)
             {
                 REPORT_ENTITY_T rptEntity = m[i];
-                if (rptEntity.MatchPattern == "广泛")
+                if (rptEntity.MatchPattern == "15")
                 {
                     listIndexW.Add(i);
                 }
@@ -384,7 +384,7 @@ namespace Telsavia
             for (int i = 0; i < m.Count; i++)
             {
                 REPORT_ENTITY_T rptEntity = m[i];
-                if (rptEntity.MatchPattern == "短语-核心包含")
+                if (rptEntity.MatchPattern == "31" && rptEntity.WCtrl == "3")
                 {
                     listIndexW.Add(i);
                 }
@@ -398,7 +398,7 @@ namespace Telsavia
             for (int i = 0; i < m.Count; i++)
             {
                 REPORT_ENTITY_T rptEntity = m[i];
-                if (rptEntity.MatchPattern == "短语-同义包含")
+                if (rptEntity.MatchPattern == "31" && rptEntity.WCtrl == "0")
                 {
                     listIndexW.Add(i);
                 }
@@ -412,7 +412,7 @@ namespace Telsavia
             for (int i = 0; i < m.Count; i++)
             {
                 REPORT_ENTITY_T rptEntity = m[i];
-                if (rptEntity.MatchPattern == "短语-精确包含")
+                if (rptEntity.MatchPattern == "31" && rptEntity.WCtrl == "1")
                 {
                     listIndexW.Add(i);
                 }
@@ -427,7 +427,8 @@ namespace Telsavia
             for (int i = 0; i < m.Count; i++)
             {
                 REPORT_ENTITY_T rptEntity = m[i];
-                if (rptEntity.WordrStat == "暂停推广")
+                // the status text is in Status; WordrStat keeps the account data's status code
+                if (rptEntity.Status == "暂停推广")
                 {
                     listIndexW.Add(i);
                 }
@@ -443,7 +444,7 @@ namespace Telsavia
                 REPORT_ENTITY_T rptEntity = m[i];
                 // Several non-running statuses are grouped under one filter, while the paused
                 // status has its own filter above.
-                if (rptEntity.WordrStat == "不宜推广" || rptEntity.WordrStat == "待激活" || rptEntity.WordrStat == "审核中" || rptEntity.WordrStat == "搜索量过低" || rptEntity.WordrStat == "禁止词")
+                if (rptEntity.Status == "不宜推广" || rptEntity.Status == "待激活" || rptEntity.Status == "审核中" || rptEntity.Status == "搜索量过低" || rptEntity.Status == "禁止词")
                 {
                     listIndexW.Add(i);
                 }

@@ -35,7 +35,8 @@ namespace Telsavia.CopyAndPasteManage
             IDataObject iData = Clipboard.GetDataObject();
             if (iData.GetDataPresent(DataFormats.Text))
             {
-                string data = iData.GetData(DataFormats.Text).ToString();
+                // the Unicode form of the text: Mono's X11 clipboard hands the ANSI Text form over as '?' for Chinese
+                string data = iData.GetData(DataFormats.UnicodeText).ToString();
                 // Bytes are written and read back with the same system default code page, so the
                 // reader sees the text as that code page represents it.
                 Byte[] GbkBytes = System.Text.Encoding.Default.GetBytes(data);
