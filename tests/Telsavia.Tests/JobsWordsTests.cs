@@ -91,8 +91,7 @@ namespace Telsavia.Tests
 
             XtraFrmImport dlg = OpenDialog<XtraFrmImport>("导入");
             m_p.Ui(() => m_p.Find<TextEdit>(dlg, t => t.Name == "txtFileName").Text = strFile);
-            m_p.Post(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick());
-            Assert.Equal("请选择要导入关键词的单元！", Box());
+            Assert.Equal("请选择要导入关键词的单元！", BoxOf(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick()));
             m_p.Ui(() => m_p.Find<CheckEdit>(dlg).Checked = true);
             m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick());
             AssertWords("鲜花速递", "同城鲜花速递", "婚礼鲜花布置", "开业花篮");
@@ -144,10 +143,8 @@ namespace Telsavia.Tests
             TreeList accounts = m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
             m_p.Ui(() => accounts.SetFocusedNode(accounts.Nodes[0]));
             Assert.Null(TaskAllocator.GetInstance().GetCurrentTask());
-            GridClick("导入", false);
-            Assert.Equal("请选中任务节点", Box());
-            GridClick("搜索", false);
-            Assert.Equal("请选中任务节点", Box());
+            Assert.Equal("请选中任务节点", BoxOf(GridCommand("导入")));
+            Assert.Equal("请选中任务节点", BoxOf(GridCommand("搜索")));
             Assert.Empty(m_p.Ui(() => Application.OpenForms.OfType<XtraForm>().Where(f => f is XtraFrmImport || f is XtraFrmSearch).ToList()));
         }
 
@@ -248,8 +245,7 @@ namespace Telsavia.Tests
         public void J38_RemoveDuplicatesKeepsOneOfEachOrSaysThereAreNone()
         {
             Ranked();
-            GridClick("按点击量移除", false);
-            Assert.Equal("没有重复词，无需移除！", Box());
+            Assert.Equal("没有重复词，无需移除！", BoxOf(GridCommand("按点击量移除")));
 
             // a file naming 婚车装饰花 (paused) and 开业花篮 twice, imported in place of the words
             string strFile = WordFile("婚车装饰花", "婚车装饰花", "开业花篮", "开业花篮", "鲜花速递");
@@ -266,14 +262,12 @@ namespace Telsavia.Tests
                 m_p.WaitFor(() => Words().Count == 5, "the imported words");
             };
             import();
-            GridClick("按质量度移除", false);
-            Assert.Equal("移除重复词完成，共移除: 2 个词！", Box());
+            Assert.Equal("移除重复词完成，共移除: 2 个词！", BoxOf(GridCommand("按质量度移除")));
             Assert.Equal(new[] { "婚车装饰花", "开业花篮", "鲜花速递" }, Words());
 
             // 暂停推广关键词 merges only paused twins
             import();
-            GridClick("暂停推广关键词", false);
-            Box();
+            BoxOf(GridCommand("暂停推广关键词"));
             Assert.Equal(new[] { "婚车装饰花", "开业花篮", "开业花篮", "鲜花速递" }, Words());
         }
 
@@ -288,8 +282,7 @@ namespace Telsavia.Tests
             m_p.Ui(() => View().ClearSelection());
             RightClickRow();
             Assert.True(m_p.Ui(() => GridItem("移动关键词").Enabled));
-            GridClick("移动关键词", false);
-            Assert.Equal("请选择需要移动的关键词！", Box());
+            Assert.Equal("请选择需要移动的关键词！", BoxOf(GridCommand("移动关键词")));
 
             m_p.Ui(() => { View().SelectRow(0); View().SelectRow(2); });
             GridClick("移动关键词", false);
@@ -465,8 +458,7 @@ namespace Telsavia.Tests
         /// </summary>
         private void GridClick(string strCaption, bool bWait = true)
         {
-            BarItem item = m_p.Ui(() => GridItem(strCaption));
-            Action click = () => typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            Action click = GridCommand(strCaption);
             if (bWait)
             {
                 m_p.Ui(click);
@@ -475,6 +467,12 @@ namespace Telsavia.Tests
             {
                 m_p.Post(click);
             }
+        }
+
+        private Action GridCommand(string strCaption)
+        {
+            BarItem item = m_p.Ui(() => GridItem(strCaption));
+            return () => typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
         }
 
         private T OpenDialog<T>(string strCaption) where T : Form
@@ -494,13 +492,27 @@ namespace Telsavia.Tests
         }
 
         /// <summary>
-        /// The text of the message box that opens, which is then closed with its button.
+        /// Runs the action on the UI thread, answers the message box it opens with its button and
+        /// gives the box's text once the action has ended.
         /// </summary>
-        private string Box()
+        private string BoxOf(Action action)
         {
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            m_p.Post(() =>
+            {
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    done.Set();
+                }
+            });
             Form box = m_p.Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
             string strText = m_p.Ui(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
             m_p.Ui(() => m_p.Find<Button>(box).PerformClick());
+            Assert.True(done.Wait(ProgramFixture.Timeout), "the command did not end");
             return strText;
         }
 
