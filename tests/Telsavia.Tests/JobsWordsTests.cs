@@ -61,22 +61,18 @@ namespace Telsavia.Tests
             m_p.WaitFor(() => m_p.Ui(() => plan.CheckState) == CheckState.Unchecked, "the tree of an empty task");
 
             Tick(plans, plan);
-            m_p.WaitFor(() => Words().Count == 8, "the plan's words");
-            m_p.WaitFor(() => m_p.Ui(() => !SplashScreenManager.Default.IsSplashFormVisible), "the wait form closed");
+            Assert.Equal(8, Words().Count);
             m_p.WaitFor(() => m_p.Ui(() => plan.Nodes.Cast<TreeListNode>().All(n => n.Checked)), "its units ticked");
             Tick(plans, m_p.Ui(() => plan.Nodes[1]));
-            m_p.WaitFor(() => Words().Count == 5, "the unit's words out");
-            Assert.DoesNotContain("生日鲜花", Words());
+            Assert.Equal(new[] { "鲜花速递", "同城鲜花速递", "网上订花", "鲜花配送", "玫瑰花束" }, Words());
             m_p.WaitFor(() => m_p.Ui(() => plan.CheckState) == CheckState.Indeterminate, "the plan half ticked");
 
             // 选择重点词: the folder 核心词 (鲜花速递, 网上订花, 生日鲜花) in and out
             TreeList folders = OpenTree("选择重点词", UIManager.Manager.GetSpecifyAccountMonitorFolderForm(ProgramFixture.AccName));
             TreeListNode folder = m_p.Ui(() => folders.Nodes.Cast<TreeListNode>().First(n => (string)n.GetValue(0) == "核心词"));
             Tick(folders, folder);
-            m_p.WaitFor(() => Words().Contains("生日鲜花"), "the folder's words");
-            Assert.Equal(6, Words().Count);
+            Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束", "鲜花速递", "网上订花", "生日鲜花" }, Words());
             Tick(folders, folder);
-            m_p.WaitFor(() => Words().Count == 3, "the folder's words out");
             Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束" }, Words());
             Assert.Equal(Words(), WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.Select(w => w.WordName));
         }
@@ -360,9 +356,8 @@ namespace Telsavia.Tests
                 TreeList plans = OpenTree("选择关键词", UIManager.Manager.GetSpecifyAccountPlanForm(ProgramFixture.AccName));
                 m_p.WaitFor(() => m_p.Ui(() => plans.Nodes[0].Nodes[0].CheckState) == CheckState.Unchecked, "the tree of an empty task");
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[0]));
-                m_p.WaitFor(() => Words().Count == 8, "the first plan's words");
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[1]));
-                m_p.WaitFor(() => Words().Count == 13, "the second plan's words");
+                Assert.Equal(13, Words().Count);
                 // the account's domains as its login set them (QueryRankTests leaves others in QueryDeal)
                 QueryDeal.GetInstance().DomainChangeNotify(ProgramFixture.AccName, m_p.Account.m_SingleAccount.mInfo.strDomain);
                 QueryDeal.GetInstance().DebarDomainNotify(ProgramFixture.AccName, "");
@@ -419,11 +414,12 @@ namespace Telsavia.Tests
         }
 
         /// <summary>
-        /// A click on the node's check box.
+        /// A click on the node's check box, then the wait form "正在处理数据..." until the words are in.
         /// </summary>
         private void Tick(TreeList tree, TreeListNode node)
         {
             m_p.Ui(() => typeof(TreeList).GetMethod("CheckByUser", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { node }));
+            m_p.WaitFor(() => m_p.Ui(() => !SplashScreenManager.Default.IsSplashFormVisible), "the wait form closed");
         }
 
         private XtraFormTaskWordsInfo TaskForm()
