@@ -490,10 +490,12 @@ namespace DevExpress.XtraEditors
         }
 
         internal MemoEdit(RepositoryItemMemoEdit properties)
-            : base(properties, new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = true })
+            : base(properties, new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = true, AutoSize = false })
         {
             Properties = properties;
             ApplyProperties();
+            // Mono shrinks a new text box to one line as its window is made: fill the editor again after
+            Inner.HandleCreated += (s, e) => BeginInvoke((Action)PerformLayout);
         }
 
         public new RepositoryItemMemoEdit Properties { get; private set; }
