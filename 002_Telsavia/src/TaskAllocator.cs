@@ -122,6 +122,18 @@ namespace Telsavia
                 case DataType.BATCHTYPE.BATCH_DOWN:
                     batchTask.TaskType = DataType.TaskType.BatchDown;
                     break;
+                case DataType.BATCHTYPE.CHGBID:
+                    batchTask.TaskType = DataType.TaskType.BatchSameBidTask;
+                    break;
+                case DataType.BATCHTYPE.CHGMATCH:
+                    batchTask.TaskType = DataType.TaskType.BatchMatchTask;
+                    break;
+                case DataType.BATCHTYPE.CHGSTOP:
+                    batchTask.TaskType = DataType.TaskType.BatchPauseTask;
+                    break;
+                case DataType.BATCHTYPE.CHGDIFBID:
+                    batchTask.TaskType = DataType.TaskType.BatchDifBidTask;
+                    break;
             }
             //任务选词可能已改变了
             batchTask.SetWordList(t);
