@@ -378,6 +378,7 @@ namespace Telsavia.DXForm
                         }
                         
                         UIManager.Manager.ShowTaskInfoForm(pData, pTaskWordsInfoFrm);
+                        XtraAdjustColumnManager.Manager.SaveDefaultGridFormat();
                     }
                     XUCTaskRecordInfo TaskRecordInfo = UIManager.Manager.GetTaskRecordInfoForm();
                     if (null == TaskRecordInfo)
