@@ -485,6 +485,7 @@ namespace DevExpress.XtraTreeList
         private TreeListNode m_focused;
         private TreeListNode m_anchor;
         private object m_dataSource;
+        private bool m_bFocusFirst;
         private ToolTipController m_toolTipController;
         private int m_nLock;
         private int m_nTop;
@@ -545,7 +546,8 @@ namespace DevExpress.XtraTreeList
 
         /// <summary>
         /// Binds a list: one top-level node per record, whose cells show the record's members named by the
-        /// columns' FieldName; the first node gets the focus.
+        /// columns' FieldName; the first node gets the focus, once the control is created when it isn't yet
+        /// (a form that binds in its constructor sees FocusedNodeChanged when it shows).
         /// </summary>
         public object DataSource
         {
@@ -563,11 +565,22 @@ namespace DevExpress.XtraTreeList
                     }
                 }
                 OnLayoutChanged();
-                if (Nodes.Count > 0)
+                m_bFocusFirst = !IsHandleCreated;
+                if (Nodes.Count > 0 && IsHandleCreated)
                 {
                     FocusedNode = Nodes[0];
                 }
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (m_bFocusFirst && m_focused == null && Nodes.Count > 0)
+            {
+                FocusedNode = Nodes[0];
+            }
+            m_bFocusFirst = false;
         }
 
         public object GetDataRecordByNode(TreeListNode node)

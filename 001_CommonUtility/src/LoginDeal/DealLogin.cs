@@ -101,13 +101,14 @@ namespace LoginDeal
         }
 
         /// <summary>
-        /// 登记所有保存的账户；已知的账户保持不变
+        /// 登记所有保存的账户；已知并已登录的账户保持不变，没能登录的（例如开启服务拒绝的主账户）换成这里的
         /// </summary>
         public void AddAccountForList(List<LoginAccount> vAccount)
         {
             lock (m_lock)
             {
-                foreach (LoginAccount pAccount in vAccount.Where(a => !m_Accounts.ContainsKey(a.m_SingleAccount.mInfo.strAccName)))
+                LoginAccount known;
+                foreach (LoginAccount pAccount in vAccount.Where(a => !m_Accounts.TryGetValue(a.m_SingleAccount.mInfo.strAccName, out known) || !known.m_bLoginSuc))
                 {
                     m_Accounts[pAccount.m_SingleAccount.mInfo.strAccName] = pAccount;
                 }

@@ -15,9 +15,9 @@ namespace LoginDeal
         /// </summary>
         STATUS_QUIT,
         /// <summary>
-        /// 不能登录
+        /// 退出后重新登录的账户（主窗体按此重新显示隐藏的账户节点）
         /// </summary>
-        Disable
+        Disable = STATUS_QUIT
     }
 
     /// <summary>
