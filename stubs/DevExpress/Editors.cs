@@ -50,6 +50,16 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>
+        /// Under Mono a docked multi-line box in a plain control comes out one line high once the handles
+        /// are created: the layout is done again then.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
+        /// <summary>
         /// The hosted control that shows the value.
         /// </summary>
         internal Control Inner { get; private set; }

@@ -280,6 +280,7 @@ namespace Telsavia.Tests
                 m_p.SelectTask();
                 m_p.Click("恢复");
                 Assert.True(ended.Wait(ProgramFixture.Timeout), "the task did not end");
+                m_p.WaitFor(() => task.GetTaskStatus() == TASK_STATUS.TS_FINISHED, "the finished status");
             }
             finally
             {
