@@ -589,6 +589,19 @@ namespace DbMgr
         }
 
         /// <summary>
+        /// 账户各任务的参数
+        /// </summary>
+        public List<KES_TSKCONFIG_OPT> GetParamSettingInfos(string strAccName)
+        {
+            return Select<KES_TSKCONFIG_OPT>(DB(strAccName), "SELECT * FROM TaskParam");
+        }
+
+        public void DeleteParamSettingInfoByTask(string strAccName, string strId)
+        {
+            DB(strAccName).ExecuteNonQuery("DELETE FROM TaskParam WHERE Id=?", strId);
+        }
+
+        /// <summary>
         /// 任务的定时设置，没有时为 null
         /// </summary>
         public KES_TIMING_OPT GetTaskTimerByName(string strAccName, string strTaskName)
@@ -599,6 +612,11 @@ namespace DbMgr
         public void InertTaskTimer(string strAccName, KES_TIMING_OPT opt)
         {
             Replace(DB(strAccName), "TaskTimer", new KES_TIMING_OPT[] { opt }, null);
+        }
+
+        public void DeleteTaskTimer(string strAccName, string strTaskName)
+        {
+            DB(strAccName).ExecuteNonQuery("DELETE FROM TaskTimer WHERE TaskName=?", strTaskName);
         }
 
         private static string TaskTable(string strId)
@@ -761,7 +779,7 @@ namespace DbMgr
         }
 
         /// <summary>
-        /// 查询的每一行为一个 T：与列同名的成员取该列的值
+        /// 查询的每一行为一个 T：与列同名的成员取该列的值，列 成员名_字段名 取到结构成员的字段
         /// </summary>
         private static List<T> Select<T>(SqliteDB sdb, string sql, params object[] args) where T : new()
         {
@@ -778,6 +796,10 @@ namespace DbMgr
                         {
                             MemberInfo m = members[i];
                             object value = reader.GetValue(i);
+                            if (m == null && !(value is DBNull))
+                            {
+                                SetStructField(row, reader.GetName(i), value);
+                            }
                             if (m == null || value is DBNull)
                             {
                                 continue;
@@ -798,6 +820,22 @@ namespace DbMgr
                 }
             }
             return list;
+        }
+
+        /// <summary>
+        /// 结构成员的列（成员名_字段名）：取出结构，设置字段后放回；没有这样的成员时不做什么
+        /// </summary>
+        private static void SetStructField(object row, string strColumn, object value)
+        {
+            int n = strColumn.IndexOf('_');
+            FieldInfo outer = n < 0 ? null : row.GetType().GetField(strColumn.Substring(0, n));
+            FieldInfo inner = outer == null ? null : outer.FieldType.GetField(strColumn.Substring(n + 1));
+            if (inner != null)
+            {
+                object boxed = outer.GetValue(row);
+                inner.SetValue(boxed, Convert.ChangeType(value, inner.FieldType));
+                outer.SetValue(row, boxed);
+            }
         }
         #endregion
     }

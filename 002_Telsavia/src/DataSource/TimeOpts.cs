@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using DataType;
+using DbMgr;
 
 namespace Telsavia.DataSource
 {
     /// <summary>
     /// Holds the timing (scheduled bid) options of each task, keyed by account name and then by
-    /// task name, as TaskOptMgr holds the task configurations.
+    /// task name, as TaskOptMgr holds the task configurations. Changes, renames and deletions go to
+    /// the account database's TaskTimer table, which also lists the account's tasks at the next start.
     /// </summary>
     class TimeOptMgr
     {
@@ -71,6 +73,7 @@ namespace Telsavia.DataSource
         public void UpdateTimeOptByAddTask(string strAccount, string strTaskName, KES_TIMING_OPT sOpt)
         {
             AddTaskTimeOpt(strAccount, strTaskName, sOpt);
+            DBManager.GetInstance().InertTaskTimer(strAccount, sOpt);
         }
 
         /// <summary>
@@ -78,6 +81,7 @@ namespace Telsavia.DataSource
         /// </summary>
         public void DeleteTimeOpt(string strAccount, string strTaskName, bool bRemoveEmptyAccount)
         {
+            DBManager.GetInstance().DeleteTaskTimer(strAccount, strTaskName);
             if (mOpts.ContainsKey(strAccount))
             {
                 mOpts[strAccount].Remove(strTaskName);
@@ -99,9 +103,10 @@ namespace Telsavia.DataSource
                 IDictionary<string, KES_TIMING_OPT> opts = mOpts[strAccount];
                 if (!opts.ContainsKey(strNewTaskName))
                 {
-                    AddTaskTimeOpt(strAccount, strNewTaskName, opts[strOldTaskName]);
+                    UpdateTimeOptByAddTask(strAccount, strNewTaskName, opts[strOldTaskName]);
                 }
                 opts.Remove(strOldTaskName);
+                DBManager.GetInstance().DeleteTaskTimer(strAccount, strOldTaskName);
             }
         }
         #endregion

@@ -23,7 +23,7 @@ namespace Telsavia.Imp
     {
  
         public string AccountName { get { return strAccountName; } set { strAccountName = value; } }
-        public string TaskName { get { return strTaskName; } set { strTaskName = value; } }
+        public string TaskName { get { return strTaskName; } set { strTaskName = value; mRecording.IniRordingInfo(strAccountName, value); } }
         public DataType.TaskType TaskType { get { return iTaskType; } set { iTaskType = value; } }
         public DataType.KES_TSKCONFIG_OPT TaskConfig { get { return mTaskConfig; } set { mTaskConfig = value; } }
         public DataType.KES_TASK_STATUS TaskStatus { get { return mTaskStatus; } set { mTaskStatus = value; } }

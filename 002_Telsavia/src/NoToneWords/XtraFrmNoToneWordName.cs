@@ -5,13 +5,14 @@ using DataType;
 using DevExpress.XtraEditors;
 using Telsavia.DataSource;
 using Telsavia.Imp;
+using Telsavia.ParamSetting;
 
 namespace Telsavia.NoToneWords
 {
     /// <summary>
     /// 禁止调词：当前任务的禁止调价关键词，每行一个；用 [ ] 括起的词表示名称中含有该词的关键词都不调价。
-    /// 确定后写入任务的禁推词文件（MoveChooseWord.Save），并更新 TaskForbidWordsMgr 中该任务的设置，
-    /// 任务下次开始时按它过滤关键词。
+    /// 确定后写入任务的禁推词文件（MoveChooseWord.Save），并更新 TaskForbidWordsMgr 中该任务的设置；
+    /// 有词时任务参数的禁止调词标志打开，任务下次开始时按它过滤关键词。
     /// </summary>
     public class XtraFrmNoToneWordName : XtraForm
     {
@@ -138,6 +139,7 @@ namespace Telsavia.NoToneWords
             }
             info.ForbidWords = strWords;
             info.ConvertToList();
+            ParamSettingManager.Manager.UpdateEnableForbidWordFlag(_task.AccountName, _task.TaskName, strWords.Length > 0);
         }
     }
 }

@@ -1,14 +1,12 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Xml.Serialization;
 using CommonUtility;
 using DataType;
+using DbMgr;
 
 namespace Telsavia.ParamSetting
 {
     /// <summary>
-    /// 任务参数的存储：每个账户一个文件 data\账户\ParamSetting.xml，保存该账户各任务的参数。
+    /// 任务参数的存储：账户数据库的 TaskParam 表（功能区的设置也即时写入这里），每个任务一行。
     /// 读过的账户缓存在内存中，任务使用的就是缓存里的同一个参数对象。
     /// </summary>
     class ParamSettingManager : IParamSetting
@@ -22,7 +20,6 @@ namespace Telsavia.ParamSetting
         }
 
         private Dictionary<string, List<KES_TSKCONFIG_OPT>> _userParams = new Dictionary<string, List<KES_TSKCONFIG_OPT>>();
-        private XmlSerializer _serializer = new XmlSerializer(typeof(List<KES_TSKCONFIG_OPT>));
         private object _lock = new object();
 
         /// <summary>
@@ -46,7 +43,7 @@ namespace Telsavia.ParamSetting
                 List<KES_TSKCONFIG_OPT> userParams = GetUserParams(userName);
                 userParams.RemoveAll(p => p.TaskName == paramInfo.TaskName);
                 userParams.Add(paramInfo);
-                SaveUserParams(userName);
+                DBManager.GetInstance().UpdateParamSettingInfoByTask(userName, paramInfo);
             }
         }
 
@@ -58,7 +55,7 @@ namespace Telsavia.ParamSetting
                 if (paramInfo != null && GetSpecifyUserTaskParamInfo(userName, newTaskName) == null)
                 {
                     paramInfo.TaskName = newTaskName;
-                    SaveUserParams(userName);
+                    DBManager.GetInstance().UpdateParamSettingInfoByTask(userName, paramInfo);
                 }
             }
         }
@@ -67,9 +64,11 @@ namespace Telsavia.ParamSetting
         {
             lock (_lock)
             {
-                if (GetUserParams(userName).RemoveAll(p => p.TaskName == taskName) > 0)
+                KES_TSKCONFIG_OPT paramInfo = GetSpecifyUserTaskParamInfo(userName, taskName);
+                if (paramInfo != null)
                 {
-                    SaveUserParams(userName);
+                    GetUserParams(userName).Remove(paramInfo);
+                    DBManager.GetInstance().DeleteParamSettingInfoByTask(userName, paramInfo.Id);
                 }
             }
         }
@@ -82,7 +81,7 @@ namespace Telsavia.ParamSetting
                 if (paramInfo != null)
                 {
                     paramInfo.EnableForbidWord = flag;
-                    SaveUserParams(userName);
+                    DBManager.GetInstance().UpdateParamSettingInfoByTask(userName, paramInfo);
                 }
             }
         }
@@ -100,48 +99,18 @@ namespace Telsavia.ParamSetting
             return CommMethod.StringToDouble(value);
         }
 
-        private string GetFilePath(string userName)
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", userName, "ParamSetting.xml");
-        }
-
         /// <summary>
-        /// Loads the user's file on first use; a missing or unreadable file gives an empty list.
+        /// Loads the user's parameters from the database on first use.
         /// </summary>
         private List<KES_TSKCONFIG_OPT> GetUserParams(string userName)
         {
             List<KES_TSKCONFIG_OPT> userParams;
             if (!_userParams.TryGetValue(userName, out userParams))
             {
-                userParams = new List<KES_TSKCONFIG_OPT>();
-                string filePath = GetFilePath(userName);
-                if (File.Exists(filePath))
-                {
-                    try
-                    {
-                        using (FileStream fs = File.OpenRead(filePath))
-                        {
-                            userParams = (List<KES_TSKCONFIG_OPT>)_serializer.Deserialize(fs);
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.WriteLine(ex);
-                    }
-                }
+                userParams = DBManager.GetInstance().GetParamSettingInfos(userName);
                 _userParams.Add(userName, userParams);
             }
             return userParams;
-        }
-
-        private void SaveUserParams(string userName)
-        {
-            string filePath = GetFilePath(userName);
-            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
-            using (FileStream fs = File.Create(filePath))
-            {
-                _serializer.Serialize(fs, _userParams[userName]);
-            }
         }
     }
 }
