@@ -47,6 +47,10 @@ namespace Telsavia.ParamSetting
             }
         }
 
+        /// <summary>
+        /// The task's options (TaskOptMgr) hold the same object and may have renamed it already;
+        /// either way the stored row gets the new name.
+        /// </summary>
         public void UpdateSpecifyUserTaskName(string userName, string oldTaskName, string newTaskName)
         {
             lock (_lock)
@@ -55,6 +59,10 @@ namespace Telsavia.ParamSetting
                 if (paramInfo != null && GetSpecifyUserTaskParamInfo(userName, newTaskName) == null)
                 {
                     paramInfo.TaskName = newTaskName;
+                }
+                paramInfo = GetSpecifyUserTaskParamInfo(userName, newTaskName);
+                if (paramInfo != null)
+                {
                     DBManager.GetInstance().UpdateParamSettingInfoByTask(userName, paramInfo);
                 }
             }

@@ -1,0 +1,504 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CommonUtility;
+using DataType;
+using DbMgr;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using Telsavia.AdjustColumnManage;
+using Telsavia.DataSource;
+using Telsavia.DXForm;
+using Telsavia.Imp;
+using Telsavia.NoToneWords;
+using Telsavia.Synmanager;
+using Telsavia.TaskOperator;
+using Telsavia.TimeChagePrice;
+using Telsavia.UIManage;
+using Xunit;
+
+namespace Telsavia.Tests
+{
+    /// <summary>
+    /// J10–J22: account sync, the tasks of the account tree (new, rename, merge, delete, log folder,
+    /// select, save) and the task and program settings, as the user runs them from the workspace.
+    /// Each test works on tasks of its own and leaves 默认任务 selected.
+    /// </summary>
+    [Collection("BaiduServer")]
+    public class JobsTasksTests : IDisposable
+    {
+        private const string ACC = ProgramFixture.AccName;
+        private readonly ProgramFixture m_p;
+
+        public JobsTasksTests(ProgramFixture p)
+        {
+            m_p = p.Open();
+            p.Sync();
+        }
+
+        public void Dispose()
+        {
+            m_p.SelectTask();
+        }
+
+        #region 操作
+        private TreeList Accounts()
+        {
+            return m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
+        }
+
+        private List<string> TaskNodes()
+        {
+            return m_p.Ui(() => Accounts().Nodes[0].Nodes.Cast<TreeListNode>().Select(n => (string)n.Tag).ToList());
+        }
+
+        /// <summary>
+        /// Waits for the message box the program shows, answers it and returns its text once the
+        /// code that showed it has gone on.
+        /// </summary>
+        private string Message(DialogResult answer = DialogResult.OK)
+        {
+            Form box = m_p.Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
+            string strText = m_p.Ui(() =>
+            {
+                box.DialogResult = answer;
+                return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            });
+            m_p.WaitFor(() => m_p.Ui(() => !box.Visible), "the message box to close");
+            m_p.Ui(() => { });
+            return strText;
+        }
+
+        private static T Field<T>(object obj, string strName)
+        {
+            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+        }
+
+        /// <summary>
+        /// 新建任务 on the account node, the name typed and 确定 (a refused name leaves the dialog open).
+        /// </summary>
+        private XtraFrmNewTask TypeTaskName(string strCaption, string strName)
+        {
+            m_p.Click(strCaption, false);
+            XtraFrmNewTask dlg = m_p.Dialog<XtraFrmNewTask>();
+            m_p.Post(() =>
+            {
+                m_p.Find<TextEdit>(dlg).Text = strName;
+                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
+            });
+            return dlg;
+        }
+
+        /// <summary>
+        /// A new task holding the keywords of the plans, as ticking the plans in the plan tree adds them.
+        /// </summary>
+        private TaskBase NewTask(string strName, params string[] plans)
+        {
+            // the forbidden-word files live under the start-up folder, which in a test run is the test host's
+            MoveChooseWord.DeleteSpecifyTaskForbidwordsFile(ACC, strName);
+            m_p.Ui(() => Accounts().SetFocusedNode(Accounts().Nodes[0]));
+            TypeTaskName("新建任务", strName);
+            m_p.WaitFor(() => TaskNodes().Contains(strName), "the new task's node");
+            WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ACC, strName);
+            foreach (string strPlan in plans)
+            {
+                int nBefore = ws.mList.Count;
+                TaskDataOptMgr.GetInstance().PostTask(new ItemInfo { AccName = ACC, name = strName, id = strPlan, type = 0, OperaType = 1 });
+                TaskDataOptMgr.GetInstance().AddTask();
+                m_p.WaitFor(() => ws.mList.Count > nBefore, "the plan's keywords in the task");
+            }
+            return m_p.SelectTask(strName);
+        }
+
+        private List<string> Words(string strTask)
+        {
+            return WordsEntryMgr.GetInstance().GetWordsEntrySouce(ACC, strTask).mList.Select(w => w.WordName).ToList();
+        }
+
+        /// <summary>
+        /// 禁止调词 for the current task: the words typed, 确定.
+        /// </summary>
+        private void ForbidWords(string strWords)
+        {
+            m_p.Click("禁止调词", false);
+            XtraFrmNoToneWordName dlg = m_p.Dialog<XtraFrmNoToneWordName>();
+            m_p.Ui(() =>
+            {
+                m_p.Find<MemoEdit>(dlg).Text = strWords;
+                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
+            });
+            m_p.WaitFor(() => m_p.Ui(() => !dlg.Visible), "the dialog to close");
+        }
+
+        /// <summary>
+        /// 仅查看排名 on the current task; returns once the task has ended and written its log.
+        /// </summary>
+        private void RunAndWait(TaskBase task, Action<ConcurrentQueue<string>> onChecked = null)
+        {
+            ConcurrentQueue<string> checkedWords = new ConcurrentQueue<string>();
+            ManualResetEventSlim end = new ManualResetEventSlim();
+            EventHandler<SingleWordRefreshEventArgs> refresh = (s, e) => e.mList.Where(w => w.WordProgress == TaskStep.CHECKPOSITION).ToList().ForEach(w => checkedWords.Enqueue(w.WordName));
+            EventHandler<TaskEndEventArgs> ended = (s, e) => end.Set();
+            task.SingleWordRefresh += refresh;
+            task.TaskEnd += ended;
+            try
+            {
+                m_p.Click("仅查看排名");
+                Assert.True(end.Wait(ProgramFixture.Timeout), "the task did not end");
+                m_p.WaitFor(() => task.GetTaskStatus() == TASK_STATUS.TS_FINISHED, "the task's end");
+                Thread.Sleep(500);
+                onChecked?.Invoke(checkedWords);
+            }
+            finally
+            {
+                task.SingleWordRefresh -= refresh;
+                task.TaskEnd -= ended;
+            }
+        }
+
+        private BarEditItem Ribbon(string strName)
+        {
+            return Field<BarEditItem>(m_p.Main, strName);
+        }
+        #endregion
+
+        [Fact]
+        public void J10_AccountSyncDownloadsPlansUnitsKeywordsAndFoldersIntoTheDatabaseAndTrees()
+        {
+            m_p.Click("账户同步", false);
+            XtraFrmSynManage dlg = m_p.Dialog<XtraFrmSynManage>();
+            m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "完整同步").PerformClick());
+            object row = m_p.Ui(() => Field<IEnumerable<object>>(dlg, "_rows").First(r => (string)r.GetType().GetProperty("AccName").GetValue(r) == ACC));
+            Func<string, object> value = p => m_p.Ui(() => row.GetType().GetProperty(p).GetValue(row));
+            m_p.WaitFor(() => (string)value("Status") == "同步完成！", "同步完成！");
+            m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "关闭").PerformClick());
+
+            // the stand-in's account: 3 plans, 5 units, 15 keywords, 2 monitor folders holding 5 keywords
+            Assert.Equal(new object[] { 3, 5, 15, 2, 5 }, new[] { "PlanCount", "UnitCount", "WordCount", "MonitorCount", "MonitorWordCount" }.Select(value));
+            List<PLAN_INFO_T> plans = new List<PLAN_INFO_T>();
+            DBManager.GetInstance().queryPlanInfo(ACC, ref plans);
+            List<MONITOR_FOLDER_T> folders = new List<MONITOR_FOLDER_T>();
+            DBManager.GetInstance().queryMonitorFolder(ACC, ref folders);
+            Assert.Equal(new[] { "婚庆花艺-本地", "绿植盆栽", "鲜花速递-全国" }, plans.Select(x => x.planname).OrderBy(x => x, StringComparer.Ordinal));
+            Assert.Equal(15, DBManager.GetInstance().SelectWordInfoAll(ACC).Count);
+            Assert.Equal(2, folders.Count);
+            TreeList planTree = m_p.Find<TreeList>(m_p.Ui(() => UIManager.Manager.GetSpecifyAccountPlanForm(ACC)));
+            TreeList folderTree = m_p.Find<TreeList>(m_p.Ui(() => UIManager.Manager.GetSpecifyAccountMonitorFolderForm(ACC)));
+            m_p.WaitFor(() => m_p.Ui(() => planTree.Nodes[0].Nodes.Count == 3 && folderTree.Nodes.Count == 2), "the plan and monitor-folder trees");
+        }
+
+        [Fact]
+        public void J11_ANewTaskNeedsAFreshNameAndIsStored()
+        {
+            m_p.Ui(() => Accounts().SetFocusedNode(Accounts().Nodes[0]));
+            XtraFrmNewTask dlg = TypeTaskName("新建任务", "  ");
+            Assert.Equal("任务名称不能为空！", Message());
+            m_p.Post(() =>
+            {
+                m_p.Find<TextEdit>(dlg).Text = "默认任务";
+                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
+            });
+            Assert.Equal("该任务名称已存在，请重新输入！", Message());
+            string strName = "新任务" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            m_p.Post(() =>
+            {
+                m_p.Find<TextEdit>(dlg).Text = strName;
+                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
+            });
+
+            // the node focused, the task current with an empty grid; the task listed for the next start
+            m_p.WaitFor(() => TaskAllocator.GetInstance().GetCurrentTask()?.TaskName == strName, "the new task selected");
+            Assert.Equal(strName, TaskNodes().Last());
+            Assert.Equal(0, m_p.Ui(() => UIManager.Manager.GetTaskInfoGridView().RowCount));
+            Assert.Contains(strName, DBManager.GetInstance().GetAllTaskName(ACC));
+            Assert.Contains(DBManager.GetInstance().GetParamSettingInfos(ACC), x => x.TaskName == strName);
+        }
+
+        [Fact]
+        public void J12_ARenamedTaskKeepsItsWordsOptionsAndFilesUnderTheNewName()
+        {
+            MoveChooseWord.DeleteSpecifyTaskForbidwordsFile(ACC, "改名后");
+            TaskBase task = NewTask("改名前", "110002");
+            m_p.Click("保存任务");
+            ForbidWords("开业花篮");
+            string strId = task.TaskConfig.Id;
+
+            TypeTaskName("重命名", "默认任务");
+            Assert.Equal("该任务名称已存在，请重新输入！", Message());
+            XtraFrmNewTask dlg = m_p.Dialog<XtraFrmNewTask>();
+            m_p.Post(() =>
+            {
+                m_p.Find<TextEdit>(dlg).Text = "改名后";
+                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
+            });
+            m_p.WaitFor(() => TaskNodes().Contains("改名后"), "the renamed node");
+
+            Assert.DoesNotContain("改名前", TaskNodes());
+            Assert.Equal(5, Words("改名后").Count);
+            List<string> names = DBManager.GetInstance().GetAllTaskName(ACC);
+            Assert.Contains("改名后", names);
+            Assert.DoesNotContain("改名前", names);
+            Assert.Equal("改名后", DBManager.GetInstance().GetParamSettingInfos(ACC).Single(x => x.Id == strId).TaskName);
+            Assert.Equal(5, DBManager.GetInstance().GetSpecifyTaskWordInfos(ACC, strId).Count);
+            Assert.Equal("开业花篮\r\n", MoveChooseWord.Reade(ACC, "改名后"));
+            Assert.Equal("", MoveChooseWord.Reade(ACC, "改名前"));
+        }
+
+        [Fact]
+        public void J13_MergingAddsTheOtherTasksWordsOnce()
+        {
+            NewTask("合并来源", "110001", "110002");
+            NewTask("合并目标", "110001");
+            m_p.Click("合并任务", false);
+            XtraFrmMergeTaskWordsInfo dlg = m_p.Dialog<XtraFrmMergeTaskWordsInfo>();
+            m_p.Ui(() =>
+            {
+                ListBoxControl list = m_p.Find<ListBoxControl>(dlg);
+                Assert.DoesNotContain("合并目标", list.Items.Cast<object>());
+                list.SelectedIndex = list.Items.IndexOf("合并来源");
+                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
+            });
+
+            m_p.WaitFor(() => Words("合并目标").Count == 13, "the merged words");
+            Assert.Equal(13, Words("合并目标").Distinct().Count());
+            Assert.Equal(13, m_p.Ui(() => UIManager.Manager.GetTaskInfoGridView().RowCount));
+            Assert.Equal(13, Words("合并来源").Count);
+        }
+
+        [Fact]
+        public void J14_ADeletedTaskLeavesNoTableOptionsOrFilesAndStaysDeleted()
+        {
+            TaskBase task = NewTask("将删除", "110002");
+            m_p.Click("保存任务");
+            ForbidWords("开业花篮");
+            string strId = task.TaskConfig.Id;
+
+            m_p.Click("删除任务", false);
+            Assert.Equal("是否删除所选任务?", Message(DialogResult.No));
+            Assert.Contains("将删除", TaskNodes());
+            m_p.Click("删除任务", false);
+            Assert.Equal("是否删除所选任务?", Message(DialogResult.Yes));
+            m_p.WaitFor(() => !TaskNodes().Contains("将删除"), "the node removed");
+
+            Assert.Null(AdjustTaskMgr.GetInstance().GetTask(ACC, "将删除"));
+            Assert.DoesNotContain("将删除", DBManager.GetInstance().GetAllTaskName(ACC));
+            Assert.DoesNotContain(DBManager.GetInstance().GetParamSettingInfos(ACC), x => x.Id == strId);
+            Assert.Null(DBManager.GetInstance().GetTaskTimerByName(ACC, "将删除"));
+            Assert.Empty(DBManager.GetInstance().GetSpecifyTaskWordInfos(ACC, strId));
+            Assert.Equal("", MoveChooseWord.Reade(ACC, "将删除"));
+        }
+
+        [Fact]
+        public void J15_TheLogFolderIsWhereTheTaskWritesItsLogAlsoAfterARename()
+        {
+            NewTask("日志前", "110002");
+            TypeTaskName("重命名", "日志后");
+            m_p.WaitFor(() => TaskNodes().Contains("日志后"), "the renamed node");
+            TaskBase task = m_p.SelectTask("日志后");
+            string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", ACC, "TaskRecord", "日志后");
+            try
+            {
+                m_p.Click("定位到日志目录");
+            }
+            catch (Win32Exception)
+            {
+                // explorer.exe is Windows' own: here the folder is only made
+            }
+            Assert.True(Directory.Exists(strPath));
+
+            RunAndWait(task);
+            m_p.WaitFor(() => Directory.GetFiles(strPath, "*.xls").Length == 1, "the task's log in the folder");
+        }
+
+        [Fact]
+        public void J16_SelectingATaskShowsItsWordsSettingsAndStatusBarCounts()
+        {
+            NewTask("查看甲", "110001");
+            m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "3");
+            NewTask("查看乙", "110002");
+            m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "5");
+
+            m_p.SelectTask("查看甲");
+            Func<string, string> caption = f => m_p.Ui(() => Field<BarStaticItem>(m_p.Main, f).Caption);
+            Assert.Equal("当前账户:" + ACC + "\r当前任务:查看甲", caption("siAccountAndTask"));
+            Assert.Equal(8, m_p.Ui(() => UIManager.Manager.GetTaskInfoGridView().RowCount));
+            Assert.Matches("^关键词选择数:[01]/8$", caption("siSelectWordsCount"));
+            Assert.Equal("重复关键词个数：0个", caption("SiRepeatWordNameCount"));
+            Assert.Equal(3.0, Convert.ToDouble(m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue)));
+
+            m_p.SelectTask("查看乙");
+            Assert.Equal("当前账户:" + ACC + "\r当前任务:查看乙", caption("siAccountAndTask"));
+            Assert.Matches("^关键词选择数:[01]/5$", caption("siSelectWordsCount"));
+            Assert.Equal(5.0, Convert.ToDouble(m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue)));
+        }
+
+        [Fact]
+        public void J17_SaveTaskStoresTheWordsAndTheGridLayout()
+        {
+            TaskBase task = NewTask("保存", "110001", "110002");
+            WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ACC, "保存");
+            m_p.Ui(() => ws.mList.RemoveAll(w => w.PlanID == "110002"));
+            GridView view = m_p.Ui(() => UIManager.Manager.GetTaskInfoGridView());
+            m_p.Ui(() => view.Columns["WordName"].Width = 123);
+            Assert.Empty(DBManager.GetInstance().GetSpecifyTaskWordInfos(ACC, task.TaskConfig.Id));
+
+            m_p.Click("保存任务");
+
+            Assert.Equal(Words("保存"), DBManager.GetInstance().GetSpecifyTaskWordInfos(ACC, task.TaskConfig.Id).Select(w => w.WordName));
+            Assert.Equal(8, Words("保存").Count);
+            m_p.Ui(() => view.Columns["WordName"].Width = 60);
+            m_p.Ui(() => XtraAdjustColumnManager.Manager.GetSpecifyTaskGridFormat(ACC, "保存"));
+            Assert.Equal(123, m_p.Ui(() => view.Columns["WordName"].Width));
+        }
+
+        [Fact]
+        public void J18_RibbonBidSettingsAreStoredForTheTaskAtOnce()
+        {
+            NewTask("参数乙");
+            TaskBase task = NewTask("参数甲");
+            m_p.Ui(() =>
+            {
+                Ribbon("rTxtHighCapacitanceValue").EditValue = "2.5";
+                Ribbon("rCbxLeftRanking").EditValue = "第三";
+                Ribbon("rTxtTopLimitedPrice").EditValue = "8";
+            });
+
+            // what the next start loads for each task
+            List<KES_TSKCONFIG_OPT> stored = DBManager.GetInstance().GetParamSettingInfos(ACC);
+            KES_TSKCONFIG_OPT a = stored.Single(x => x.TaskName == "参数甲");
+            Assert.Equal(2.5, a.FaultTolerant);
+            Assert.Equal(3, a.sLeftRankSet.TargetRank);
+            Assert.False(a.sLeftRankSet.Ignore);
+            Assert.Equal(8.0, a.sTopRankSet.TargetBid);
+            Assert.Same(task.TaskConfig, TaskOptMgr.GetInstance().GetTaskConfig(ACC, "参数甲"));
+            Assert.Equal(2.5, task.TaskConfig.FaultTolerant);
+            KES_TSKCONFIG_OPT b = stored.Single(x => x.TaskName == "参数乙");
+            Assert.Equal(0.0, b.FaultTolerant);
+            Assert.Equal(0, b.sLeftRankSet.TargetRank);
+        }
+
+        [Fact]
+        public void J18_TheRibbonRefusesOutOfRangeValuesAndMobileSwapsTheRankLists()
+        {
+            TaskBase task = NewTask("参数检查");
+            m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "2");
+            m_p.Post(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "20");
+            Assert.Equal("调价精度的值必须在0.1至10之间,请重新设置！", Message());
+            m_p.Post(() => Ribbon("rTxtLeftLimitedPrice").EditValue = "-1");
+            Assert.Equal("值不能为负数！", Message());
+            m_p.Post(() => Ribbon("rCbxEquipment").EditValue = "移动设备");
+            Assert.Equal("请核对“竞价排名设置”后进行调价！", Message());
+
+            KES_TSKCONFIG_OPT stored = DBManager.GetInstance().GetParamSettingInfos(ACC).Single(x => x.TaskName == "参数检查");
+            Assert.Equal(2.0, stored.FaultTolerant);
+            Assert.Equal(0.0, stored.sLeftRankSet.TargetBid);
+            Assert.Equal(2, stored.Device);
+            Assert.False(m_p.Ui(() => Ribbon("rCbxLeftRanking").Enabled));
+            Assert.Equal("底部:", m_p.Ui(() => Ribbon("rCbxRightRanking").Caption));
+            Assert.Equal(2.0, Convert.ToDouble(m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue)));
+        }
+
+        [Fact]
+        public void J20_TimedAdjustmentIsStoredAndTheTimerStartsTheTaskAgain()
+        {
+            TaskBase task = NewTask("定时", "110002");
+            m_p.Click("定时调价", false);
+            XtraFrmTimeChagePrice dlg = m_p.Dialog<XtraFrmTimeChagePrice>();
+            m_p.Ui(() =>
+            {
+                Field<CheckEdit>(dlg, "chkStatr").Checked = true;
+                Field<RadioGroup>(dlg, "radioSetType").SelectedIndex = 1;
+                Field<TextEdit>(dlg, "textTimes").Text = "-1";
+                Field<TextEdit>(dlg, "textMinute").Text = "0";
+            });
+            m_p.Post(() => Field<SimpleButton>(dlg, "btnSurce").PerformClick());
+            Assert.Equal("参数填写错误！", Message());
+            m_p.Ui(() =>
+            {
+                Field<TextEdit>(dlg, "textTimes").Text = "1";
+                Field<SimpleButton>(dlg, "btnSurce").PerformClick();
+            });
+
+            // stored for the next start
+            KES_TIMING_OPT opt = DBManager.GetInstance().GetTaskTimerByName(ACC, "定时");
+            Assert.True(opt.IsTiming);
+            Assert.Equal(1, opt.TimingTaskType);
+            Assert.Equal(1, opt.Times);
+
+            // the edited count restarts the loop count: the run started by hand, then one the timer starts
+            int nStarts = 0;
+            EventHandler<TaskStartEventArgs> started = (s, e) => Interlocked.Increment(ref nStarts);
+            task.TaskStart += started;
+            try
+            {
+                RunAndWait(task);
+            }
+            finally
+            {
+                task.TaskStart -= started;
+            }
+            Assert.Equal(2, nStarts);
+        }
+
+        [Fact]
+        public void J21_ForbiddenWordsAreKeptAndSkipped()
+        {
+            TaskBase task = NewTask("禁词", "110001");
+            ForbidWords("生日鲜花\r\n\r\n [送花] \r\n");
+
+            Assert.Equal("生日鲜花\r\n[送花]\r\n", MoveChooseWord.Reade(ACC, "禁词"));
+            m_p.Click("禁止调词", false);
+            XtraFrmNoToneWordName dlg = m_p.Dialog<XtraFrmNoToneWordName>();
+            Assert.Equal("生日鲜花\r\n[送花]", m_p.Ui(() => m_p.Find<MemoEdit>(dlg).Text));
+            m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "取消").PerformClick());
+
+            RunAndWait(task, checkedWords =>
+            {
+                Assert.Contains("鲜花速递", checkedWords);
+                Assert.DoesNotContain("生日鲜花", checkedWords);
+                Assert.DoesNotContain("生日送花", checkedWords);
+            });
+        }
+
+        [Fact]
+        public void J22_GlobalSettingsAreWrittenToTheConfigurationFileAndTakeEffect()
+        {
+            TaskBase task = NewTask("全局", "110002");
+            Action<int> setRecording = n =>
+            {
+                m_p.Click("全局设置", false);
+                XtraFrmGloableOption dlg = m_p.Dialog<XtraFrmGloableOption>();
+                m_p.Ui(() =>
+                {
+                    Field<RadioGroup>(dlg, "radioGroup1").SelectedIndex = n;
+                    Field<SimpleButton>(dlg, "btnOK").PerformClick();
+                });
+                m_p.WaitFor(() => m_p.Ui(() => !dlg.Visible), "the dialog to close");
+            };
+            string strPath = CommMethod.GetTaskPath(ACC, "全局");
+            try
+            {
+                // 任务日志: 否
+                setRecording(1);
+                Assert.Equal("0", CommMethod.ReadValue("RECORDING", "Record", ""));
+                RunAndWait(task);
+                Assert.Empty(Directory.GetFiles(strPath));
+            }
+            finally
+            {
+                setRecording(0);
+            }
+            Assert.Equal("1", CommMethod.ReadValue("RECORDING", "Record", ""));
+            Assert.True(SysConfigMgr.GetInstance().GetRecordYesOrNo());
+        }
+    }
+}
