@@ -84,18 +84,23 @@ namespace Telsavia.Tests
         }
 
         /// <summary>
-        /// 新建任务 on the account node, the name typed and 确定 (a refused name leaves the dialog open).
+        /// 新建任务 or 重命名, the name typed and 确定 (a refused name leaves the dialog open).
         /// </summary>
         private XtraFrmNewTask TypeTaskName(string strCaption, string strName)
         {
             m_p.Click(strCaption, false);
             XtraFrmNewTask dlg = m_p.Dialog<XtraFrmNewTask>();
+            TypeTaskName(dlg, strName);
+            return dlg;
+        }
+
+        private void TypeTaskName(XtraFrmNewTask dlg, string strName)
+        {
             m_p.Post(() =>
             {
                 m_p.Find<TextEdit>(dlg).Text = strName;
                 m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
             });
-            return dlg;
         }
 
         /// <summary>
@@ -202,18 +207,10 @@ namespace Telsavia.Tests
             m_p.Ui(() => Accounts().SetFocusedNode(Accounts().Nodes[0]));
             XtraFrmNewTask dlg = TypeTaskName("新建任务", "  ");
             Assert.Equal("任务名称不能为空！", Message());
-            m_p.Post(() =>
-            {
-                m_p.Find<TextEdit>(dlg).Text = "默认任务";
-                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
-            });
+            TypeTaskName(dlg, "默认任务");
             Assert.Equal("该任务名称已存在，请重新输入！", Message());
             string strName = "新任务" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            m_p.Post(() =>
-            {
-                m_p.Find<TextEdit>(dlg).Text = strName;
-                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
-            });
+            TypeTaskName(dlg, strName);
 
             // the node focused, the task current with an empty grid; the task listed for the next start
             m_p.WaitFor(() => TaskAllocator.GetInstance().GetCurrentTask()?.TaskName == strName, "the new task selected");
@@ -234,12 +231,7 @@ namespace Telsavia.Tests
 
             TypeTaskName("重命名", "默认任务");
             Assert.Equal("该任务名称已存在，请重新输入！", Message());
-            XtraFrmNewTask dlg = m_p.Dialog<XtraFrmNewTask>();
-            m_p.Post(() =>
-            {
-                m_p.Find<TextEdit>(dlg).Text = "改名后";
-                m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
-            });
+            TypeTaskName(m_p.Dialog<XtraFrmNewTask>(), "改名后");
             m_p.WaitFor(() => TaskNodes().Contains("改名后"), "the renamed node");
 
             Assert.DoesNotContain("改名前", TaskNodes());
