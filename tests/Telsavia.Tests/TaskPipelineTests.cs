@@ -121,7 +121,8 @@ namespace Telsavia.Tests
             Assert.Equal(8, reported.Count);
             Assert.Contains(m_batches, b => b.Count > 1);
             Assert.Equal(8, m_nReportedAtEnd);
-            Assert.Equal(TASK_STATUS.TS_FINISHED, m_task.GetTaskStatus());
+            // TaskEnd is raised just before the status is set
+            m_p.WaitFor(() => m_task.GetTaskStatus() == TASK_STATUS.TS_FINISHED, "the finished status");
         }
 
         [Fact]
