@@ -58,7 +58,7 @@ namespace Telsavia.DataSource
             m_nColorChangeStyle = CommMethod.StringToInt(CommMethod.ReadValue("COLORCHANGESTYLE", "ColorChangeStyle", "1"));
             m_nNetType = CommMethod.StringToInt(CommMethod.ReadValue("NETTYPE", "NetType", "0"));
             m_strBrowser = CommMethod.ReadValue("BROWSER", "BrowserName", "IE8浏览器");
-            m_nWaitTime = CommMethod.StringToInt(CommMethod.ReadValue("WATETIME", "WaitTime", "0"));
+            SetWaitTime(CommMethod.StringToInt(CommMethod.ReadValue("WATETIME", "WaitTime", Contains.PostBidWaitTime.ToString())));
             m_nBackstageInterface = CommMethod.StringToInt(CommMethod.ReadValue("BACKSTAGEINTERFACE", "BackstageInterface", "0"));
             m_nTimeSpan = CommMethod.StringToInt(CommMethod.ReadValue("TIMESPAN", "TimeSpan", "0"));
             m_nRankType = CommMethod.StringToInt(CommMethod.ReadValue("RANKTYPE", "RankType", "0"));
@@ -89,7 +89,10 @@ namespace Telsavia.DataSource
         public void SetBrowser(string strBrowser) { m_strBrowser = strBrowser; }
 
         public int GetWaitTime() { return m_nWaitTime; }
-        public void SetWaitTime(int nTime) { m_nWaitTime = nTime; }
+        /// <summary>
+        /// 调价等待时间：出价后等待再查排名的秒数（WaitQue 按它倒数）
+        /// </summary>
+        public void SetWaitTime(int nTime) { m_nWaitTime = nTime; Contains.PostBidWaitTime = nTime; }
 
         public int GetBackstageInterface() { return m_nBackstageInterface; }
         public void SetBackstageInterface(int nIndex) { m_nBackstageInterface = nIndex; }
