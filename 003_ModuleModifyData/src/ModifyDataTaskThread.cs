@@ -37,6 +37,10 @@ namespace ModuleModifyData
         public InterfaceType _iType = InterfaceType.OLD;
         public SingleAccount mAccount = null;                     //账户信息
         private object m_copyCookie = new object();
+        /// <summary>
+        /// 一个线程对象同时只跑一个循环（它们共用 mTaskAllocator）
+        /// </summary>
+        private object m_loopLock = new object();
 
         //线程回调使用，通知任务结束
         private ModifyDataTask TaskFather;                       //任务的回调接口
@@ -85,6 +89,9 @@ namespace ModuleModifyData
         {
             // Polls every 300 ms while the queue is empty and pauses 4000 ms after each batch, so
             // a task sends at most one batch per thread every 4 s or so.
+            // A start soon after a stop queues this again while the old loop still sleeps: the new
+            // call waits for it, so the two never share the allocator's batch.
+            lock (m_loopLock)
             while (bRuning == true)
             {
                 // Drops leftovers from the previous batch; those were already reported through
