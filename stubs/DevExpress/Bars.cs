@@ -134,7 +134,7 @@ namespace DevExpress.XtraBars
         {
             view.Text = m_caption;
             view.Enabled = m_bEnabled;
-            view.Available = m_visibility == BarItemVisibility.Always || m_visibility == BarItemVisibility.OnlyInRuntime;
+            view.Visible = m_visibility == BarItemVisibility.Always || m_visibility == BarItemVisibility.OnlyInRuntime;
             view.ToolTipText = m_hint;
             view.Alignment = m_alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             Image image = ImageCollection.GetImage(Images, m_nImageIndex);
