@@ -25,7 +25,6 @@ namespace DataType
         BatchInit,
         BatchPromotion,
         BatchDown,
-        TaskType_Dispatch,
         TASKTYPE_LOADTASKLIST,
 
         /// <summary>
@@ -37,6 +36,10 @@ namespace DataType
         Mdf = NormalAdjustTask,
         REALTIME_TASK = NormalAdjustTask,
         EAutoTask = NormalAdjustTask,
+        /// <summary>
+        /// 关键词表格的“重新调价”：调价任务在未开始、已完成或运行中（选中的词已完成）时可用
+        /// </summary>
+        TaskType_Dispatch = NormalAdjustTask,
         /// <summary>
         /// 仅查看排名
         /// </summary>
