@@ -13,6 +13,7 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using QueryRank;
 using Telsavia.DataSource;
 using Telsavia.DXForm;
 using Telsavia.Imp;
@@ -63,6 +64,10 @@ namespace Telsavia.Tests
             Store initial = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BaiduData.json"), Path.GetTempFileName());
             m_initialBids = initial.FindAccount(ACC).Words().ToDictionary(w => w.winfoid, w => w.bid);
             SetStandInBids(m_initialBids);
+            // the account's own sites for the rank check, as its login set them (other classes change them)
+            QueryDeal.GetInstance().DomainChangeNotify(ACC, "www.huayuan-flower.com");
+            QueryDeal.GetInstance().DebarDomainNotify(ACC, "");
+            QueryDeal.GetInstance().GroupSiteSetNotify(ACC, new KES_GROUPSITE_OPT { AccName = ACC });
 
             Options(0, 0);
             Words(0, 13, "110001", "110002");
