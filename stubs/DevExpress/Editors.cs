@@ -50,6 +50,16 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>
+        /// Under Mono a docked multi-line box in a plain control comes out one line high once the handles
+        /// are created: the layout is done again then.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
+        /// <summary>
         /// The hosted control that shows the value.
         /// </summary>
         internal Control Inner { get; private set; }
@@ -490,10 +500,12 @@ namespace DevExpress.XtraEditors
         }
 
         internal MemoEdit(RepositoryItemMemoEdit properties)
-            : base(properties, new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = true })
+            : base(properties, new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = true, AutoSize = false })
         {
             Properties = properties;
             ApplyProperties();
+            // Mono shrinks a new text box to one line as its window is made: fill the editor again after
+            Inner.HandleCreated += (s, e) => BeginInvoke((Action)PerformLayout);
         }
 
         public new RepositoryItemMemoEdit Properties { get; private set; }

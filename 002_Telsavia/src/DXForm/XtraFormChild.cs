@@ -378,6 +378,7 @@ namespace Telsavia.DXForm
                         }
                         
                         UIManager.Manager.ShowTaskInfoForm(pData, pTaskWordsInfoFrm);
+                        XtraAdjustColumnManager.Manager.SaveDefaultGridFormat();
                         // the form made just now takes the task too (the update above had no form yet)
                         UIManager.Manager.UpdateTaskInfoFormPropity(accountName, taskNameNew);
                     }
