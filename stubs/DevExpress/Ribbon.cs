@@ -411,5 +411,20 @@ namespace DevExpress.XtraBars.Ribbon
         {
             get { return WindowState == FormWindowState.Minimized; }
         }
+
+        private bool m_bLoaded;
+
+        /// <summary>
+        /// Load is raised once, as on Windows; Mono raises it again when the handle is recreated (a
+        /// change of ShowInTaskbar, as minimising to the tray does).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (!m_bLoaded)
+            {
+                m_bLoaded = true;
+                base.OnLoad(e);
+            }
+        }
     }
 }

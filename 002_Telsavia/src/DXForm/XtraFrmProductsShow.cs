@@ -86,13 +86,15 @@ namespace Telsavia.DXForm
         //初始化产品信息
         public void InitProductList()
         {
+            // 下载地址的主机（配置文件 [DOWNLOAD] Host）
+            string strHost = CommMethod.ReadValue("DOWNLOAD", "Host", "downloads.example");
             ProductShow KeSogou = new ProductShow();
             KeSogou.ProductsName = "KSogou";
             KeSogou.ProductsDesc="  搜狗竞价助手\r\n\r\n" + "  唯一一款与搜狗后台无缝对接，可以精准、快速调价，搜狗竞价人员必备产品";
             KeSogou.ProcuctSize = "12.4M";
             KeSogou.iIndex = 0;
             KeSogou.Status = ProductStatus.DownloadNormal;
-            KeSogou.ProductsUrl = "http://downloads.example/stable/sogou/KSogou_Setup_6.4.17.exe";
+            KeSogou.ProductsUrl = "http://" + strHost + "/stable/sogou/KSogou_Setup_6.4.17.exe";
             Products.Add(KeSogou);
             ProductShow KHealth = new ProductShow();
             KHealth.ProductsName = "开启健康平台助手";
@@ -100,7 +102,7 @@ namespace Telsavia.DXForm
             KHealth.ProcuctSize = "13.6M";
             KHealth.iIndex = 1;
             KHealth.Status = ProductStatus.DownloadNormal;
-            KHealth.ProductsUrl = "http://downloads.example/stable/Telsavia_Health/G/KESHSetup_10.0.4.exe";
+            KHealth.ProductsUrl = "http://" + strHost + "/stable/Telsavia_Health/G/KESHSetup_10.0.4.exe";
             Products.Add(KHealth);
             ProductShow KToush = new ProductShow();
             KToush.ProductsName = "星辰外推助手";
@@ -115,7 +117,7 @@ namespace Telsavia.DXForm
             KIntercept.ProcuctSize = "11.4M";
             KIntercept.iIndex = 3;
             KIntercept.Status = ProductStatus.DownloadNormal;
-            KIntercept.ProductsUrl = "http://downloads.example/stable/KInterCept/KInterCept_Setup_1.5.5.exe";
+            KIntercept.ProductsUrl = "http://" + strHost + "/stable/KInterCept/KInterCept_Setup_1.5.5.exe";
             Products.Add(KIntercept);
             ProductShow Klive = new ProductShow();
             Klive.ProductsName = "KLIVE";
@@ -123,7 +125,7 @@ namespace Telsavia.DXForm
             Klive.ProcuctSize = "11.4M";
             Klive.iIndex = 4;
             Klive.Status = ProductStatus.DownloadNormal;
-            Klive.ProductsUrl = "http://downloads.example/stable/klive/KLIVE_Setup_1.3.6.5342.exe";
+            Klive.ProductsUrl = "http://" + strHost + "/stable/klive/KLIVE_Setup_1.3.6.5342.exe";
             Products.Add(Klive);
             ProductShow kSeacrh = new ProductShow();
             kSeacrh.ProductsName = "360竞价助手";
