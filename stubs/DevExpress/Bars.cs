@@ -303,7 +303,10 @@ namespace DevExpress.XtraBars
 
         internal override ToolStripItem CreateViewCore(bool bInMenu)
         {
-            return new ToolStripControlHost(new EditHost());
+            ToolStripControlHost host = new ToolStripControlHost(new EditHost());
+            // Mono's finalizer of a host lays its strip out again, which fails when the program exits
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         internal override void UpdateView(ToolStripItem view)
