@@ -317,6 +317,8 @@ namespace DevExpress.XtraBars
             {
                 host.SetEditor(this);
             }
+            // Mono shows a hosted control that its item no longer makes available
+            host.Visible = view.Available;
             host.Caption.Text = Caption;
             host.Caption.Visible = Caption.Length > 0;
             host.Editor.Width = Width > 0 ? Width : 100;
