@@ -851,6 +851,18 @@ namespace DevExpress.XtraEditors
             get { return Items.Count; }
         }
 
+        /// <summary>
+        /// Reads a bound list again (a plain list tells nothing of the items added to it), then repaints.
+        /// </summary>
+        public override void Refresh()
+        {
+            if (DataSource != null && BindingContext != null)
+            {
+                ((CurrencyManager)BindingContext[DataSource]).Refresh();
+            }
+            base.Refresh();
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             if (e.Index < 0 || e.Index >= Items.Count)
