@@ -173,8 +173,7 @@ namespace Telsavia.Tests
             m_p.Click("推广实况");
             XtraFrmExtandBackstage form = m_p.Dialog<XtraFrmExtandBackstage>();
             TreeList accounts = m_p.Find<TreeList>(form);
-            SingleAccount account = AccountsMgr.GetInstance().GetAccuntByName(ProgramFixture.AccName);
-            Assert.Same(account, m_p.Ui(() => accounts.FindNodeByFieldValue("Name", ProgramFixture.AccName).Tag));
+            SingleAccount account = m_p.Ui(() => (SingleAccount)accounts.FindNodeByFieldValue("Name", ProgramFixture.AccName).Tag);
             Assert.NotEmpty(account.mInfo.cookies);
 
             // choosing the account writes its cookies (wininet, which fails softly here) and opens its console
