@@ -303,7 +303,10 @@ namespace DevExpress.XtraBars
 
         internal override ToolStripItem CreateViewCore(bool bInMenu)
         {
-            return new ToolStripControlHost(new EditHost());
+            ToolStripControlHost host = new ToolStripControlHost(new EditHost());
+            // Mono's finalizer of a host lays its strip out again, which fails when the program exits
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         internal override void UpdateView(ToolStripItem view)
@@ -314,6 +317,8 @@ namespace DevExpress.XtraBars
             {
                 host.SetEditor(this);
             }
+            // Mono shows a hosted control that its item no longer makes available
+            host.Visible = view.Available;
             host.Caption.Text = Caption;
             host.Caption.Visible = Caption.Length > 0;
             host.Editor.Width = Width > 0 ? Width : 100;
