@@ -16,25 +16,12 @@ namespace Telsavia.Tools
     /// 逐个单元、关键词比较两段数据（AccExaminationCalcHelper），把急需优化和重点关注的项记入
     /// AccExaminationResultDataMgr 的结果数据集并列出
     /// </summary>
-    public class XtraFrmAccExamination : XtraForm
+    public class XtraFrmAccExamination : XtraFrmToolBase
     {
         #region UI窗体代码
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.treeListAcc = new DevExpress.XtraTreeList.TreeList();
-            this.colAcc = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.panelTop = new DevExpress.XtraEditors.PanelControl();
             this.btnStart = new DevExpress.XtraEditors.SimpleButton();
             this.lStatus = new DevExpress.XtraEditors.LabelControl();
@@ -45,30 +32,10 @@ namespace Telsavia.Tools
             this.colUnit = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.colSuggest = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.timerSyn = new System.Windows.Forms.Timer(this.components);
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelTop)).BeginInit();
             this.panelTop.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeListResult)).BeginInit();
             this.SuspendLayout();
-            // 
-            // treeListAcc
-            // 
-            this.treeListAcc.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
-            this.colAcc});
-            this.treeListAcc.Dock = System.Windows.Forms.DockStyle.Left;
-            this.treeListAcc.Location = new System.Drawing.Point(0, 0);
-            this.treeListAcc.Name = "treeListAcc";
-            this.treeListAcc.OptionsBehavior.Editable = false;
-            this.treeListAcc.OptionsMenu.EnableColumnMenu = false;
-            this.treeListAcc.Size = new System.Drawing.Size(160, 500);
-            this.treeListAcc.TabIndex = 0;
-            // 
-            // colAcc
-            // 
-            this.colAcc.Caption = "账户列表";
-            this.colAcc.Name = "colAcc";
-            this.colAcc.Visible = true;
-            this.colAcc.VisibleIndex = 0;
             // 
             // panelTop
             // 
@@ -147,24 +114,17 @@ namespace Telsavia.Tools
             // 
             // XtraFrmAccExamination
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 500);
             this.Controls.Add(this.treeListResult);
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.treeListAcc);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "XtraFrmAccExamination";
             this.Text = "账户伴侣";
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelTop)).EndInit();
             this.panelTop.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.treeListResult)).EndInit();
             this.ResumeLayout(false);
         }
 
-        private DevExpress.XtraTreeList.TreeList treeListAcc;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn colAcc;
         private DevExpress.XtraEditors.PanelControl panelTop;
         private DevExpress.XtraEditors.SimpleButton btnStart;
         private DevExpress.XtraEditors.LabelControl lStatus;
@@ -189,16 +149,9 @@ namespace Telsavia.Tools
         private int _nSynStep;
 
         public XtraFrmAccExamination()
+            : base(VTAccListDataType.Account)
         {
             InitializeComponent();
-        }
-
-        /// <summary>
-        /// 账户列表
-        /// </summary>
-        public void InitAccListData(List<SingleAccount> accList)
-        {
-            VTAccListTree.Fill(treeListAcc, accList, VTAccListDataType.Account);
         }
 
         private void btnStart_Click(object sender, EventArgs e)

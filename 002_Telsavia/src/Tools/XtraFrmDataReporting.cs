@@ -3,36 +3,19 @@ using System.Collections.Generic;
 using DataType;
 using DbMgr;
 using DevExpress.XtraEditors;
-using HttpUtil;
-using Telsavia.DataSource;
 
 namespace Telsavia.Tools
 {
     /// <summary>
     /// 小时报表：所勾选计划在本地数据库中的推广数据（展现、点击、消费、点击率），注明生成报表的时段
     /// </summary>
-    public class XtraFrmDataReporting : XtraForm
+    public class XtraFrmDataReporting : XtraFrmToolBase
     {
         #region UI窗体代码
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.treeListAcc = new DevExpress.XtraTreeList.TreeList();
-            this.colAcc = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.panelTop = new DevExpress.XtraEditors.PanelControl();
             this.btnReport = new DevExpress.XtraEditors.SimpleButton();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colTime = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colAccount = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colPlan = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -40,33 +23,9 @@ namespace Telsavia.Tools
             this.colClks = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colPaySum = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colClkRate = new DevExpress.XtraGrid.Columns.GridColumn();
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelTop)).BeginInit();
             this.panelTop.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
-            // 
-            // treeListAcc
-            // 
-            this.treeListAcc.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
-            this.colAcc});
-            this.treeListAcc.Dock = System.Windows.Forms.DockStyle.Left;
-            this.treeListAcc.Location = new System.Drawing.Point(0, 0);
-            this.treeListAcc.Name = "treeListAcc";
-            this.treeListAcc.OptionsBehavior.Editable = false;
-            this.treeListAcc.OptionsMenu.EnableColumnMenu = false;
-            this.treeListAcc.OptionsView.ShowCheckBoxes = true;
-            this.treeListAcc.Size = new System.Drawing.Size(200, 500);
-            this.treeListAcc.TabIndex = 0;
-            this.treeListAcc.AfterCheckNode += new DevExpress.XtraTreeList.NodeEventHandler(this.treeListAcc_AfterCheckNode);
-            // 
-            // colAcc
-            // 
-            this.colAcc.Caption = "账户列表";
-            this.colAcc.Name = "colAcc";
-            this.colAcc.Visible = true;
-            this.colAcc.VisibleIndex = 0;
             // 
             // panelTop
             // 
@@ -85,32 +44,6 @@ namespace Telsavia.Tools
             this.btnReport.TabIndex = 0;
             this.btnReport.Text = "生成报表";
             this.btnReport.Click += new System.EventHandler(this.btnReport_Click);
-            // 
-            // gridControl1
-            // 
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridControl1.Location = new System.Drawing.Point(200, 40);
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(600, 460);
-            this.gridControl1.TabIndex = 2;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridView1});
-            // 
-            // gridView1
-            // 
-            this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.colTime,
-            this.colAccount,
-            this.colPlan,
-            this.colShows,
-            this.colClks,
-            this.colPaySum,
-            this.colClkRate});
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
             // 
             // colTime .. colClkRate
             // 
@@ -151,31 +84,24 @@ namespace Telsavia.Tools
             this.colClkRate.Visible = true;
             this.colClkRate.VisibleIndex = 6;
             // 
+            // gridControl1
+            // 
+            this.InitializeGrid(this.colTime, this.colAccount, this.colPlan, this.colShows, this.colClks, this.colPaySum, this.colClkRate);
+            // 
             // XtraFrmDataReporting
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 500);
             this.Controls.Add(this.gridControl1);
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.treeListAcc);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "XtraFrmDataReporting";
             this.Text = "小时报表";
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelTop)).EndInit();
             this.panelTop.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             this.ResumeLayout(false);
         }
 
-        private DevExpress.XtraTreeList.TreeList treeListAcc;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn colAcc;
         private DevExpress.XtraEditors.PanelControl panelTop;
         private DevExpress.XtraEditors.SimpleButton btnReport;
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
         private DevExpress.XtraGrid.Columns.GridColumn colTime;
         private DevExpress.XtraGrid.Columns.GridColumn colAccount;
         private DevExpress.XtraGrid.Columns.GridColumn colPlan;
@@ -195,34 +121,14 @@ namespace Telsavia.Tools
         }
 
         public XtraFrmDataReporting()
+            : base(VTAccListDataType.Plan)
         {
             InitializeComponent();
         }
 
-        /// <summary>
-        /// 账户树：账户 → 计划
-        /// </summary>
-        public void InitAccListData(List<SingleAccount> accList)
-        {
-            VTAccListTree.Fill(treeListAcc, accList, VTAccListDataType.Plan);
-        }
-
-        /// <summary>
-        /// 列出已登录的账户
-        /// </summary>
-        public void LoadAccList()
-        {
-            InitAccListData(AccountsMgr.GetInstance().GetAccList());
-        }
-
-        private void treeListAcc_AfterCheckNode(object sender, DevExpress.XtraTreeList.NodeEventArgs e)
-        {
-            VTAccListTree.CheckChildren(e.Node);
-        }
-
         private void btnReport_Click(object sender, EventArgs e)
         {
-            List<VTAccListData> plans = VTAccListTree.GetSelected(treeListAcc, VTAccListDataType.Plan);
+            List<VTAccListData> plans = GetSelected(VTAccListDataType.Plan);
             if (plans.Count == 0)
             {
                 XtraMessageBox.Show("请选择计划！", "系统提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -234,7 +140,7 @@ namespace Telsavia.Tools
             Dictionary<string, List<PLAN_INFO_T>> accPlans = new Dictionary<string, List<PLAN_INFO_T>>();
             foreach (VTAccListData plan in plans)
             {
-                string strAccName = VTAccListTree.AccountOf(plan);
+                string strAccName = AccountOf(plan);
                 if (!accPlans.ContainsKey(strAccName))
                 {
                     List<PLAN_INFO_T> list = new List<PLAN_INFO_T>();

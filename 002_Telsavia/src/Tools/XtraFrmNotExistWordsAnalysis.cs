@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DataType;
 using DevExpress.XtraEditors;
-using HttpUtil;
 using Telsavia.Imp;
 
 namespace Telsavia.Tools
@@ -13,24 +12,11 @@ namespace Telsavia.Tools
     /// 无词排名：账户里没有的关键词（每行一个）在搜索结果页上的排名，由 Imp.NoExistWordTask 查询；
     /// 每个账户一个查询任务，查询中随时刷新列表
     /// </summary>
-    public class XtraFrmNotExistWordsAnalysis : XtraForm
+    public class XtraFrmNotExistWordsAnalysis : XtraFrmToolBase
     {
         #region UI窗体代码
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.treeListAcc = new DevExpress.XtraTreeList.TreeList();
-            this.colAcc = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.panelLeft = new DevExpress.XtraEditors.PanelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.memoWords = new DevExpress.XtraEditors.MemoEdit();
@@ -38,40 +24,19 @@ namespace Telsavia.Tools
             this.btnStart = new DevExpress.XtraEditors.SimpleButton();
             this.btnStop = new DevExpress.XtraEditors.SimpleButton();
             this.lStatus = new DevExpress.XtraEditors.LabelControl();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colWord = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colRank = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colMobileRank = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colFinishTime = new DevExpress.XtraGrid.Columns.GridColumn();
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelLeft)).BeginInit();
             this.panelLeft.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.memoWords.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rgDevice.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
             // 
             // treeListAcc
             // 
-            this.treeListAcc.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
-            this.colAcc});
-            this.treeListAcc.Dock = System.Windows.Forms.DockStyle.Left;
-            this.treeListAcc.Location = new System.Drawing.Point(0, 0);
-            this.treeListAcc.Name = "treeListAcc";
-            this.treeListAcc.OptionsBehavior.Editable = false;
-            this.treeListAcc.OptionsMenu.EnableColumnMenu = false;
-            this.treeListAcc.Size = new System.Drawing.Size(160, 500);
-            this.treeListAcc.TabIndex = 0;
             this.treeListAcc.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.treeListAcc_FocusedNodeChanged);
-            // 
-            // colAcc
-            // 
-            this.colAcc.Caption = "账户列表";
-            this.colAcc.Name = "colAcc";
-            this.colAcc.Visible = true;
-            this.colAcc.VisibleIndex = 0;
             // 
             // panelLeft
             // 
@@ -139,29 +104,6 @@ namespace Telsavia.Tools
             this.lStatus.Size = new System.Drawing.Size(204, 14);
             this.lStatus.TabIndex = 5;
             // 
-            // gridControl1
-            // 
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridControl1.Location = new System.Drawing.Point(380, 0);
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(420, 500);
-            this.gridControl1.TabIndex = 2;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridView1});
-            // 
-            // gridView1
-            // 
-            this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.colWord,
-            this.colRank,
-            this.colMobileRank,
-            this.colFinishTime});
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
             // colWord .. colFinishTime
             // 
             this.colWord.Caption = "关键词";
@@ -187,29 +129,24 @@ namespace Telsavia.Tools
             this.colFinishTime.VisibleIndex = 3;
             this.colFinishTime.Width = 130;
             // 
+            // gridControl1
+            // 
+            this.InitializeGrid(this.colWord, this.colRank, this.colMobileRank, this.colFinishTime);
+            // 
             // XtraFrmNotExistWordsAnalysis
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 500);
             this.Controls.Add(this.gridControl1);
             this.Controls.Add(this.panelLeft);
             this.Controls.Add(this.treeListAcc);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "XtraFrmNotExistWordsAnalysis";
             this.Text = "无词排名";
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelLeft)).EndInit();
             this.panelLeft.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.memoWords.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.rgDevice.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             this.ResumeLayout(false);
         }
 
-        private DevExpress.XtraTreeList.TreeList treeListAcc;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn colAcc;
         private DevExpress.XtraEditors.PanelControl panelLeft;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.MemoEdit memoWords;
@@ -217,8 +154,6 @@ namespace Telsavia.Tools
         private DevExpress.XtraEditors.SimpleButton btnStart;
         private DevExpress.XtraEditors.SimpleButton btnStop;
         private DevExpress.XtraEditors.LabelControl lStatus;
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
         private DevExpress.XtraGrid.Columns.GridColumn colWord;
         private DevExpress.XtraGrid.Columns.GridColumn colRank;
         private DevExpress.XtraGrid.Columns.GridColumn colMobileRank;
@@ -237,16 +172,9 @@ namespace Telsavia.Tools
         private Dictionary<string, List<REPORT_ENTITY_T>> _words = new Dictionary<string, List<REPORT_ENTITY_T>>();
 
         public XtraFrmNotExistWordsAnalysis()
+            : base(VTAccListDataType.Account)
         {
             InitializeComponent();
-        }
-
-        /// <summary>
-        /// 账户列表
-        /// </summary>
-        public void InitAccListData(List<SingleAccount> accList)
-        {
-            VTAccListTree.Fill(treeListAcc, accList, VTAccListDataType.Account);
         }
 
         /// <summary>

@@ -18,60 +18,21 @@ namespace Telsavia.Tools
     /// 查对手词：所勾选单元的每个关键词，在搜索结果页（计算机，本地）上与本账户一同出现的其他推广
     /// （对手的域名、位置、标题）
     /// </summary>
-    public class XtraFrmOpponent : XtraForm
+    public class XtraFrmOpponent : XtraFrmToolBase
     {
         #region UI窗体代码
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
-            this.treeListAcc = new DevExpress.XtraTreeList.TreeList();
-            this.colAcc = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.panelTop = new DevExpress.XtraEditors.PanelControl();
             this.btnQuery = new DevExpress.XtraEditors.SimpleButton();
             this.lStatus = new DevExpress.XtraEditors.LabelControl();
-            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colWord = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colPosition = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colDomain = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colTitle = new DevExpress.XtraGrid.Columns.GridColumn();
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelTop)).BeginInit();
             this.panelTop.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.SuspendLayout();
-            // 
-            // treeListAcc
-            // 
-            this.treeListAcc.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
-            this.colAcc});
-            this.treeListAcc.Dock = System.Windows.Forms.DockStyle.Left;
-            this.treeListAcc.Location = new System.Drawing.Point(0, 0);
-            this.treeListAcc.Name = "treeListAcc";
-            this.treeListAcc.OptionsBehavior.Editable = false;
-            this.treeListAcc.OptionsMenu.EnableColumnMenu = false;
-            this.treeListAcc.OptionsView.ShowCheckBoxes = true;
-            this.treeListAcc.Size = new System.Drawing.Size(200, 500);
-            this.treeListAcc.TabIndex = 0;
-            this.treeListAcc.AfterCheckNode += new DevExpress.XtraTreeList.NodeEventHandler(this.treeListAcc_AfterCheckNode);
-            // 
-            // colAcc
-            // 
-            this.colAcc.Caption = "账户列表";
-            this.colAcc.Name = "colAcc";
-            this.colAcc.Visible = true;
-            this.colAcc.VisibleIndex = 0;
             // 
             // panelTop
             // 
@@ -99,29 +60,6 @@ namespace Telsavia.Tools
             this.lStatus.Size = new System.Drawing.Size(400, 14);
             this.lStatus.TabIndex = 1;
             // 
-            // gridControl1
-            // 
-            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.gridControl1.Location = new System.Drawing.Point(200, 40);
-            this.gridControl1.MainView = this.gridView1;
-            this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new System.Drawing.Size(600, 460);
-            this.gridControl1.TabIndex = 2;
-            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gridView1});
-            // 
-            // gridView1
-            // 
-            this.gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this.colWord,
-            this.colPosition,
-            this.colDomain,
-            this.colTitle});
-            this.gridView1.GridControl = this.gridControl1;
-            this.gridView1.Name = "gridView1";
-            this.gridView1.OptionsBehavior.Editable = false;
-            this.gridView1.OptionsView.ShowGroupPanel = false;
-            // 
             // colWord .. colTitle
             // 
             this.colWord.Caption = "关键词";
@@ -148,32 +86,25 @@ namespace Telsavia.Tools
             this.colTitle.VisibleIndex = 3;
             this.colTitle.Width = 180;
             // 
+            // gridControl1
+            // 
+            this.InitializeGrid(this.colWord, this.colPosition, this.colDomain, this.colTitle);
+            // 
             // XtraFrmOpponent
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 500);
             this.Controls.Add(this.gridControl1);
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.treeListAcc);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "XtraFrmOpponent";
             this.Text = "查对手词";
-            ((System.ComponentModel.ISupportInitialize)(this.treeListAcc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.panelTop)).EndInit();
             this.panelTop.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             this.ResumeLayout(false);
         }
 
-        private DevExpress.XtraTreeList.TreeList treeListAcc;
-        private DevExpress.XtraTreeList.Columns.TreeListColumn colAcc;
         private DevExpress.XtraEditors.PanelControl panelTop;
         private DevExpress.XtraEditors.SimpleButton btnQuery;
         private DevExpress.XtraEditors.LabelControl lStatus;
-        private DevExpress.XtraGrid.GridControl gridControl1;
-        private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
         private DevExpress.XtraGrid.Columns.GridColumn colWord;
         private DevExpress.XtraGrid.Columns.GridColumn colPosition;
         private DevExpress.XtraGrid.Columns.GridColumn colDomain;
@@ -194,38 +125,18 @@ namespace Telsavia.Tools
         private BindingList<OpponentRow> _rows = new BindingList<OpponentRow>();
 
         public XtraFrmOpponent()
+            : base(VTAccListDataType.Unit)
         {
             InitializeComponent();
             gridControl1.DataSource = _rows;
         }
 
-        /// <summary>
-        /// 账户树：账户 → 计划 → 单元
-        /// </summary>
-        public void InitAccListData(List<SingleAccount> accList)
-        {
-            VTAccListTree.Fill(treeListAcc, accList, VTAccListDataType.Unit);
-        }
-
-        /// <summary>
-        /// 列出已登录的账户
-        /// </summary>
-        public void LoadAccList()
-        {
-            InitAccListData(AccountsMgr.GetInstance().GetAccList());
-        }
-
-        private void treeListAcc_AfterCheckNode(object sender, DevExpress.XtraTreeList.NodeEventArgs e)
-        {
-            VTAccListTree.CheckChildren(e.Node);
-        }
-
         private void btnQuery_Click(object sender, EventArgs e)
         {
             List<RankTaskInfo> tasks = new List<RankTaskInfo>();
-            foreach (VTAccListData unit in VTAccListTree.GetSelected(treeListAcc, VTAccListDataType.Unit))
+            foreach (VTAccListData unit in GetSelected(VTAccListDataType.Unit))
             {
-                string strAccName = VTAccListTree.AccountOf(unit);
+                string strAccName = AccountOf(unit);
                 List<REPORT_ENTITY_T> words = new List<REPORT_ENTITY_T>();
                 DBManager.GetInstance().queryWordInfoFromUnitid(strAccName, ref words, unit.Id);
                 SingleAccount acc = AccountsMgr.GetInstance().GetAccuntByName(strAccName);
