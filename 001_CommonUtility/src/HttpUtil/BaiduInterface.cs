@@ -76,18 +76,7 @@ namespace HttpUtil
         {
             try
             {
-                if (cTimeLimit != null)
-                {
-                    cTimeLimit.Wait();
-                }
-                HttpWebResponse ret = Open("console/main", null, CookieHeader(Acc));
-                if (ret.StatusCode == HttpStatusCode.OK)
-                {
-                    response = ret;
-                    return 1;
-                }
-                ret.Close();
-                return ret.StatusCode == HttpStatusCode.Unauthorized ? 0 : -1;
+                return Request(Acc, cTimeLimit, "console/main", null, ref response);
             }
             catch (Exception e) when (e is WebException || e is IOException)
             {
@@ -191,23 +180,35 @@ namespace HttpUtil
 
         private static int Send(SingleAccount Acc, TimeLimit cTimeLimit, string strPath, string strJson, ref string strReply)
         {
+            HttpWebResponse response = null;
+            int nRet = Request(Acc, cTimeLimit, strPath, strJson, ref response);
+            if (nRet == 1)
+            {
+                using (response)
+                {
+                    strReply = ReadText(response);
+                }
+            }
+            return nRet;
+        }
+
+        /// <summary>
+        /// 按 TimeLimit 等待后发出请求：1 = 应答为 OK（在 response 中，由调用者关闭），0 = 会话失效，-1 = 其他应答
+        /// </summary>
+        private static int Request(SingleAccount Acc, TimeLimit cTimeLimit, string strPath, string strJson, ref HttpWebResponse response)
+        {
             if (cTimeLimit != null)
             {
                 cTimeLimit.Wait();
             }
-            using (HttpWebResponse response = Open(strPath, strJson, CookieHeader(Acc)))
+            HttpWebResponse ret = Open(strPath, strJson, CookieHeader(Acc));
+            if (ret.StatusCode == HttpStatusCode.OK)
             {
-                if (response.StatusCode == HttpStatusCode.Unauthorized)
-                {
-                    return 0;
-                }
-                if (response.StatusCode != HttpStatusCode.OK)
-                {
-                    return -1;
-                }
-                strReply = ReadText(response);
+                response = ret;
                 return 1;
             }
+            ret.Close();
+            return ret.StatusCode == HttpStatusCode.Unauthorized ? 0 : -1;
         }
         #endregion
     }
