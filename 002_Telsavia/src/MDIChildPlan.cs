@@ -46,15 +46,9 @@ namespace Telsavia
         private Telsavia.UCTreeView ucTreeView;
         #endregion
 
-        /// <summary>
-        /// 父窗体：账户的 MDI 子框架
-        /// </summary>
-        private MDIChildFram _parentForm;
-
         public MDIChildPlan(MDIChildFram parentForm)
         {
             InitializeComponent();
-            _parentForm = parentForm;
         }
 
         /// <summary>

@@ -258,10 +258,7 @@ namespace DevExpress.XtraBars
 
     public partial class BarItemAppearances
     {
-        public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Disabled { get; } = new AppearanceObject();
-        public AppearanceObject Hovered { get; } = new AppearanceObject();
-        public AppearanceObject Pressed { get; } = new AppearanceObject();
     }
 
     /// <summary>

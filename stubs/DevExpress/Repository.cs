@@ -120,8 +120,6 @@ namespace DevExpress.XtraEditors.Controls
     {
     }
 
-    public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
-
     public partial class OpenLinkEventArgs : EventArgs
     {
     }
