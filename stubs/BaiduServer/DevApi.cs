@@ -16,8 +16,8 @@
 //       K = {keywordId, adgroupId, keyword, price (number, null = the unit's bid), pause (bool),
 //            status (int, wordstat), matchType (int, wmatch), wctrl (int)}
 //   KeywordService/getKeywordQuality           {"ids":[..],"idType":3|5|11}  (3 plan ids, 5 unit
-//       ids, 11 keyword ids) → [{id (keyword id), campaignId, adgroupId, quality (PC, 1..3),
-//       mobileQuality}]
+//       ids, 11 keyword ids) → [{id (keyword id), campaignId, adgroupId, quality (PC stars 1..3:
+//       the first digit of the keyword's code), mobileQuality}]
 //   KeywordService/updateKeyword               {"keywordIds":[..], any of "price", "matchType"
 //       (15|31|63), "wctrl" (0|1|3), "pause" (bool)} → [K changed]   the same values for all
 //   KeywordService/updateKeywordDif            {"keywordTypes":[{"keywordId","price"},..]} → [K]
@@ -191,8 +191,8 @@ namespace BaiduServer
                 ["id"] = w.winfoid,
                 ["campaignId"] = w.Unit.Plan.planid,
                 ["adgroupId"] = w.Unit.unitid,
-                ["quality"] = w.pcq,
-                ["mobileQuality"] = w.mq
+                ["quality"] = w.pcq / 10,
+                ["mobileQuality"] = w.mq / 10
             }));
         }
 

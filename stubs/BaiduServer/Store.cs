@@ -13,7 +13,8 @@
 //                  own status from the data (2 不宜推广, 3 审核中, 4 审核不通过, 5 搜索无效, 6 搜索量过低)
 //   wmatch         15 广泛, 31 短语 (with wctrl 0 同义包含, 1 精确包含, 3 核心包含), 63 精确
 //   pausestat      0 running, 1 paused
-//   quality        pcqscore / mqscore 1..3 (stars)
+//   quality        pcqscore / mqscore a code per keyword: 11, 12, 13 one star, 21 two stars green,
+//                  23 two stars yellow, 30 three stars (the developer API answers the star, its first digit)
 //   deviceprefer   0 all devices (mobile bid = bid × mPriceFactor), 1 PC only, 2 mobile bid = bid;
 //                  a unit's unitMPriceFactor, when set, replaces the plan's factor.
 // An empty keyword bid means the keyword follows its unit's bid.

@@ -101,7 +101,7 @@ namespace Telsavia.Tests
             BarEditItem quality = Field<BarEditItem>(m_p.Main, "barLinkQualityStatistical");
             Assert.Equal(BarItemVisibility.Always, oneStar.Visibility);
 
-            // 1星词 link: the count of the task's words of quality 1 (玫瑰花束, 送妈妈的花)
+            // 1星词 link: the count of the task's one-star words (玫瑰花束 11, 送妈妈的花 13)
             m_p.Ui(() => ClickLink(oneStar.Edit));
             Assert.Equal("1星词:2个", m_p.Ui(() => oneStar.EditValue));
 

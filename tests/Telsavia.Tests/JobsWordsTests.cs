@@ -198,6 +198,12 @@ namespace Telsavia.Tests
                 { "左侧全部", where(w => w.CurrentRank.StartsWith("左侧")) },
                 { "右侧全部", where(w => w.CurrentRank.StartsWith("右侧")) },
                 { "没有排名", where(w => w.CurrentRank == "没有排名") },
+                // the console's quality codes: 11–13 one star, 21 green and 23 yellow two stars, 30 three
+                { "1星词", new[] { "玫瑰花束", "送妈妈的花" } },
+                { "2星词", new[] { "网上订花", "婚车装饰花" } },
+                { "2星绿星词", new[] { "网上订花" } },
+                { "2星黄星词", new[] { "婚车装饰花" } },
+                { "3星词", new[] { "鲜花速递", "同城鲜花速递", "鲜花配送", "生日鲜花", "生日送花", "婚礼鲜花布置", "新娘手捧花", "开业花篮", "花篮预订" } },
             };
             // the slots the run found (the bids at the stand-in are those the collection's tests left)
             Assert.Contains(words, w => w.CurrentRank.Contains("第"));

@@ -58,6 +58,8 @@ namespace Telsavia.Tests
             Assert.Equal(m_data.plans.Select(p => p.planid + p.planname), rcv.Plans.Select(p => p.planid + p.planname));
             Assert.Equal(m_data.folders.Select(f => f.folderid.ToString()), rcv.Folders.Select(f => f.foderid));
             AssertUnitsAndWords(rcv);
+            // the quality as each path gives it: the console its code, the API the star (the code's first digit)
+            Assert.Equal(m_data.Words().Select(w => w.winfoid + "/" + (iType == InterfaceType.Http ? w.pcq : w.pcq / 10)).OrderBy(x => x), rcv.Words.Select(w => w.winfoid + "/" + w.showqstat).OrderBy(x => x));
         }
 
         [Fact]

@@ -539,8 +539,8 @@ namespace Telsavia.DXForm
                 {
                     List<REPORT_ENTITY_T> dataSource =
                         (source as BindingList<REPORT_ENTITY_T>).ToList();
-                    // Quality "0" is counted together with "1" as a one-star word.
-                    List<REPORT_ENTITY_T> list1 = dataSource.FindAll(x => x.Quality == "1" || x.Quality == "0");
+                    // Quality "0" is counted together with the star "1" (API) and the one-star codes 11, 12, 13 (console).
+                    List<REPORT_ENTITY_T> list1 = dataSource.FindAll(x => x.Quality == "1" || x.Quality == "0" || x.Quality == "11" || x.Quality == "12" || x.Quality == "13");
                     if (list1 != null)
                     {
                         strInfo = "1星词:" + list1.Count + "个";
