@@ -75,6 +75,12 @@ namespace Telsavia.Tests
             Tick(folders, folder);
             Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束" }, Words());
             Assert.Equal(Words(), WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.Select(w => w.WordName));
+
+            // a task whose run has finished takes ticks again
+            CheckRanks(task);
+            plans = OpenTree("选择关键词", UIManager.Manager.GetSpecifyAccountPlanForm(ProgramFixture.AccName));
+            Tick(plans, m_p.Ui(() => plan.Nodes[1]));
+            Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束", "生日鲜花", "生日送花", "送妈妈的花" }, Words());
         }
 
         [Fact]
@@ -368,16 +374,25 @@ namespace Telsavia.Tests
                 QueryDeal.GetInstance().DomainChangeNotify(ProgramFixture.AccName, m_p.Account.m_SingleAccount.mInfo.strDomain);
                 QueryDeal.GetInstance().DebarDomainNotify(ProgramFixture.AccName, "");
                 QueryDeal.GetInstance().GroupSiteSetNotify(ProgramFixture.AccName, new KES_GROUPSITE_OPT { AccName = ProgramFixture.AccName });
-                ManualResetEventSlim end = new ManualResetEventSlim();
-                EventHandler<TaskEndEventArgs> onEnd = (s, e) => end.Set();
-                task.TaskEnd += onEnd;
-                m_p.Click("仅查看排名");
-                Assert.True(end.Wait(ProgramFixture.Timeout), "仅查看排名 did not end");
-                task.TaskEnd -= onEnd;
+                CheckRanks(task);
                 s_ranked = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.ToList();
             }
             m_p.Ui(() => SetWords(task, s_ranked.ToList()));
             return s_ranked;
+        }
+
+        /// <summary>
+        /// 仅查看排名 on the task, to its end and the finished status that follows.
+        /// </summary>
+        private void CheckRanks(TaskBase task)
+        {
+            ManualResetEventSlim end = new ManualResetEventSlim();
+            EventHandler<TaskEndEventArgs> onEnd = (s, e) => end.Set();
+            task.TaskEnd += onEnd;
+            m_p.Click("仅查看排名");
+            Assert.True(end.Wait(ProgramFixture.Timeout), "仅查看排名 did not end");
+            task.TaskEnd -= onEnd;
+            m_p.WaitFor(() => task.TaskStatus.Status == TASK_STATUS.TS_FINISHED, "the finished status");
         }
 
         /// <summary>

@@ -149,8 +149,8 @@ namespace Telsavia.DXForm
 
         /// <summary>
         /// The node is focused even when the check is refused. Checking is blocked while the
-        /// current task is in any status other than INACTIVE or FIND_CHANGE_SUSPEND; with no
-        /// current task it is allowed.
+        /// current task is in any status other than INACTIVE (not run yet or its run finished) or
+        /// FIND_CHANGE_SUSPEND; with no current task it is allowed.
         /// </summary>
         private void treeListPlans_BeforeCheckNode(object sender, CheckNodeEventArgs e)
         {
@@ -159,6 +159,7 @@ namespace Telsavia.DXForm
             TaskBase currTask = TaskAllocator.GetInstance().GetCurrentTask();
             if (null != currTask 
                 && currTask.TaskStatus.Status != TASK_STATUS.INACTIVE
+                && currTask.TaskStatus.Status != TASK_STATUS.TS_FINISHED
                 && currTask.TaskStatus.Status != TASK_STATUS.FIND_CHANGE_SUSPEND)
             {
                 e.CanCheck = false;
