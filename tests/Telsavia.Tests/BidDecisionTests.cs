@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using BaiduServer;
 using CommonUtility;
 using CommonUtility.BasicQueueManage;
@@ -25,20 +26,23 @@ namespace Telsavia.Tests
     {
         private const string ACC = "huayuan_sem";
         private const long WORD = 2000000001;
+        private readonly SharedState m_state = new SharedState();
         private readonly StubServer m_server = new StubServer(0, null);
         private readonly Recorder m_rec = new Recorder();
         private readonly BasicQueue m_words = new BasicQueue();
         private readonly BasicQueue m_bids = new BasicQueue();
         private readonly IQueryTask m_task;
         private readonly ModifyDataTask m_modify;
+        private readonly PCRecordPrice m_history = new PCRecordPrice { _WordId = WORD.ToString() };
         private SingleWordElement m_se;
 
         public BidDecisionTests()
         {
             m_server.Start();
             CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + m_server.Port + "/");
-            // the keyword's price history starts empty
+            // the keyword's price history starts empty (the one it had is put back at the end)
             DBManager.GetInstance().Add(ACC);
+            DBManager.GetInstance().queryPCRecordByWordId(ACC, WORD.ToString(), ref m_history);
             DBManager.GetInstance().insertPCRecordPrice(ACC, new PCRecordPrice { _WordId = WORD.ToString() });
 
             QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { Account() });
@@ -67,6 +71,9 @@ namespace Telsavia.Tests
             m_modify.StopTask();
             m_modify.UnRegLogin();
             m_server.Stop();
+            File.Delete(m_server.WorkFile);
+            DBManager.GetInstance().insertPCRecordPrice(ACC, m_history);
+            m_state.Dispose();
         }
 
         [Fact]

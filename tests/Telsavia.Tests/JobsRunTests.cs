@@ -13,7 +13,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using QueryRank;
 using Telsavia.DataSource;
 using Telsavia.DXForm;
 using Telsavia.Imp;
@@ -61,13 +60,11 @@ namespace Telsavia.Tests
             m_config = TaskOptMgr.GetInstance().GetTaskConfig(ACC, m_task.TaskName);
             m_savedConfig = (KES_TSKCONFIG_OPT)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_config, null);
             // the stand-in's keywords at the bids of its data file
-            Store initial = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BaiduData.json"), Path.GetTempFileName());
+            string strWork = Path.GetTempFileName();
+            Store initial = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BaiduData.json"), strWork);
+            File.Delete(strWork);
             m_initialBids = initial.FindAccount(ACC).Words().ToDictionary(w => w.winfoid, w => w.bid);
             SetStandInBids(m_initialBids);
-            // the account's own sites for the rank check, as its login set them (other classes change them)
-            QueryDeal.GetInstance().DomainChangeNotify(ACC, "www.huayuan-flower.com");
-            QueryDeal.GetInstance().DebarDomainNotify(ACC, "");
-            QueryDeal.GetInstance().GroupSiteSetNotify(ACC, new KES_GROUPSITE_OPT { AccName = ACC });
 
             Options(0, 0);
             Words(0, 13, "110001", "110002");

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using QueryRank;
 using Telsavia.DataSource;
 using Telsavia.DXForm;
 using Telsavia.Imp;
@@ -370,10 +369,6 @@ namespace Telsavia.Tests
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[0]));
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[1]));
                 Assert.Equal(13, Words().Count);
-                // the account's domains as its login set them (QueryRankTests leaves others in QueryDeal)
-                QueryDeal.GetInstance().DomainChangeNotify(ProgramFixture.AccName, m_p.Account.m_SingleAccount.mInfo.strDomain);
-                QueryDeal.GetInstance().DebarDomainNotify(ProgramFixture.AccName, "");
-                QueryDeal.GetInstance().GroupSiteSetNotify(ProgramFixture.AccName, new KES_GROUPSITE_OPT { AccName = ProgramFixture.AccName });
                 CheckRanks(task);
                 s_ranked = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.ToList();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using BaiduServer;
@@ -20,6 +21,7 @@ namespace Telsavia.Tests
     [Collection("BaiduServer")]
     public class LoginDealTests : IDisposable
     {
+        private readonly SharedState m_state = new SharedState();
         private readonly StubServer m_server = new StubServer(0, null);
         private readonly Recorder m_window = new Recorder();
 
@@ -34,6 +36,8 @@ namespace Telsavia.Tests
         public void Dispose()
         {
             m_server.Stop();
+            File.Delete(m_server.WorkFile);
+            m_state.Dispose();
         }
 
         [Fact]

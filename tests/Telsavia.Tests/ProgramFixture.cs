@@ -56,8 +56,10 @@ namespace Telsavia.Tests
     /// Open() starts it once for the test run: the server stand-in, the splash and
     /// XtraMainForm on a UI thread of their own as Program.Main starts them, and the seed account signed in
     /// at the stand-in without the licence step and handed to XtraMainForm.LoginResuleCallBack, as
-    /// XtraFrmLoginManage hands a successful batch. Each Open() points [SERVER] BaseUrl at that server again
-    /// (other classes of the collection point it at their own).
+    /// XtraFrmLoginManage hands a successful batch. [SERVER] BaseUrl points at that server (the classes
+    /// of the collection with a server of their own put the setting back, see SharedState). At the end it
+    /// removes what the program wrote under Application.StartupPath (the test host's folder, shared by
+    /// every run).
     /// </summary>
     public sealed class ProgramFixture : IDisposable
     {
@@ -79,6 +81,7 @@ namespace Telsavia.Tests
         public const int Timeout = 60000;
         private Thread m_ui;
         private bool m_bSynced;
+        private HashSet<string> m_startupData;
 
         public StubServer Server { get; private set; }
         public XtraMainForm Main { get; private set; }
@@ -104,8 +107,6 @@ namespace Telsavia.Tests
                 {
                     Start();
                 }
-                CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + Server.Port + "/");
-                DealLogin.RegLoginCallBack(LoginWindowType.LOGIN_WINDOWS_LOGIN_MANAGE, Main.m_LoginManage);
                 if (Account == null)
                 {
                     Login();
@@ -116,6 +117,7 @@ namespace Telsavia.Tests
 
         private void Start()
         {
+            m_startupData = StartupData();
             Server = new StubServer(0, null);
             Server.Start();
             CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + Server.Port + "/");
@@ -363,7 +365,43 @@ namespace Telsavia.Tests
                 });
                 m_ui.Join(10000);
             }
-            Server?.Stop();
+            if (Server != null)
+            {
+                Server.Stop();
+                File.Delete(Server.WorkFile);
+            }
+            if (m_startupData != null)
+            {
+                // the new entries, a folder after its files
+                foreach (string strPath in StartupData().Except(m_startupData).OrderByDescending(s => s.Length))
+                {
+                    try
+                    {
+                        if (File.Exists(strPath))
+                        {
+                            File.Delete(strPath);
+                        }
+                        else
+                        {
+                            Directory.Delete(strPath);
+                        }
+                    }
+                    catch (IOException)
+                    {
+                        // another run's file came in meanwhile
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// What the data folder under Application.StartupPath holds (the program writes its task settings
+        /// records and forbidden words there).
+        /// </summary>
+        private static HashSet<string> StartupData()
+        {
+            string strDir = Path.Combine(Application.StartupPath, "data");
+            return new HashSet<string>(Directory.Exists(strDir) ? Directory.GetFileSystemEntries(strDir, "*", SearchOption.AllDirectories).Concat(new[] { strDir }) : new string[0]);
         }
     }
 }

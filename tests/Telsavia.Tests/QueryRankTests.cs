@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using BaiduServer;
 using CommonUtility;
@@ -22,6 +23,7 @@ namespace Telsavia.Tests
     public class QueryRankTests : IDisposable
     {
         private const string ACC = "huayuan_sem";
+        private readonly SharedState m_state = new SharedState();
         private readonly StubServer m_server = new StubServer(0, null);
         private readonly Recorder m_rec = new Recorder();
         private readonly BasicQueue m_words = new BasicQueue();
@@ -45,6 +47,8 @@ namespace Telsavia.Tests
         {
             m_task.StopTask();
             m_server.Stop();
+            File.Delete(m_server.WorkFile);
+            m_state.Dispose();
         }
 
         [Fact]

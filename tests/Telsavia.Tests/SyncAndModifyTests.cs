@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using BaiduServer;
@@ -25,6 +26,7 @@ namespace Telsavia.Tests
     [Collection("BaiduServer")]
     public class SyncAndModifyTests : IDisposable
     {
+        private readonly SharedState m_state = new SharedState();
         private readonly StubServer m_server = new StubServer(0, null);
         private readonly LoginAccount m_account = new LoginAccount { m_bLoginKaiqiService = false };
         private readonly Account m_data;
@@ -47,6 +49,8 @@ namespace Telsavia.Tests
         public void Dispose()
         {
             m_server.Stop();
+            File.Delete(m_server.WorkFile);
+            m_state.Dispose();
         }
 
         [Theory]
