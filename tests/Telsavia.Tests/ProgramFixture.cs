@@ -82,6 +82,7 @@ namespace Telsavia.Tests
         private Thread m_ui;
         private bool m_bSynced;
         private HashSet<string> m_startupData;
+        private DateTime m_dtStart;
 
         public StubServer Server { get; private set; }
         public XtraMainForm Main { get; private set; }
@@ -117,6 +118,7 @@ namespace Telsavia.Tests
 
         private void Start()
         {
+            m_dtStart = DateTime.Now;
             m_startupData = StartupData();
             Server = new StubServer(0, null);
             Server.Start();
@@ -372,8 +374,8 @@ namespace Telsavia.Tests
             }
             if (m_startupData != null)
             {
-                // the new entries, a folder after its files
-                foreach (string strPath in StartupData().Except(m_startupData).OrderByDescending(s => s.Length))
+                // the files written since the start, then the new folders (a folder after its files)
+                foreach (string strPath in StartupData().Where(s => File.Exists(s) ? File.GetLastWriteTime(s) >= m_dtStart : !m_startupData.Contains(s)).OrderByDescending(s => s.Length))
                 {
                     try
                     {
