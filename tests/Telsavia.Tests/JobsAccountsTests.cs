@@ -61,10 +61,12 @@ namespace Telsavia.Tests
 
         /// <summary>
         /// Fills XtraFrmAddAccount, opened by the button of the form, and presses its button (新建账号 or 修改).
-        /// The dialog stays open when it refuses the input; it is then returned.
+        /// The dialog stays open when it refuses the input; it is then returned. An earlier one, cancelled
+        /// or done, is waited for to close first (else it is found, then hidden before it is filled).
         /// </summary>
         private XtraFrmAddAccount Fill(Form owner, string strButton, string strName, string strPwd, string strAnswer = "")
         {
+            m_p.WaitFor(() => m_p.Ui(() => !Application.OpenForms.OfType<XtraFrmAddAccount>().Any(f => f.Visible)), "the earlier account dialog to close");
             m_p.Post(() => m_p.Find<SimpleButton>(owner, b => b.Text == strButton).PerformClick());
             XtraFrmAddAccount add = m_p.Dialog<XtraFrmAddAccount>();
             m_p.Post(() =>
