@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using QueryRank;
 using Telsavia.DataSource;
 using Telsavia.DXForm;
 using Telsavia.Imp;
@@ -75,6 +74,12 @@ namespace Telsavia.Tests
             Tick(folders, folder);
             Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束" }, Words());
             Assert.Equal(Words(), WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.Select(w => w.WordName));
+
+            // a task whose run has finished takes ticks again
+            CheckRanks(task);
+            plans = OpenTree("选择关键词", UIManager.Manager.GetSpecifyAccountPlanForm(ProgramFixture.AccName));
+            Tick(plans, m_p.Ui(() => plan.Nodes[1]));
+            Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束", "生日鲜花", "生日送花", "送妈妈的花" }, Words());
         }
 
         [Fact]
@@ -198,6 +203,12 @@ namespace Telsavia.Tests
                 { "左侧全部", where(w => w.CurrentRank.StartsWith("左侧")) },
                 { "右侧全部", where(w => w.CurrentRank.StartsWith("右侧")) },
                 { "没有排名", where(w => w.CurrentRank == "没有排名") },
+                // the console's quality codes: 11–13 one star, 21 green and 23 yellow two stars, 30 three
+                { "1星词", new[] { "玫瑰花束", "送妈妈的花" } },
+                { "2星词", new[] { "网上订花", "婚车装饰花" } },
+                { "2星绿星词", new[] { "网上订花" } },
+                { "2星黄星词", new[] { "婚车装饰花" } },
+                { "3星词", new[] { "鲜花速递", "同城鲜花速递", "鲜花配送", "生日鲜花", "生日送花", "婚礼鲜花布置", "新娘手捧花", "开业花篮", "花篮预订" } },
             };
             // the slots the run found (the bids at the stand-in are those the collection's tests left)
             Assert.Contains(words, w => w.CurrentRank.Contains("第"));
@@ -358,20 +369,25 @@ namespace Telsavia.Tests
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[0]));
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[1]));
                 Assert.Equal(13, Words().Count);
-                // the account's domains as its login set them (QueryRankTests leaves others in QueryDeal)
-                QueryDeal.GetInstance().DomainChangeNotify(ProgramFixture.AccName, m_p.Account.m_SingleAccount.mInfo.strDomain);
-                QueryDeal.GetInstance().DebarDomainNotify(ProgramFixture.AccName, "");
-                QueryDeal.GetInstance().GroupSiteSetNotify(ProgramFixture.AccName, new KES_GROUPSITE_OPT { AccName = ProgramFixture.AccName });
-                ManualResetEventSlim end = new ManualResetEventSlim();
-                EventHandler<TaskEndEventArgs> onEnd = (s, e) => end.Set();
-                task.TaskEnd += onEnd;
-                m_p.Click("仅查看排名");
-                Assert.True(end.Wait(ProgramFixture.Timeout), "仅查看排名 did not end");
-                task.TaskEnd -= onEnd;
+                CheckRanks(task);
                 s_ranked = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.ToList();
             }
             m_p.Ui(() => SetWords(task, s_ranked.ToList()));
             return s_ranked;
+        }
+
+        /// <summary>
+        /// 仅查看排名 on the task, to its end and the finished status that follows.
+        /// </summary>
+        private void CheckRanks(TaskBase task)
+        {
+            ManualResetEventSlim end = new ManualResetEventSlim();
+            EventHandler<TaskEndEventArgs> onEnd = (s, e) => end.Set();
+            task.TaskEnd += onEnd;
+            m_p.Click("仅查看排名");
+            Assert.True(end.Wait(ProgramFixture.Timeout), "仅查看排名 did not end");
+            task.TaskEnd -= onEnd;
+            m_p.WaitFor(() => task.TaskStatus.Status == TASK_STATUS.TS_FINISHED, "the finished status");
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using BaiduServer;
@@ -25,6 +26,7 @@ namespace Telsavia.Tests
     [Collection("BaiduServer")]
     public class SyncAndModifyTests : IDisposable
     {
+        private readonly SharedState m_state = new SharedState();
         private readonly StubServer m_server = new StubServer(0, null);
         private readonly LoginAccount m_account = new LoginAccount { m_bLoginKaiqiService = false };
         private readonly Account m_data;
@@ -47,6 +49,8 @@ namespace Telsavia.Tests
         public void Dispose()
         {
             m_server.Stop();
+            File.Delete(m_server.WorkFile);
+            m_state.Dispose();
         }
 
         [Theory]
@@ -58,6 +62,8 @@ namespace Telsavia.Tests
             Assert.Equal(m_data.plans.Select(p => p.planid + p.planname), rcv.Plans.Select(p => p.planid + p.planname));
             Assert.Equal(m_data.folders.Select(f => f.folderid.ToString()), rcv.Folders.Select(f => f.foderid));
             AssertUnitsAndWords(rcv);
+            // the quality as each path gives it: the console its code, the API the star (the code's first digit)
+            Assert.Equal(m_data.Words().Select(w => w.winfoid + "/" + (iType == InterfaceType.Http ? w.pcq : w.pcq / 10)).OrderBy(x => x), rcv.Words.Select(w => w.winfoid + "/" + w.showqstat).OrderBy(x => x));
         }
 
         [Fact]
