@@ -283,6 +283,8 @@ namespace Telsavia.Tests
         {
             TaskBase target = NewTask("移入任务");
             m_p.Ui(() => SetWords(target, new List<REPORT_ENTITY_T>()));
+            // a task whose run has finished takes words as well as one not yet started
+            target.TaskStatus.Status = TASK_STATUS.TS_FINISHED;
             List<REPORT_ENTITY_T> words = Ranked();
             TaskBase task = TaskAllocator.GetInstance().GetCurrentTask();
 

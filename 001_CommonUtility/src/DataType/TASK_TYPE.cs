@@ -70,7 +70,6 @@ namespace DataType
         TASK_STATUS_RUNNING = TASK_RUNNING,
         TASK_STATUS_Active = TASK_RUNNING,
         TASK_STATUS_Being = TASK_RUNNING,
-        AFTER_START = TASK_RUNNING,
         ACTIVE = TASK_RUNNING,
         SubKey_Update_Ongoing = TASK_RUNNING,
         SUBMITING_ADJUST = TASK_RUNNING,
@@ -108,6 +107,7 @@ namespace DataType
         /// 已完成
         /// </summary>
         TS_FINISHED = TASK_FINISHED,
+        AFTER_START = TASK_FINISHED,
         finished = TASK_FINISHED,
         TASK_STATUS_END = TASK_FINISHED,
         TASK_STATUS_COMPLETED = TASK_FINISHED,
