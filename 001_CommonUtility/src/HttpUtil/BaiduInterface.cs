@@ -9,7 +9,7 @@ namespace HttpUtil
 {
     /// <summary>
     /// 推广后台（网页接口）的请求：带账户的会话 cookie，按 TimeLimit 控制频率。
-    /// 返回 1 = 取得应答（在 ref 字符串中），0 = 会话失效（调用者重新登录后重试），-1 = 网络错误
+    /// 返回 1 = 取得应答（在 ref 字符串中），0 = 会话失效（调用者重新登录后重试），-1 = 网络错误或其他应答
     /// </summary>
     public static class BaiduInterface
     {

@@ -205,7 +205,7 @@ namespace LoginDeal
                     }
                     pAccount = m_LoginQueue.Dequeue();
                 }
-                // 取消手机验证即取消这次登录
+                // 取消手机验证时，等待登录的其他账户也不再登录
                 if (Login(pAccount) == LoginError.LOGIN_ERROR_CANCEL)
                 {
                     StopLogin();
