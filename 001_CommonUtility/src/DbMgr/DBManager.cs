@@ -796,12 +796,13 @@ namespace DbMgr
                         {
                             MemberInfo m = members[i];
                             object value = reader.GetValue(i);
-                            if (m == null && !(value is DBNull))
+                            if (value is DBNull)
+                            {
+                                continue;
+                            }
+                            if (m == null)
                             {
                                 SetStructField(row, reader.GetName(i), value);
-                            }
-                            if (m == null || value is DBNull)
-                            {
                                 continue;
                             }
                             Type type = m is FieldInfo ? ((FieldInfo)m).FieldType : ((PropertyInfo)m).PropertyType;
