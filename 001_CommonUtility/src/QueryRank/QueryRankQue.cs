@@ -105,7 +105,6 @@ namespace QueryRank
 
         public void Start()
         {
-            m_QueryTask.SetTaskName(m_strTaskName);
             m_QueryTask.StartTask();
         }
 
