@@ -13,12 +13,12 @@ namespace Telsavia.DXForm
 
         /// <summary>
         /// 排名位置下拉项：项的位置就是目标排名（0 为忽略）。计算机的顶部和右侧同设计器中的左侧、右侧，
-        /// 移动设备的顶部和底部只到第三（超过 3 的排名按 1 处理）。
+        /// 移动设备的顶部和底部只到第三（超过 3 的排名按 1 处理）。重新调价的对话框用同样的项。
         /// </summary>
-        private static readonly object[] PREF_PCTOP_CBX = { "忽略", "第一", "第二", "第三", "第四", "第五", "第六", "第七", "第八" };
-        private static readonly object[] PREF_PCRIGHT_CBX = { "忽略", "第一", "第二", "第三", "第四", "第五", "第六", "第七", "第八" };
-        private static readonly object[] PREF_MBTOP_CBX = { "忽略", "第一", "第二", "第三" };
-        private static readonly object[] PREF_MBBUTTOM_CBX = { "忽略", "第一", "第二", "第三" };
+        internal static readonly object[] PREF_PCTOP_CBX = { "忽略", "第一", "第二", "第三", "第四", "第五", "第六", "第七", "第八" };
+        private static readonly object[] PREF_PCRIGHT_CBX = PREF_PCTOP_CBX;
+        internal static readonly object[] PREF_MBTOP_CBX = { "忽略", "第一", "第二", "第三" };
+        private static readonly object[] PREF_MBBUTTOM_CBX = PREF_MBTOP_CBX;
 
         private delegate void UpdateOneStarsDelegate(string info);
         private delegate void ShowNotifyDelegate(string tipTitle, string tipText);

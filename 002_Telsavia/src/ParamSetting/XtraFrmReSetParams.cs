@@ -26,8 +26,6 @@ namespace Telsavia.ParamSetting
             base.Dispose(disposing);
         }
 
-        private static readonly object[] PREF_PC_RANK_CBX = { "忽略", "第一", "第二", "第三", "第四", "第五", "第六", "第七", "第八" };
-        private static readonly object[] PREF_MB_RANK_CBX = { "忽略", "第一", "第二", "第三" };
         private static readonly object[] PREF_BEYOND_CBX = { "限价内最优排名", "最高限价", "设为起价", "保持关键词原价" };
 
         private void InitializeComponent()
@@ -142,7 +140,7 @@ namespace Telsavia.ParamSetting
             Rank_Set_S[] sets = { _config.sLeftRankSet, _config.sTopRankSet, _config.sRightRankSet };
             for (int i = 0; i < 3; i++)
             {
-                object[] ranks = bMobile && i > 0 ? PREF_MB_RANK_CBX : PREF_PC_RANK_CBX;
+                object[] ranks = bMobile && i > 0 ? DXForm.XtraMainForm.PREF_MBTOP_CBX : DXForm.XtraMainForm.PREF_PCTOP_CBX;
                 this.lRank[i].Text = captions[i];
                 this.cbxRank[i].Properties.Items.AddRange(ranks);
                 int nRank = sets[i].Ignore ? 0 : sets[i].TargetRank;
