@@ -290,7 +290,7 @@ namespace Telsavia.Imp
         /// Returns true when no account has an active task, including when there are no tasks at
         /// all.
         /// </summary>
-        private bool CheckTaskFinishedAll()
+        internal bool CheckTaskFinishedAll()
         {
             bool bFinishedAll = true;
             IDictionary<string, AdjustTasksByAccount> AllTask = AdjustTaskMgr.GetInstance().GetAllTask();

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Timers;
-using DataType;
 
 namespace Telsavia.Imp
 {
@@ -86,27 +85,14 @@ namespace Telsavia.Imp
 
         /// <summary>
         /// Called when a task ends; the countdown starts only when shutdown after the tasks is
-        /// set and no other task still runs, pauses or waits for its next timed run.
+        /// set and no task is still active (HeartBeatTask.CheckTaskFinishedAll).
         /// </summary>
         public void FinishedToShutDown()
         {
-            if (m_bFinishedShutDown && !HasActiveTask())
+            if (m_bFinishedShutDown && HeartBeatTask.GetInstance().CheckTaskFinishedAll())
             {
                 StartCountDown(FINISHED_WAIT_TIME);
             }
-        }
-
-        private bool HasActiveTask()
-        {
-            TASK_STATUS[] activeStatus = { TASK_STATUS.TASK_RUNNING, TASK_STATUS.TASK_PAUSE, TASK_STATUS.TASK_GAP, TASK_STATUS.TASK_STOPING };
-            foreach (AdjustTasksByAccount tasks in AdjustTaskMgr.GetInstance().GetAllTask().Values)
-            {
-                if (tasks.GetTasks().Values.Any(t => t != null && activeStatus.Contains(t.TaskStatus.Status)))
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         private void TimeOut(object source, ElapsedEventArgs e)
