@@ -207,25 +207,12 @@ namespace DevExpress.XtraEditors
 
         public int SelectionStart
         {
-            get
-            {
-                TextBoxBase box = Inner as TextBoxBase;
-                return box != null ? box.SelectionStart : (Inner as ComboBox)?.SelectionStart ?? 0;
-            }
-            set
-            {
-                TextBoxBase box = Inner as TextBoxBase;
-                if (box != null)
-                {
-                    box.SelectionStart = value;
-                }
-            }
+            get { return (Inner as TextBoxBase)?.SelectionStart ?? 0; }
         }
 
         public void SelectAll()
         {
             (Inner as TextBoxBase)?.SelectAll();
-            (Inner as ComboBox)?.SelectAll();
         }
 
         /// <summary>
@@ -261,10 +248,6 @@ namespace DevExpress.XtraEditors
     public partial class ButtonEdit : TextEdit
     {
         private readonly FlowLayoutPanel m_buttons = new FlowLayoutPanel();
-
-        public ButtonEdit() : this(new RepositoryItemButtonEdit())
-        {
-        }
 
         internal ButtonEdit(RepositoryItemButtonEdit properties) : this(properties, new TextBox())
         {
@@ -471,10 +454,6 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public partial class HyperLinkEdit : ButtonEdit
     {
-        public HyperLinkEdit() : this(new RepositoryItemHyperLinkEdit())
-        {
-        }
-
         internal HyperLinkEdit(RepositoryItemHyperLinkEdit properties) : base(properties, new LinkLabel())
         {
             Properties = properties;
@@ -504,8 +483,6 @@ namespace DevExpress.XtraEditors
         {
             Properties = properties;
             ApplyProperties();
-            // Mono shrinks a new text box to one line as its window is made: fill the editor again after
-            Inner.HandleCreated += (s, e) => BeginInvoke((Action)PerformLayout);
         }
 
         public new RepositoryItemMemoEdit Properties { get; private set; }
