@@ -571,11 +571,7 @@ namespace DevExpress.XtraBars
     /// </summary>
     public partial class BarAndDockingController : Component, ISupportInitialize
     {
-        public BarAndDockingController()
-        {
-        }
-
-        public BarAndDockingController(IContainer container) : this()
+        public BarAndDockingController(IContainer container)
         {
             container.Add(this);
         }
@@ -762,11 +758,7 @@ namespace DevExpress.XtraBars
     {
         private ContextMenuStrip m_menu;
 
-        public PopupMenu()
-        {
-        }
-
-        public PopupMenu(IContainer container) : this()
+        public PopupMenu(IContainer container)
         {
             container.Add(this);
         }

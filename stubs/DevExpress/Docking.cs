@@ -526,11 +526,7 @@ namespace DevExpress.XtraBars.Docking
     {
         private BarAndDockingController m_controller;
 
-        public DockManager()
-        {
-        }
-
-        public DockManager(IContainer container) : this()
+        public DockManager(IContainer container)
         {
             container.Add(this);
         }

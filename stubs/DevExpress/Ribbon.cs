@@ -103,10 +103,6 @@ namespace DevExpress.XtraBars.Ribbon
 
     public partial class ApplicationMenu : PopupMenu
     {
-        public ApplicationMenu()
-        {
-        }
-
         public ApplicationMenu(IContainer container) : base(container)
         {
         }

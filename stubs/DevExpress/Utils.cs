@@ -387,11 +387,7 @@ namespace DevExpress.Utils
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        public ToolTipController()
-        {
-        }
-
-        public ToolTipController(IContainer container) : this()
+        public ToolTipController(IContainer container)
         {
             container.Add(this);
         }
