@@ -11,10 +11,10 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarDockStyle { Top }
+    public enum BarItemLinkAlignment { Default, Right }
+    public enum BarItemPaintStyle { Standard, CaptionGlyph }
+    public enum BarItemVisibility { Always, Never }
     public enum BarStaticItemSize { None, Content, Spring }
 
     [Flags]
@@ -134,7 +134,7 @@ namespace DevExpress.XtraBars
         {
             view.Text = m_caption;
             view.Enabled = m_bEnabled;
-            view.Visible = m_visibility == BarItemVisibility.Always || m_visibility == BarItemVisibility.OnlyInRuntime;
+            view.Visible = m_visibility == BarItemVisibility.Always;
             view.ToolTipText = m_hint;
             view.Alignment = m_alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             Image image = ImageCollection.GetImage(Images, m_nImageIndex);
@@ -604,8 +604,8 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>
-    /// A toolbar: a ToolStrip of the LinksPersistInfo items in the manager's dock control on
-    /// the DockStyle side.
+    /// A toolbar: a ToolStrip of the LinksPersistInfo items in the manager's top dock control
+    /// (the program docks all its bars at the top).
     /// </summary>
     public partial class Bar
     {
@@ -649,19 +649,9 @@ namespace DevExpress.XtraBars
             }
             BarItem.DisposeViews(m_strip.Items);
             BarItem.AddViews(m_strip.Items, LinksPersistInfo.Links, false);
-            Control dockControl = m_strip.Parent;
-            if (dockControl != null)
+            if (m_strip.Parent != null)
             {
-                Size size = m_strip.GetPreferredSize(Size.Empty);
-                if (dockControl.Dock == System.Windows.Forms.DockStyle.Top || dockControl.Dock == System.Windows.Forms.DockStyle.Bottom)
-                {
-                    dockControl.Height = size.Height;
-                }
-                else
-                {
-                    m_strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-                    dockControl.Width = size.Width;
-                }
+                m_strip.Parent.Height = m_strip.GetPreferredSize(Size.Empty).Height;
             }
         }
     }
@@ -674,7 +664,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>
-    /// Holds a form's bars and items; shows each bar in the dock control of its side.
+    /// Holds a form's bars and items; shows the bars in the top dock control.
     /// </summary>
     public partial class BarManager : Component, ISupportInitialize
     {
@@ -736,12 +726,9 @@ namespace DevExpress.XtraBars
             }
             foreach (Bar bar in Bars)
             {
-                DockStyle side = bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
-                    : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right
-                    : bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
                 foreach (BarDockControl dockControl in DockControls)
                 {
-                    if (dockControl.Dock == side)
+                    if (dockControl.Dock == DockStyle.Top)
                     {
                         bar.ShowIn(dockControl, m_controller);
                         break;

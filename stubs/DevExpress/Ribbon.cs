@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlStyle { Default, Office2007, Office2010 }
+    public enum RibbonControlStyle { Default, Office2010 }
 
     public partial class RibbonQuickAccessToolbar
     {

@@ -67,13 +67,13 @@ namespace DevExpress.Utils
     }
 
     public enum DefaultBoolean { True, False, Default }
-    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
+    public enum EditorShowMode { Default, Click }
     public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HKeyPrefix { Default, None, Show, Hide }
+    public enum HKeyPrefix { Default, Show }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Locations { Default, Left, Top, Right, Bottom }
+    public enum Locations { Default, Top }
 
     public partial class DXMouseEventArgs : MouseEventArgs
     {
