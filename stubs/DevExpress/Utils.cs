@@ -68,7 +68,7 @@ namespace DevExpress.Utils
 
     public enum DefaultBoolean { True, False, Default }
     public enum EditorShowMode { Default, Click }
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None, Numeric }
     public enum HKeyPrefix { Default, Show }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
@@ -228,7 +228,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>
-    /// How a value is shown: FormatString applies to numbers and dates of the matching type.
+    /// How a value is shown: a Numeric FormatString (such as "{0:F}") applies to numbers.
     /// </summary>
     public partial class FormatInfo
     {
@@ -241,17 +241,8 @@ namespace DevExpress.Utils
             {
                 return string.Empty;
             }
-            IFormattable formattable = value as IFormattable;
-            bool bApplies = FormatType == FormatType.Custom
-                || (FormatType == FormatType.Numeric && !(value is DateTime))
-                || (FormatType == FormatType.DateTime && value is DateTime);
-            if (bApplies && formattable != null && !string.IsNullOrEmpty(FormatString))
-            {
-                return FormatString.Contains("{")
-                    ? string.Format(FormatString, value)
-                    : formattable.ToString(FormatString, null);
-            }
-            return value.ToString();
+            bool bApplies = FormatType == FormatType.Numeric && value is IFormattable && !(value is DateTime);
+            return bApplies && !string.IsNullOrEmpty(FormatString) ? string.Format(FormatString, value) : value.ToString();
         }
     }
 
@@ -288,14 +279,6 @@ namespace DevExpress.Utils
                 }
                 return null;
             }
-        }
-
-        /// <summary>
-        /// The image at an index, or null when there is none.
-        /// </summary>
-        internal Image Get(int index)
-        {
-            return index >= 0 && index < Count ? this[index] : null;
         }
     }
 
@@ -334,7 +317,7 @@ namespace DevExpress.Utils
         internal static Image GetImage(object images, int index)
         {
             ImageCollection collection = images as ImageCollection;
-            return collection == null ? null : collection.Images.Get(index);
+            return collection != null && index >= 0 && index < collection.Images.Count ? collection.Images[index] : null;
         }
     }
 
