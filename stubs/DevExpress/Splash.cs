@@ -72,10 +72,6 @@ namespace DevExpress.XtraSplashScreen
             {
                 if (s_default.m_form != null)
                 {
-                    if (throwExceptionIfAlreadyOpened)
-                    {
-                        throw new InvalidOperationException("A splash form is already shown.");
-                    }
                     return;
                 }
                 form = (Form)Activator.CreateInstance(type);
@@ -118,15 +114,18 @@ namespace DevExpress.XtraSplashScreen
 
         public void SetWaitFormCaption(string caption)
         {
-            Send(caption, true);
+            Send(form => form.SetCaption(caption));
         }
 
         public void SetWaitFormDescription(string description)
         {
-            Send(description, false);
+            Send(form => form.SetDescription(description));
         }
 
-        private void Send(string text, bool bCaption)
+        /// <summary>
+        /// Runs a change on the shown wait form, on its own thread; nothing happens when none is shown.
+        /// </summary>
+        private void Send(Action<DemoWaitForm> set)
         {
             DemoWaitForm form;
             lock (s_lock)
@@ -137,24 +136,13 @@ namespace DevExpress.XtraSplashScreen
             {
                 return;
             }
-            MethodInvoker set = () =>
-            {
-                if (bCaption)
-                {
-                    form.SetCaption(text);
-                }
-                else
-                {
-                    form.SetDescription(text);
-                }
-            };
             if (form.InvokeRequired)
             {
-                form.BeginInvoke(set);
+                form.BeginInvoke(set, form);
             }
             else
             {
-                set();
+                set(form);
             }
         }
     }
