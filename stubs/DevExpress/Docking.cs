@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
@@ -178,13 +179,9 @@ namespace DevExpress.XtraBars.Docking
                 };
                 Controls.Add(m_tabs);
                 m_tabs.BringToFront();
-                foreach (Control control in new List<Control>(ControlsOf(this)))
+                foreach (DockPanel child in Controls.OfType<DockPanel>().ToList())
                 {
-                    DockPanel child = control as DockPanel;
-                    if (child != null)
-                    {
-                        AddTab(child);
-                    }
+                    AddTab(child);
                 }
             }
         }
@@ -227,14 +224,6 @@ namespace DevExpress.XtraBars.Docking
         {
             base.Dock = System.Windows.Forms.DockStyle.None;
             Bounds = bounds;
-        }
-
-        private static IEnumerable<Control> ControlsOf(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-            }
         }
 
         private static System.Windows.Forms.DockStyle ToDockStyle(DockingStyle style)

@@ -376,6 +376,7 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private RibbonControl m_ribbon;
         private RibbonStatusBar m_statusBar;
+        private bool m_bLoaded;
 
         public RibbonControl Ribbon
         {
@@ -407,8 +408,6 @@ namespace DevExpress.XtraBars.Ribbon
         {
             get { return WindowState == FormWindowState.Minimized; }
         }
-
-        private bool m_bLoaded;
 
         /// <summary>
         /// Load is raised once, as on Windows; Mono raises it again when the handle is recreated (a
