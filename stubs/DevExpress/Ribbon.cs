@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlStyle { Default, Office2007, Office2010 }
+    public enum RibbonControlStyle { Default, Office2010 }
 
     public partial class RibbonQuickAccessToolbar
     {
@@ -103,10 +103,6 @@ namespace DevExpress.XtraBars.Ribbon
 
     public partial class ApplicationMenu : PopupMenu
     {
-        public ApplicationMenu()
-        {
-        }
-
         public ApplicationMenu(IContainer container) : base(container)
         {
         }
@@ -380,6 +376,7 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private RibbonControl m_ribbon;
         private RibbonStatusBar m_statusBar;
+        private bool m_bLoaded;
 
         public RibbonControl Ribbon
         {
@@ -411,8 +408,6 @@ namespace DevExpress.XtraBars.Ribbon
         {
             get { return WindowState == FormWindowState.Minimized; }
         }
-
-        private bool m_bLoaded;
 
         /// <summary>
         /// Load is raised once, as on Windows; Mono raises it again when the handle is recreated (a
