@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, Style3D }
     public enum ButtonPredefines { Glyph, Combo, Ellipsis }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
@@ -53,10 +53,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class RadioGroupItem
     {
-        public RadioGroupItem()
-        {
-        }
-
         public RadioGroupItem(object value, string description)
         {
             Value = value;

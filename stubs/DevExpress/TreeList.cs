@@ -320,7 +320,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
 namespace DevExpress.XtraTreeList
 {
     public enum HitInfoType { None, Empty, Column, Cell, Row, RowIndent, Button, NodeCheckBox }
-    public enum TreeListState { Regular, Editing }
+    public enum TreeListState { Regular }
 
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
     public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
