@@ -771,14 +771,13 @@ namespace DevExpress.XtraGrid.Views.Base
     public partial class RowCellCustomDrawEventArgs : EventArgs
     {
         internal RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance,
-            int rowHandle, GridColumn column, object cellValue, string displayText, GridCellInfo cell)
+            int rowHandle, GridColumn column, string displayText, GridCellInfo cell)
         {
             Cache = cache;
             Bounds = bounds;
             Appearance = appearance;
             RowHandle = rowHandle;
             Column = column;
-            CellValue = cellValue;
             DisplayText = displayText;
             Cell = cell;
         }
@@ -788,7 +787,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public object CellValue { get; private set; }
         public string DisplayText { get; set; }
         public object Cell { get; private set; }
         public bool Handled { get; set; }
@@ -2385,7 +2383,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 appearance.BackColor = SystemColors.Highlight;
                 appearance.ForeColor = SystemColors.HighlightText;
             }
-            RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs(cache, bounds, appearance, rowHandle, column, value,
+            RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs(cache, bounds, appearance, rowHandle, column,
                 GetDisplayText(column, item, value), new GridCellInfo(item is RepositoryItemHyperLinkEdit ? new HyperLinkEditViewInfo() : null));
             CustomDrawCell?.Invoke(this, e);
             if (!e.Handled)
