@@ -991,21 +991,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
-    /// <summary>
-    /// Asks which editor a cell uses; a handler may put another in RepositoryItem.
-    /// </summary>
     public partial class CustomRowCellEditEventArgs : EventArgs
     {
-        internal CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem item)
-        {
-            RowHandle = rowHandle;
-            Column = column;
-            RepositoryItem = item;
-        }
-
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public RepositoryItem RepositoryItem { get; set; }
     }
 
     /// <summary>
@@ -2100,21 +2087,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region editors
 
-        /// <summary>
-        /// The editor of a cell: the column's ColumnEdit, unless a CustomRowCellEdit handler gives another.
-        /// </summary>
-        private RepositoryItem GetCellEdit(int rowHandle, GridColumn column)
-        {
-            RepositoryItem item = column.ColumnEdit;
-            if (CustomRowCellEdit != null)
-            {
-                CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, item);
-                CustomRowCellEdit(this, e);
-                item = e.RepositoryItem;
-            }
-            return item;
-        }
-
         private bool IsPlainButtonEdit(RepositoryItem item)
         {
             return item != null && item.GetType() == typeof(RepositoryItemButtonEdit) && ((RepositoryItemButtonEdit)item).Buttons.Count > 0;
@@ -2131,7 +2103,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            RepositoryItem item = GetCellEdit(rowHandle, column);
+            RepositoryItem item = column.ColumnEdit;
             object value = FieldAccess.GetValue(row, column.FieldName);
             Rectangle bounds = CellBounds(rowHandle, column);
             if (item is RepositoryItemCheckEdit)
@@ -2369,7 +2341,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void PaintCell(Graphics g, GraphicsCache cache, int rowHandle, object row, GridColumn column, Rectangle bounds,
             AppearanceObject rowStyle, bool bHighlight)
         {
-            RepositoryItem item = GetCellEdit(rowHandle, column);
+            RepositoryItem item = column.ColumnEdit;
             object value = FieldAccess.GetValue(row, column.FieldName);
             AppearanceObject appearance = new AppearanceObject();
             if (item != null)
