@@ -1114,7 +1114,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
-            return FieldAccess.GetValue(GetRow(rowHandle), FieldOf(fieldName));
+            return FieldAccess.GetValue(GetRow(rowHandle), fieldName);
         }
 
         public object GetFocusedRowCellValue(string fieldName)
@@ -1132,7 +1132,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
-            if (FieldAccess.SetValue(GetRow(rowHandle), FieldOf(fieldName), value))
+            if (FieldAccess.SetValue(GetRow(rowHandle), fieldName, value))
             {
                 GridControl?.Invalidate();
             }
@@ -1187,19 +1187,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 EndDataUpdate();
             }
-        }
-
-        /// <summary>
-        /// The field a name stands for: a column's FieldName, or the column of that Name, or the name itself.
-        /// </summary>
-        private string FieldOf(string name)
-        {
-            if (Columns[name] != null)
-            {
-                return name;
-            }
-            GridColumn byName = Columns.FirstOrDefault(c => c.Name == name);
-            return byName != null ? byName.FieldName : name;
         }
 
         private object RowAt(int rowHandle)
