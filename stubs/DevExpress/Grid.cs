@@ -1810,12 +1810,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             EnsureRows();
             Rectangle inner = InnerArea;
-            List<ColumnBox> boxes = new List<ColumnBox>();
+            int fixedRight = 0;
             for (int pass = 0; pass < 2; pass++)
             {
-                int fixedRight;
                 m_bVertBar = m_rows.Count > Math.Max(1, (inner.Height - (m_bHorzBar ? host.HorzBar.Height : 0) - HeaderHeight) / RowPitch);
-                boxes = ArrangeColumns(out fixedRight);
+                ArrangeColumns(out fixedRight);
                 m_bHorzBar = !OptionsView.ColumnAutoWidth && fixedRight + ScrollableWidth() > DataArea.Right;
             }
             VScrollBar v = host.VertBar;
@@ -1830,9 +1829,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             v.LargeChange = FullRows;
             v.Value = Math.Min(m_nTopRow, v.Maximum);
 
-            int fixedEdge;
-            ArrangeColumns(out fixedEdge);
-            int view = Math.Max(1, DataArea.Right - fixedEdge);
+            int view = Math.Max(1, DataArea.Right - fixedRight);
             int total = ScrollableWidth();
             m_nLeft = Math.Max(0, Math.Min(m_nLeft, total - view));
             hBar.Maximum = Math.Max(0, total - 1);
