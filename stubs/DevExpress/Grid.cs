@@ -481,8 +481,6 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn()
         {
             AllowEdit = true;
-            AllowFocus = true;
-            AllowMove = true;
             ShowCaption = true;
             AllowSort = DefaultBoolean.Default;
         }
@@ -854,9 +852,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             AllowColumnResizing = true;
             AllowSort = true;
-            AllowFilter = true;
-            AllowGroup = true;
-            AllowQuickHideColumns = true;
         }
 
         public bool AllowColumnResizing { get; set; }
@@ -875,7 +870,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridOptionsSelection()
         {
-            EnableAppearanceFocusedCell = true;
             EnableAppearanceFocusedRow = true;
         }
 
@@ -891,7 +885,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             ColumnAutoWidth = true;
             ShowColumnHeaders = true;
-            ShowGroupPanel = true;
             ShowIndicator = true;
         }
 

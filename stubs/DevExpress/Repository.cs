@@ -224,7 +224,6 @@ namespace DevExpress.XtraEditors.Repository
             AppearanceFocused = new AppearanceObject();
             DisplayFormat = new FormatInfo();
             EditFormat = new FormatInfo();
-            AutoHeight = true;
             Appearance.Changed += (s, e) => OnPropertiesChanged();
         }
 

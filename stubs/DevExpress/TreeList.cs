@@ -19,13 +19,6 @@ namespace DevExpress.XtraTreeList.Columns
 {
     public partial class TreeListOptionsColumn
     {
-        public TreeListOptionsColumn()
-        {
-            AllowEdit = true;
-            AllowMove = true;
-            AllowSize = true;
-        }
-
         public bool AllowEdit { get; set; }
         public bool AllowMove { get; set; }
         public bool AllowSize { get; set; }
@@ -365,11 +358,6 @@ namespace DevExpress.XtraTreeList
 
     public partial class TreeListOptionsBehavior
     {
-        public TreeListOptionsBehavior()
-        {
-            Editable = true;
-        }
-
         public bool AllowIndeterminateCheckState { get; set; }
         public bool AllowQuickHideColumns { get; set; }
         public bool Editable { get; set; }
