@@ -474,15 +474,13 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public enum FixedStyle { None, Left, Right }
+    public enum FixedStyle { None, Left }
 
     public partial class OptionsColumn
     {
         public OptionsColumn()
         {
             AllowEdit = true;
-            AllowFocus = true;
-            AllowMove = true;
             ShowCaption = true;
             AllowSort = DefaultBoolean.Default;
         }
@@ -667,8 +665,8 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedRow, ShowForFocusedCell, ShowOnlyInEditor }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowButtonModeEnum { Default, ShowAlways }
+    public enum ShowFilterPanelMode { Default, Never }
 
     public partial class BaseView : Component, ISupportInitialize
     {
@@ -771,14 +769,13 @@ namespace DevExpress.XtraGrid.Views.Base
     public partial class RowCellCustomDrawEventArgs : EventArgs
     {
         internal RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance,
-            int rowHandle, GridColumn column, object cellValue, string displayText, GridCellInfo cell)
+            int rowHandle, GridColumn column, string displayText, GridCellInfo cell)
         {
             Cache = cache;
             Bounds = bounds;
             Appearance = appearance;
             RowHandle = rowHandle;
             Column = column;
-            CellValue = cellValue;
             DisplayText = displayText;
             Cell = cell;
         }
@@ -788,7 +785,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public object CellValue { get; private set; }
         public string DisplayText { get; set; }
         public object Cell { get; private set; }
         public bool Handled { get; set; }
@@ -856,9 +852,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             AllowColumnResizing = true;
             AllowSort = true;
-            AllowFilter = true;
-            AllowGroup = true;
-            AllowQuickHideColumns = true;
         }
 
         public bool AllowColumnResizing { get; set; }
@@ -877,7 +870,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridOptionsSelection()
         {
-            EnableAppearanceFocusedCell = true;
             EnableAppearanceFocusedRow = true;
         }
 
@@ -893,7 +885,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             ColumnAutoWidth = true;
             ShowColumnHeaders = true;
-            ShowGroupPanel = true;
             ShowIndicator = true;
         }
 
@@ -993,21 +984,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
-    /// <summary>
-    /// Asks which editor a cell uses; a handler may put another in RepositoryItem.
-    /// </summary>
     public partial class CustomRowCellEditEventArgs : EventArgs
     {
-        internal CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem item)
-        {
-            RowHandle = rowHandle;
-            Column = column;
-            RepositoryItem = item;
-        }
-
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public RepositoryItem RepositoryItem { get; set; }
     }
 
     /// <summary>
@@ -1129,7 +1107,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
-            return FieldAccess.GetValue(GetRow(rowHandle), FieldOf(fieldName));
+            return FieldAccess.GetValue(GetRow(rowHandle), fieldName);
         }
 
         public object GetFocusedRowCellValue(string fieldName)
@@ -1147,7 +1125,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
-            if (FieldAccess.SetValue(GetRow(rowHandle), FieldOf(fieldName), value))
+            if (FieldAccess.SetValue(GetRow(rowHandle), fieldName, value))
             {
                 GridControl?.Invalidate();
             }
@@ -1202,19 +1180,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 EndDataUpdate();
             }
-        }
-
-        /// <summary>
-        /// The field a name stands for: a column's FieldName, or the column of that Name, or the name itself.
-        /// </summary>
-        private string FieldOf(string name)
-        {
-            if (Columns[name] != null)
-            {
-                return name;
-            }
-            GridColumn byName = Columns.FirstOrDefault(c => c.Name == name);
-            return byName != null ? byName.FieldName : name;
         }
 
         private object RowAt(int rowHandle)
@@ -1838,12 +1803,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             EnsureRows();
             Rectangle inner = InnerArea;
-            List<ColumnBox> boxes = new List<ColumnBox>();
+            int fixedRight = 0;
             for (int pass = 0; pass < 2; pass++)
             {
-                int fixedRight;
                 m_bVertBar = m_rows.Count > Math.Max(1, (inner.Height - (m_bHorzBar ? host.HorzBar.Height : 0) - HeaderHeight) / RowPitch);
-                boxes = ArrangeColumns(out fixedRight);
+                ArrangeColumns(out fixedRight);
                 m_bHorzBar = !OptionsView.ColumnAutoWidth && fixedRight + ScrollableWidth() > DataArea.Right;
             }
             VScrollBar v = host.VertBar;
@@ -1858,9 +1822,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             v.LargeChange = FullRows;
             v.Value = Math.Min(m_nTopRow, v.Maximum);
 
-            int fixedEdge;
-            ArrangeColumns(out fixedEdge);
-            int view = Math.Max(1, DataArea.Right - fixedEdge);
+            int view = Math.Max(1, DataArea.Right - fixedRight);
             int total = ScrollableWidth();
             m_nLeft = Math.Max(0, Math.Min(m_nLeft, total - view));
             hBar.Maximum = Math.Max(0, total - 1);
@@ -2102,21 +2064,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region editors
 
-        /// <summary>
-        /// The editor of a cell: the column's ColumnEdit, unless a CustomRowCellEdit handler gives another.
-        /// </summary>
-        private RepositoryItem GetCellEdit(int rowHandle, GridColumn column)
-        {
-            RepositoryItem item = column.ColumnEdit;
-            if (CustomRowCellEdit != null)
-            {
-                CustomRowCellEditEventArgs e = new CustomRowCellEditEventArgs(rowHandle, column, item);
-                CustomRowCellEdit(this, e);
-                item = e.RepositoryItem;
-            }
-            return item;
-        }
-
         private bool IsPlainButtonEdit(RepositoryItem item)
         {
             return item != null && item.GetType() == typeof(RepositoryItemButtonEdit) && ((RepositoryItemButtonEdit)item).Buttons.Count > 0;
@@ -2133,7 +2080,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            RepositoryItem item = GetCellEdit(rowHandle, column);
+            RepositoryItem item = column.ColumnEdit;
             object value = FieldAccess.GetValue(row, column.FieldName);
             Rectangle bounds = CellBounds(rowHandle, column);
             if (item is RepositoryItemCheckEdit)
@@ -2371,7 +2318,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void PaintCell(Graphics g, GraphicsCache cache, int rowHandle, object row, GridColumn column, Rectangle bounds,
             AppearanceObject rowStyle, bool bHighlight)
         {
-            RepositoryItem item = GetCellEdit(rowHandle, column);
+            RepositoryItem item = column.ColumnEdit;
             object value = FieldAccess.GetValue(row, column.FieldName);
             AppearanceObject appearance = new AppearanceObject();
             if (item != null)
@@ -2385,7 +2332,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 appearance.BackColor = SystemColors.Highlight;
                 appearance.ForeColor = SystemColors.HighlightText;
             }
-            RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs(cache, bounds, appearance, rowHandle, column, value,
+            RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs(cache, bounds, appearance, rowHandle, column,
                 GetDisplayText(column, item, value), new GridCellInfo(item is RepositoryItemHyperLinkEdit ? new HyperLinkEditViewInfo() : null));
             CustomDrawCell?.Invoke(this, e);
             if (!e.Handled)

@@ -19,13 +19,6 @@ namespace DevExpress.XtraTreeList.Columns
 {
     public partial class TreeListOptionsColumn
     {
-        public TreeListOptionsColumn()
-        {
-            AllowEdit = true;
-            AllowMove = true;
-            AllowSize = true;
-        }
-
         public bool AllowEdit { get; set; }
         public bool AllowMove { get; set; }
         public bool AllowSize { get; set; }
@@ -320,7 +313,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
 namespace DevExpress.XtraTreeList
 {
     public enum HitInfoType { None, Empty, Column, Cell, Row, RowIndent, Button, NodeCheckBox }
-    public enum TreeListState { Regular, Editing }
+    public enum TreeListState { Regular }
 
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
     public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
@@ -365,11 +358,6 @@ namespace DevExpress.XtraTreeList
 
     public partial class TreeListOptionsBehavior
     {
-        public TreeListOptionsBehavior()
-        {
-            Editable = true;
-        }
-
         public bool AllowIndeterminateCheckState { get; set; }
         public bool AllowQuickHideColumns { get; set; }
         public bool Editable { get; set; }
