@@ -181,7 +181,10 @@ namespace QueryRank
             return ads.FindIndex(ad => !UnderDomain(ad.strDomain, strDebarDomain) && vSites.Any(s => UnderDomain(ad.strDomain, s)));
         }
 
-        private static bool UnderDomain(string strAdDomain, string strDomain)
+        /// <summary>
+        /// 推广的域名与所给域名相同，或是它的下级域名（www.a.com 属于 a.com）
+        /// </summary>
+        public static bool UnderDomain(string strAdDomain, string strDomain)
         {
             string strHost = Host(strDomain);
             string strAdHost = Host(strAdDomain);

@@ -13,7 +13,7 @@ namespace QueryRank
     /// <summary>
     /// 搜索结果页上的一条推广：区域（PC top/left/right，移动 top/bottom）、第几位、显示域名、标题
     /// </summary>
-    internal class RankAd
+    public class RankAd
     {
         public string strArea = "";
         public int nSlot;
@@ -98,13 +98,25 @@ namespace QueryRank
         /// </summary>
         internal int GetPage(SingleAccount Acc, string strWord, int nDevice, int nProvince, int nCity, TimeLimit cTimeLimit, out List<RankAd> ads)
         {
-            ads = null;
+            if (cTimeLimit != null)
+            {
+                cTimeLimit.Wait();
+            }
+            string strPage;
+            int nRet = ReadPage(Acc, strWord, nDevice, nProvince, nCity, out strPage);
+            ads = nRet == 1 ? ParseAds(strPage) : null;
+            return nRet;
+        }
+
+        /// <summary>
+        /// 用账户的会话读一个关键词的结果页（地区为 0 时不带地区）。
+        /// 返回 1 成功（页面在 strPage），0 会话失效，-1 失败
+        /// </summary>
+        public int ReadPage(SingleAccount Acc, string strWord, int nDevice, int nProvince, int nCity, out string strPage)
+        {
+            strPage = null;
             try
             {
-                if (cTimeLimit != null)
-                {
-                    cTimeLimit.Wait();
-                }
                 string strPath = "s?wd=" + Uri.EscapeDataString(strWord) + "&device=" + nDevice + "&province=" + nProvince + "&city=" + nCity;
                 using (HttpWebResponse response = BaiduInterface.Open(strPath, null, BaiduInterface.CookieHeader(Acc)))
                 {
@@ -116,16 +128,7 @@ namespace QueryRank
                     {
                         return -1;
                     }
-                    ads = new List<RankAd>();
-                    foreach (Match m in AD_LINE.Matches(BaiduInterface.ReadText(response)))
-                    {
-                        RankAd ad = new RankAd();
-                        ad.strArea = m.Groups["area"].Value;
-                        ad.nSlot = CommMethod.StringToInt(m.Groups["slot"].Value);
-                        ad.strDomain = WebUtility.HtmlDecode(m.Groups["domain"].Value);
-                        ad.strTitle = WebUtility.HtmlDecode(m.Groups["title"].Value);
-                        ads.Add(ad);
-                    }
+                    strPage = BaiduInterface.ReadText(response);
                     return 1;
                 }
             }
@@ -134,6 +137,24 @@ namespace QueryRank
                 Console.WriteLine("QueryRank: " + e.Message);
                 return -1;
             }
+        }
+
+        /// <summary>
+        /// 结果页上的推广，按页面顺序
+        /// </summary>
+        public static List<RankAd> ParseAds(string strPage)
+        {
+            List<RankAd> ads = new List<RankAd>();
+            foreach (Match m in AD_LINE.Matches(strPage))
+            {
+                RankAd ad = new RankAd();
+                ad.strArea = m.Groups["area"].Value;
+                ad.nSlot = CommMethod.StringToInt(m.Groups["slot"].Value);
+                ad.strDomain = WebUtility.HtmlDecode(m.Groups["domain"].Value);
+                ad.strTitle = WebUtility.HtmlDecode(m.Groups["title"].Value);
+                ads.Add(ad);
+            }
+            return ads;
         }
     }
 }

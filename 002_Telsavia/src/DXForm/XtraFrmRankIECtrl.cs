@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using CallBackManager;
@@ -99,18 +96,6 @@ namespace Telsavia.DXForm
         private DevExpress.XtraEditors.PanelControl panelPage;
         #endregion
 
-        /// <summary>
-        /// 页面上的一条推广：位置文字（如 左侧第3）、域名、标题
-        /// </summary>
-        internal class AdInfo
-        {
-            public string Position;
-            public string Domain;
-            public string Title;
-        }
-
-        private static readonly Regex s_adPattern = new Regex("<div class=\"ad\" data-area=\"(\\w+)\" data-slot=\"(\\d+)\" data-domain=\"([^\"]*)\"><a [^>]*>([^<]*)</a>");
-
         private MyBroswer _browser;
         private TextBox _txtPage;
         /// <summary>
@@ -178,21 +163,14 @@ namespace Telsavia.DXForm
             Thread thread = new Thread(() =>
             {
                 string strPage;
-                try
-                {
-                    strPage = GetResultPage(info);
-                }
-                catch (Exception ex) when (ex is WebException || ex is IOException)
-                {
-                    strPage = null;
-                }
+                int nRet = QueryRank.QueryRank.GetInstance().ReadPage(info.Acc, info.strWord, 2 == info.nDevice ? 2 : 1, info.bLocalMode ? 0 : info.nProvince, info.bLocalMode ? 0 : info.nCity, out strPage);
                 if (info != _rankTask || IsDisposed)
                 {
                     return;
                 }
                 try
                 {
-                    if (strPage == null)
+                    if (nRet != 1)
                     {
                         BeginInvoke(new MethodInvoker(() => lRank.Text = "打开搜索结果页失败，请检查账户是否在线！"));
                     }
@@ -233,9 +211,10 @@ namespace Telsavia.DXForm
                 return;
             }
             string strDomain = _rankTask.Acc.mInfo.strDomain;
-            List<AdInfo> ads = GetAds(strContent, _rankTask.nDevice);
-            AdInfo own = ads.Find(x => IsDomainOf(x.Domain, strDomain));
-            lRank.Text = (bLocal ? "本地排名：" : "当前排名：") + (own != null ? own.Position : "没有排名") + "    （域名 " + strDomain + "）";
+            Func<RankAd, string> position = x => 2 == _rankTask.nDevice ? CommMethod.MobileGeneratePosString(x.ToPosi()) : CommMethod.GeneratePosString(x.ToPosi());
+            List<RankAd> ads = QueryRank.QueryRank.ParseAds(strContent);
+            RankAd own = ads.Find(x => QueryDeal.UnderDomain(x.strDomain, strDomain));
+            lRank.Text = (bLocal ? "本地排名：" : "当前排名：") + (own != null ? position(own) : "没有排名") + "    （域名 " + strDomain + "）";
             if (_browser != null)
             {
                 ShowPage(strContent);
@@ -243,9 +222,9 @@ namespace Telsavia.DXForm
             }
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("搜索结果页上的推广（共 " + ads.Count + " 条）：");
-            foreach (AdInfo ad in ads)
+            foreach (RankAd ad in ads)
             {
-                sb.AppendLine(ad.Position + "\t" + ad.Domain + "\t" + ad.Title + (ad == own ? "\t← 本账户" : ""));
+                sb.AppendLine(position(ad) + "\t" + ad.strDomain + "\t" + ad.strTitle + (ad == own ? "\t← 本账户" : ""));
             }
             ShowPage(sb.ToString());
         }
@@ -260,68 +239,6 @@ namespace Telsavia.DXForm
             {
                 _txtPage.Text = strText;
             }
-        }
-
-        /// <summary>
-        /// 域名相同，或是所给域名的下级域名（www.a.com 属于 a.com）
-        /// </summary>
-        internal static bool IsDomainOf(string strHost, string strDomain)
-        {
-            return !string.IsNullOrEmpty(strDomain) && (string.Equals(strHost, strDomain, StringComparison.OrdinalIgnoreCase)
-                || strHost.EndsWith("." + strDomain, StringComparison.OrdinalIgnoreCase));
-        }
-
-        /// <summary>
-        /// 以账户的 cookie 取得关键词的搜索结果页：GET s?wd=&amp;device=[&amp;province=&amp;city=]；
-        /// 账户不在线（401）时返回 null，连不上时抛出 WebException
-        /// </summary>
-        internal static string GetResultPage(RankTaskInfo info)
-        {
-            string strUrl = CommMethod.ReadValue("SERVER", "BaseUrl", "http://127.0.0.1:8650/").TrimEnd('/') + "/s?wd=" + Uri.EscapeDataString(info.strWord)
-                + "&device=" + (2 == info.nDevice ? 2 : 1) + (info.bLocalMode ? "" : "&province=" + info.nProvince + "&city=" + info.nCity);
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(strUrl);
-            request.Proxy = null;
-            request.Timeout = 30000;
-            CookieCollection cookies = new CookieCollection();
-            info.Acc.CopyCookie(cookies);
-            List<string> pairs = new List<string>();
-            foreach (Cookie cookie in cookies)
-            {
-                pairs.Add(cookie.Name + "=" + cookie.Value);
-            }
-            request.Headers[HttpRequestHeader.Cookie] = string.Join("; ", pairs);
-            try
-            {
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                {
-                    return reader.ReadToEnd();
-                }
-            }
-            catch (WebException e) when ((e.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.Unauthorized)
-            {
-                return null;
-            }
-        }
-
-        /// <summary>
-        /// 页面上的推广，按页面顺序；位置文字同任务表格的排名（计算机：顶部/左侧/右侧第N，移动：上方/下方第N）
-        /// </summary>
-        internal static List<AdInfo> GetAds(string strPage, int nDevice)
-        {
-            List<AdInfo> ads = new List<AdInfo>();
-            foreach (Match m in s_adPattern.Matches(strPage ?? ""))
-            {
-                Posi posi = new Posi();
-                posi.vType = "top" == m.Groups[1].Value ? CommonUtility.Layout.TOP : "left" == m.Groups[1].Value ? CommonUtility.Layout.LEFT : CommonUtility.Layout.RIGHT;
-                posi.v = CommMethod.StringToInt(m.Groups[2].Value);
-                AdInfo ad = new AdInfo();
-                ad.Position = 2 == nDevice ? CommMethod.MobileGeneratePosString(posi) : CommMethod.GeneratePosString(posi);
-                ad.Domain = WebUtility.HtmlDecode(m.Groups[3].Value);
-                ad.Title = WebUtility.HtmlDecode(m.Groups[4].Value);
-                ads.Add(ad);
-            }
-            return ads;
         }
     }
 }

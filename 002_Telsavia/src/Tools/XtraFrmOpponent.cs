@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
+using CommonUtility;
 using DataType;
 using DbMgr;
 using DevExpress.XtraEditors;
 using HttpUtil;
 using QueryRank;
 using Telsavia.DataSource;
-using Telsavia.DXForm;
 
 namespace Telsavia.Tools
 {
@@ -140,7 +139,7 @@ namespace Telsavia.Tools
                 List<REPORT_ENTITY_T> words = new List<REPORT_ENTITY_T>();
                 DBManager.GetInstance().queryWordInfoFromUnitid(strAccName, ref words, unit.Id);
                 SingleAccount acc = AccountsMgr.GetInstance().GetAccuntByName(strAccName);
-                words.ForEach(x => tasks.Add(new RankTaskInfo { Acc = acc, strWord = x.WordName, bLocalMode = true, nDevice = 1 }));
+                words.ForEach(x => tasks.Add(new RankTaskInfo { Acc = acc, strWord = x.WordName }));
             }
             if (tasks.Count == 0)
             {
@@ -163,18 +162,11 @@ namespace Telsavia.Tools
             for (int i = 0; i < tasks.Count && !IsDisposed; i++)
             {
                 RankTaskInfo task = tasks[i];
-                string strPage = null;
-                try
-                {
-                    strPage = XtraFrmRankIECtrl.GetResultPage(task);
-                }
-                catch (Exception ex) when (ex is WebException || ex is System.IO.IOException)
-                {
-                }
-                nFail += strPage == null ? 1 : 0;
-                List<OpponentRow> found = XtraFrmRankIECtrl.GetAds(strPage, task.nDevice)
-                    .FindAll(x => !XtraFrmRankIECtrl.IsDomainOf(x.Domain, task.Acc.mInfo.strDomain))
-                    .ConvertAll(x => new OpponentRow { Word = task.strWord, Position = x.Position, Domain = x.Domain, Title = x.Title });
+                string strPage;
+                nFail += 1 == QueryRank.QueryRank.GetInstance().ReadPage(task.Acc, task.strWord, 1, 0, 0, out strPage) ? 0 : 1;
+                List<OpponentRow> found = QueryRank.QueryRank.ParseAds(strPage ?? "")
+                    .FindAll(x => !QueryDeal.UnderDomain(x.strDomain, task.Acc.mInfo.strDomain))
+                    .ConvertAll(x => new OpponentRow { Word = task.strWord, Position = CommMethod.GeneratePosString(x.ToPosi()), Domain = x.strDomain, Title = x.strTitle });
                 string strStatus = (i + 1 < tasks.Count ? "正在查询 " : "查询完成 ") + (i + 1) + "/" + tasks.Count + (nFail > 0 ? "，" + nFail + " 个关键词的结果页打开失败" : "");
                 try
                 {
