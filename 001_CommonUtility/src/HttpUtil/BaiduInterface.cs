@@ -97,7 +97,7 @@ namespace HttpUtil
         /// <summary>
         /// 发出请求（strJson 为 null 时 GET），返回服务器的应答，包括 4xx/5xx 的应答；连不上时抛出 WebException
         /// </summary>
-        internal static HttpWebResponse Open(string strPath, string strJson, string strCookie)
+        public static HttpWebResponse Open(string strPath, string strJson, string strCookie)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + strPath);
             request.Proxy = null;
@@ -127,7 +127,7 @@ namespace HttpUtil
             }
         }
 
-        internal static string ReadText(HttpWebResponse response)
+        public static string ReadText(HttpWebResponse response)
         {
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
             {

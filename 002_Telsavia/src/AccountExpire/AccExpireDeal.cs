@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
-using CommonUtility;
+using HttpUtil;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Telsavia.DXForm;
 
 namespace Telsavia.AccountExpire
@@ -117,17 +117,15 @@ namespace Telsavia.AccountExpire
         {
             try
             {
-                using (WebClient client = new WebClient())
+                JObject req = new JObject { ["username"] = strAccName };
+                using (HttpWebResponse response = BaiduInterface.Open("licence/expire", req.ToString(Formatting.None), null))
                 {
-                    client.Encoding = Encoding.UTF8;
-                    client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                    string strUrl = CommMethod.ReadValue("SERVER", "BaseUrl", "http://127.0.0.1:8650/").TrimEnd('/') + "/licence/expire";
-                    string strRet = client.UploadString(strUrl, "username=" + Uri.EscapeDataString(strAccName));
-                    if ("refused" != Regex.Match(strRet, "\"status\"\\s*:\\s*\"([^\"]*)\"").Groups[1].Value)
+                    JObject reply = JObject.Parse(BaiduInterface.ReadText(response));
+                    if ((string)reply["status"] != "refused")
                     {
                         return null;
                     }
-                    string strCode = Regex.Match(strRet, "\"code\"\\s*:\\s*\"([^\"]*)\"").Groups[1].Value;
+                    string strCode = (string)reply["code"];
                     string strInfo = "2" == strCode ? "您的账户已过期!" : ("3" == strCode ? "账户无效!" : "您登录的账户尚未开通!");
                     return "账户：" + strAccName + "\r\n" + strInfo;
                 }
