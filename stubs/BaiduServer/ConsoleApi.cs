@@ -54,7 +54,6 @@ namespace BaiduServer
             Session s = m_signIn.Check(ctx);
             if (s == null)
             {
-                SignIn.Lost(ctx);
                 return;
             }
             JObject answer;

@@ -96,15 +96,6 @@ namespace BaiduServer
             m_thread.Join(2000);
         }
 
-        /// <summary>
-        /// The SMS code last sent to the account's phone (the stand-in's phone is this call and the
-        /// console output), or null.
-        /// </summary>
-        public string SmsCode(string strAccName)
-        {
-            return m_signIn.SmsCode(strAccName);
-        }
-
         private void Listen()
         {
             while (m_listener.IsListening)

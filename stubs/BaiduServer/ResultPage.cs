@@ -44,7 +44,6 @@ namespace BaiduServer
         {
             if (m_signIn.Check(ctx) == null)
             {
-                SignIn.Lost(ctx);
                 return;
             }
             string strWord = Http.Query(ctx, "wd").Trim();

@@ -176,7 +176,8 @@ namespace BaiduServer
         }
 
         /// <summary>
-        /// The live session of the request's SESSIONID cookie, or null (unknown or expired).
+        /// The live session of the request's SESSIONID cookie; null when it is unknown or expired, the
+        /// request then answered with HTTP 401.
         /// </summary>
         public Session Check(HttpListenerContext ctx)
         {
@@ -184,36 +185,18 @@ namespace BaiduServer
             lock (this)
             {
                 Session s;
-                if (strId == null || !m_sessions.TryGetValue(strId, out s))
+                if (strId != null && m_sessions.TryGetValue(strId, out s))
                 {
-                    return null;
-                }
-                if (DateTime.UtcNow - s.LastSeen > IdleLimit)
-                {
+                    if (DateTime.UtcNow - s.LastSeen <= IdleLimit)
+                    {
+                        s.LastSeen = DateTime.UtcNow;
+                        return s;
+                    }
                     m_sessions.Remove(strId);
-                    return null;
                 }
-                s.LastSeen = DateTime.UtcNow;
-                return s;
             }
-        }
-
-        /// <summary>
-        /// The answer to a request whose session is unknown or expired: HTTP 401.
-        /// </summary>
-        public static void Lost(HttpListenerContext ctx)
-        {
             Http.Json(ctx, 401, Http.Status("401", "session"));
-        }
-
-        public string SmsCode(string strAccName)
-        {
-            lock (this)
-            {
-                string strCode;
-                m_sms.TryGetValue(strAccName, out strCode);
-                return strCode;
-            }
+            return null;
         }
 
         private static JObject Error(string strError)

@@ -29,7 +29,6 @@ namespace SmartThreadPool
             WIGStartInfo info = new WIGStartInfo();
             info.DisposeOfStateObjects = m_startInfo.DisposeOfStateObjects;
             info.UseCallerCallContext = m_startInfo.UseCallerCallContext;
-            info.CallToPostExecute = m_startInfo.CallToPostExecute;
             return CreateWorkItemsGroup(concurrency, info);
         }
 
