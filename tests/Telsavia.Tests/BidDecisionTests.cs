@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
-using BaiduServer;
 using CommonUtility;
 using CommonUtility.BasicQueueManage;
 using CommonUtility.BusinessInterface;
@@ -27,7 +25,6 @@ namespace Telsavia.Tests
         private const string ACC = "huayuan_sem";
         private const long WORD = 2000000001;
         private readonly SharedState m_state = new SharedState();
-        private readonly StubServer m_server = new StubServer(0, null);
         private readonly Recorder m_rec = new Recorder();
         private readonly BasicQueue m_words = new BasicQueue();
         private readonly BasicQueue m_bids = new BasicQueue();
@@ -38,8 +35,6 @@ namespace Telsavia.Tests
 
         public BidDecisionTests()
         {
-            m_server.Start();
-            CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + m_server.Port + "/");
             // the keyword's price history starts empty (the one it had is put back at the end)
             DBManager.GetInstance().Add(ACC);
             DBManager.GetInstance().queryPCRecordByWordId(ACC, WORD.ToString(), ref m_history);
@@ -70,8 +65,6 @@ namespace Telsavia.Tests
             m_task.StopTask();
             m_modify.StopTask();
             m_modify.UnRegLogin();
-            m_server.Stop();
-            File.Delete(m_server.WorkFile);
             DBManager.GetInstance().insertPCRecordPrice(ACC, m_history);
             m_state.Dispose();
         }
@@ -173,27 +166,23 @@ namespace Telsavia.Tests
 
         private decimal ServerBid()
         {
-            lock (m_server.Store)
+            lock (m_state.Server.Store)
             {
-                return m_server.Store.FindAccount(ACC).FindWord(WORD).bid.Value;
+                return m_state.Server.Store.FindAccount(ACC).FindWord(WORD).bid.Value;
             }
         }
 
         private void SetServerBid(decimal dBid)
         {
-            lock (m_server.Store)
+            lock (m_state.Server.Store)
             {
-                m_server.Store.FindAccount(ACC).FindWord(WORD).bid = dBid;
+                m_state.Server.Store.FindAccount(ACC).FindWord(WORD).bid = dBid;
             }
         }
 
         private static LoginAccount Account()
         {
-            LoginAccount pAccount = new LoginAccount { m_bLoginKaiqiService = false };
-            pAccount.m_SingleAccount.mInfo.strAccName = ACC;
-            pAccount.m_SingleAccount.mInfo.strAccPWd = "Hy2024flower";
-            pAccount.m_SingleAccount.mInfo.strProtectAnwser = "杭州";
-            return pAccount;
+            return ProgramFixture.NewLoginAccount(ACC, "Hy2024flower", "杭州");
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace Telsavia.Tests
             m_p.Ui(() => manage.ShowDlg(false));
 
             // behind the gate: the seed account's node with its 默认任务, its plan tree after a sync, the ribbon enabled
-            TreeList accounts = m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
+            TreeList accounts = m_p.AccountTree;
             TreeListNode node = m_p.Ui(() => accounts.Nodes[0]);
             Assert.Equal(ProgramFixture.AccName, m_p.Ui(() => node.GetValue(0)));
             Assert.Contains("默认任务", m_p.Ui(() => node.Nodes.Cast<TreeListNode>().Select(n => (string)n.Tag).ToList()));

@@ -79,28 +79,16 @@ namespace Telsavia.Tests
             return add;
         }
 
-        /// <summary>
-        /// The text of the message box the program shows, answered with the button.
-        /// </summary>
-        private string Answer(string strButton = "OK")
-        {
-            Form box = m_p.Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
-            string strText = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            m_p.Ui(() => m_p.Find<Button>(box, b => b.Text == strButton).PerformClick());
-            m_p.WaitFor(() => m_p.Ui(() => !Application.OpenForms.Cast<Form>().Contains(box)), "the message box to close");
-            return strText;
-        }
-
         [Fact]
         public void J02_ANewAccountIsStoredAndShownAndAnEmptyNameOrPasswordOrADuplicateIsRefused()
         {
             GridView view;
             XtraFrmLoginManage manage = Manager(out view);
             XtraFrmAddAccount add = Fill(manage, "新建账号", " ", "Car2024go");
-            Assert.Equal("用户名不能为空！", Answer());
+            Assert.Equal("用户名不能为空！", m_p.Answer());
             m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
             add = Fill(manage, "新建账号", "qiche_sem", " ");
-            Assert.Equal("密码不能为空！", Answer());
+            Assert.Equal("密码不能为空！", m_p.Answer());
             m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
             Assert.True(Row(manage, view, "qiche_sem") < 0);
             Assert.Null(Stored("qiche_sem"));
@@ -112,7 +100,7 @@ namespace Telsavia.Tests
             Assert.Equal(new[] { "Car2024go", "上海", "1", "1" }, new[] { info.strPwd, info.strProtAnwser, info.MainAcc, info.AssistAcc });
 
             add = Fill(manage, "新建账号", "qiche_sem", "Other1");
-            Assert.Equal("您添加的账号已经存在！", Answer());
+            Assert.Equal("您添加的账号已经存在！", m_p.Answer());
             m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
             Assert.Equal("Car2024go", Stored("qiche_sem").strPwd);
             Assert.Single(m_p.Ui(() => manage.m_vLoginInfo.Where(x => x.strName == "qiche_sem").ToList()));
@@ -131,7 +119,7 @@ namespace Telsavia.Tests
 
             m_p.Ui(() => view.FocusedRowHandle = Row(manage, view, "lvxing_a"));
             XtraFrmAddAccount add = Fill(manage, "账号编辑", "lvxing_b", "Trip111");
-            Assert.Equal("您修改的账号已经存在！", Answer());
+            Assert.Equal("您修改的账号已经存在！", m_p.Answer());
             m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
             Assert.Equal("Trip222", Stored("lvxing_b").strPwd);
 
@@ -142,6 +130,8 @@ namespace Telsavia.Tests
             Assert.Equal("lvxing_c", m_p.Ui(() => view.GetRowCellValue(Row(manage, view, "lvxing_c"), view.Columns[1])));
             Assert.Null(Stored("lvxing_a"));
             Assert.Equal("Trip333", Stored("lvxing_c").strPwd);
+            // the dialog renames the row's account in place; the map by name follows once it has closed
+            m_p.WaitFor(() => manage.GetLoginInfo("lvxing_c") != null, "the renamed account in the map");
             Assert.Same(m_p.Ui(() => manage.m_vLoginInfo.First(x => x.strName == "lvxing_c")), manage.GetLoginInfo("lvxing_c"));
             m_p.Ui(() => manage.ShowDlg(false));
         }
@@ -156,12 +146,12 @@ namespace Telsavia.Tests
 
             m_p.Ui(() => view.FocusedRowHandle = Row(manage, view, "shanchu_sem"));
             m_p.Post(() => m_p.Find<SimpleButton>(manage, b => b.Text == "删除账号").PerformClick());
-            Assert.Equal("请问是否要删除账号：shanchu_sem ?", Answer("No"));
+            Assert.Equal("请问是否要删除账号：shanchu_sem ?", m_p.Answer("No"));
             Assert.NotNull(Stored("shanchu_sem"));
 
             m_p.Post(() => m_p.Find<SimpleButton>(manage, b => b.Text == "删除账号").PerformClick());
-            Answer("Yes");
-            Assert.Equal("删除账号成功！", Answer());
+            m_p.Answer("Yes");
+            Assert.Equal("删除账号成功！", m_p.Answer());
             Assert.True(Row(manage, view, "shanchu_sem") < 0);
             Assert.Null(manage.GetLoginInfo("shanchu_sem"));
             Assert.Null(Stored("shanchu_sem"));
@@ -231,11 +221,7 @@ namespace Telsavia.Tests
             {
                 // the seed account alone queries ranks again
                 LOGIN_INFO_T info = Stored(ProgramFixture.AccName);
-                LoginAccount seed = new LoginAccount();
-                seed.m_SingleAccount.mInfo.strAccName = info.strName;
-                seed.m_SingleAccount.mInfo.strAccPWd = info.strPwd;
-                seed.m_SingleAccount.mInfo.strProtectAnwser = info.strProtAnwser;
-                QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { seed });
+                QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { ProgramFixture.NewLoginAccount(info.strName, info.strPwd, info.strProtAnwser) });
                 m_p.Ui(() => manage.ShowDlg(false));
             }
         }
@@ -250,11 +236,7 @@ namespace Telsavia.Tests
             m_p.Ui(() => manage.ShowDlg(false));
             m_p.Sync();
             TaskBase task = m_p.SelectTask();
-            WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName);
-            m_p.Ui(() => ws.RemoveAllWord());
-            TaskDataOptMgr.GetInstance().PostTask(new ItemInfo { AccName = ProgramFixture.AccName, name = task.TaskName, id = "110001", type = 0, OperaType = 1 });
-            TaskDataOptMgr.GetInstance().AddTask();
-            m_p.WaitFor(() => ws.mList.Count == 8, "the plan's keywords in the task");
+            m_p.Words(task, 0, 8, "110001");
 
             // 暂停 as soon as the words wait for their rank query
             ManualResetEventSlim paused = new ManualResetEventSlim(), ended = new ManualResetEventSlim();
@@ -269,7 +251,7 @@ namespace Telsavia.Tests
             EventHandler<TaskEndEventArgs> onEnd = (s, e) => ended.Set();
             task.SingleWordRefresh += onRefresh;
             task.TaskEnd += onEnd;
-            TreeList tree = m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
+            TreeList tree = m_p.AccountTree;
             try
             {
                 m_p.Click("仅查看排名");
@@ -277,7 +259,7 @@ namespace Telsavia.Tests
                 m_p.WaitFor(() => task.GetTaskStatus() == TASK_STATUS.TS_PAUSE, "the pause");
                 m_p.Ui(() => tree.SetFocusedNode(tree.Nodes[0]));
                 m_p.Click("退出登录", false);
-                Assert.Equal("账号有任务运行，请先结束任务再退出！", Answer());
+                Assert.Equal("账号有任务运行，请先结束任务再退出！", m_p.Answer());
                 Assert.True(m_p.Ui(() => tree.Nodes[0].Visible));
                 m_p.SelectTask();
                 m_p.Click("恢复");
@@ -342,8 +324,8 @@ namespace Telsavia.Tests
 
         private static T QueryDealSetting<T>(string strField)
         {
-            Dictionary<string, T> dic = (Dictionary<string, T>)typeof(QueryDeal).GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(QueryDeal.GetInstance());
-            lock (typeof(QueryDeal).GetField("m_lock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(QueryDeal.GetInstance()))
+            Dictionary<string, T> dic = ProgramFixture.Field<Dictionary<string, T>>(QueryDeal.GetInstance(), strField);
+            lock (ProgramFixture.Field<object>(QueryDeal.GetInstance(), "m_lock"))
             {
                 return dic[ProgramFixture.AccName];
             }

@@ -61,12 +61,7 @@ namespace Telsavia.Tests
                 }
             }
 
-            // the plan's keywords, as ticking its node in the plan tree hands them to TaskDataOptMgr
-            WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, m_task.TaskName);
-            p.Ui(() => ws.RemoveAllWord());
-            TaskDataOptMgr.GetInstance().PostTask(new ItemInfo { AccName = ProgramFixture.AccName, name = m_task.TaskName, id = PLAN.ToString(), type = 0, OperaType = 1 });
-            TaskDataOptMgr.GetInstance().AddTask();
-            p.WaitFor(() => ws.mList.Count == 8, "the plan's keywords in the task");
+            p.Words(m_task, 0, 8, PLAN.ToString());
             p.WaitFor(() => p.Ui(() => View.RowCount) == 8, "the keywords in the grid");
         }
 
@@ -139,21 +134,9 @@ namespace Telsavia.Tests
             m_p.Post(() =>
             {
                 Control form = View.GridControl.Parent;
-                BarItem item = (BarItem)form.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                BarItem item = ProgramFixture.Field<BarItem>(form, strName);
                 typeof(BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
             });
-        }
-
-        /// <summary>
-        /// The text of the message box the program shows, answered with the button.
-        /// </summary>
-        private string Message(string strButton = "OK")
-        {
-            Form box = m_p.Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
-            string strText = m_p.Ui(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-            m_p.Post(() => ((Button)box.Controls.Cast<Control>().First(c => c is Button && c.Text == strButton)).PerformClick());
-            m_p.WaitFor(() => m_p.Ui(() => !box.Visible), "the message box to close");
-            return strText;
         }
 
         /// <summary>
@@ -213,7 +196,7 @@ namespace Telsavia.Tests
             // 修改选中词价格 with no keyword selected
             Select();
             m_p.Click("修改选中词价格", false);
-            Assert.Equal("请选择需要修改价格的关键词！", Message());
+            Assert.Equal("请选择需要修改价格的关键词！", m_p.Answer());
 
             Select("鲜花速递", "玫瑰花束");
             m_p.Click("修改选中词价格", false);
@@ -246,7 +229,7 @@ namespace Telsavia.Tests
         {
             Select();
             ClickItem("barItemChangeFormailPriceByValue");
-            Assert.Equal("请选择需要升降价的关键词！", Message());
+            Assert.Equal("请选择需要升降价的关键词！", m_p.Answer());
 
             // 网上订花 4.50: 初始出价 − 0.5, then 当前出价 × (1 + 0.1)
             Select("网上订花");
@@ -317,7 +300,7 @@ namespace Telsavia.Tests
         {
             Select();
             m_p.Click("设置替换关键词", false);
-            Assert.Equal("请选择需要替换的关键词！", Message());
+            Assert.Equal("请选择需要替换的关键词！", m_p.Answer());
 
             Select("生日鲜花", "鲜花速递", "玫瑰花束");
             m_p.Click("设置替换关键词", false);
@@ -367,14 +350,14 @@ namespace Telsavia.Tests
         {
             Select();
             m_p.Click("保存选中词为Excel", false);
-            Assert.Equal("请选择需要导出的关键词！", Message());
+            Assert.Equal("请选择需要导出的关键词！", m_p.Answer());
 
             string strFile = Path.Combine(Path.GetTempPath(), "JobsBids-" + Guid.NewGuid().ToString("N") + ".xls");
             m_p.Click("保存全部词为Excel", false);
             Form save = m_p.Dialog<Form>(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
             m_p.Ui(() => m_p.Find<ComboBox>(save, c => c.GetType() == typeof(ComboBox) && c.Text != "excel文件").Text = strFile);
             m_p.Post(() => m_p.Find<Button>(save, b => b.Text == "Save").PerformClick());
-            Assert.Equal("导出成功！", Message());
+            Assert.Equal("导出成功！", m_p.Answer());
 
             string[] lines = File.ReadAllLines(strFile, Encoding.GetEncoding("gb2312"));
             File.Delete(strFile);
@@ -390,7 +373,7 @@ namespace Telsavia.Tests
         public void J48HiddenColumnsAreKeptPerTaskAndANewTaskHasTheDefaultColumns()
         {
             Func<bool> progressShown = () => m_p.Ui(() => View.Columns["Progress"].Visible);
-            TreeList tree = m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
+            TreeList tree = m_p.AccountTree;
             try
             {
                 // 调整列 ▸ 关键词报表: 进度 moved to 隐藏列
@@ -429,7 +412,7 @@ namespace Telsavia.Tests
                 {
                     m_p.SelectTask("列设置");
                     m_p.Click("删除任务", false);
-                    Assert.Equal("是否删除所选任务?", Message("Yes"));
+                    Assert.Equal("是否删除所选任务?", m_p.Answer("Yes"));
                     m_p.WaitFor(() => !added(), "the task's deletion");
                 }
                 m_p.SelectTask();

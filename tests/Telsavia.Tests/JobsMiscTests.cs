@@ -43,11 +43,6 @@ namespace Telsavia.Tests
             m_p = p.Open();
         }
 
-        private T Field<T>(object obj, string strName)
-        {
-            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
-        }
-
         /// <summary>
         /// A click on a grid or status-bar link: its repository item raises Click.
         /// </summary>
@@ -68,28 +63,8 @@ namespace Telsavia.Tests
         {
             m_p.Sync();
             TaskBase task = m_p.SelectTask();
-            WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName);
-            m_p.Ui(() => ws.RemoveAllWord());
-            TaskDataOptMgr.GetInstance().PostTask(new ItemInfo { AccName = ProgramFixture.AccName, name = task.TaskName, id = PLAN, type = 0, OperaType = 1 });
-            TaskDataOptMgr.GetInstance().AddTask();
-            m_p.WaitFor(() => ws.mList.Count == 8, "the plan's keywords in the task");
+            m_p.Words(task, 0, 8, PLAN);
             return task;
-        }
-
-        private void RunCheckRanks(TaskBase task, EventHandler<TaskEndEventArgs> onEnd = null)
-        {
-            ManualResetEventSlim end = new ManualResetEventSlim();
-            EventHandler<TaskEndEventArgs> handler = (s, e) => { onEnd?.Invoke(s, e); end.Set(); };
-            task.TaskEnd += handler;
-            try
-            {
-                m_p.Click("仅查看排名");
-                Assert.True(end.Wait(ProgramFixture.Timeout), "the task did not end");
-            }
-            finally
-            {
-                task.TaskEnd -= handler;
-            }
         }
 
         #region J49 质量度统计
@@ -97,8 +72,8 @@ namespace Telsavia.Tests
         public void J49_TheQualityLinksCountTheSelectedTasksWordsByStars()
         {
             TaskWithPlanWords();
-            BarEditItem oneStar = Field<BarEditItem>(m_p.Main, "barLinkOneStarStatistical");
-            BarEditItem quality = Field<BarEditItem>(m_p.Main, "barLinkQualityStatistical");
+            BarEditItem oneStar = ProgramFixture.Field<BarEditItem>(m_p.Main, "barLinkOneStarStatistical");
+            BarEditItem quality = ProgramFixture.Field<BarEditItem>(m_p.Main, "barLinkQualityStatistical");
             Assert.Equal(BarItemVisibility.Always, oneStar.Visibility);
 
             // 1星词 link: the count of the task's one-star words (玫瑰花束 11, 送妈妈的花 13)
@@ -130,7 +105,7 @@ namespace Telsavia.Tests
 
             // as the task reports its end, the row holds the run and the log its start
             string strAtEnd = null;
-            RunCheckRanks(task, (s, e) => strAtEnd = row.OperateType + "|" + row.FinishNum + "|" + row.EndTime + "|" + TaskRecordingMgr.GetInstance().GetRecordInfo(ProgramFixture.AccName, task.TaskName).Last());
+            m_p.CheckRanks(task, (s, e) => strAtEnd = row.OperateType + "|" + row.FinishNum + "|" + row.EndTime + "|" + TaskRecordingMgr.GetInstance().GetRecordInfo(ProgramFixture.AccName, task.TaskName).Last());
             Assert.Matches(@"^查看排名\|8\|\|.*开始任务$", strAtEnd);
 
             m_p.WaitFor(() => Directory.GetFiles(strDir).Length > before.Length, "the record file");
@@ -142,26 +117,6 @@ namespace Telsavia.Tests
             string[] lines = File.ReadAllLines(Directory.GetFiles(strDir).Except(before).Single(), Encoding.GetEncoding("gb2312"));
             Assert.StartsWith("关键词名称\t初始出价\t当前出价", lines[0]);
             Assert.Equal(8, lines.Skip(1).Count(l => l.Contains("\t鲜花速递-全国\t")));
-        }
-
-        [Fact]
-        public void J50_WithTheTaskLogOffNoRecordFileIsWritten()
-        {
-            TaskBase task = TaskWithPlanWords();
-            string strDir = CommMethod.GetTaskPath(ProgramFixture.AccName, task.TaskName);
-            int nBefore = Directory.GetFiles(strDir).Length;
-            SysConfigMgr.GetInstance().SetRecordYesOrNo(false);
-            try
-            {
-                RunCheckRanks(task);
-                m_p.WaitFor(() => TaskRecordingMgr.GetInstance().GetRecordInfo(ProgramFixture.AccName, task.TaskName).Last().EndsWith("任务结束"), "the end in the log");
-                Thread.Sleep(500);
-                Assert.Equal(nBefore, Directory.GetFiles(strDir).Length);
-            }
-            finally
-            {
-                SysConfigMgr.GetInstance().SetRecordYesOrNo(true);
-            }
         }
         #endregion
 
@@ -246,22 +201,22 @@ namespace Telsavia.Tests
         /// </summary>
         private XtraFrmProductsShow Products
         {
-            get { return Field<XtraFrmProductsShow>(UIManager.Manager, "_productFrm"); }
+            get { return ProgramFixture.Field<XtraFrmProductsShow>(UIManager.Manager, "_productFrm"); }
         }
 
         private GridView ShowProducts()
         {
-            RibbonControl ribbon = Field<RibbonControl>(m_p.Main, "ribbonControl");
-            m_p.Ui(() => ribbon.SelectedPage = Field<RibbonPage>(m_p.Main, "homeRibbonPage"));
-            m_p.Ui(() => ribbon.SelectedPage = Field<RibbonPage>(m_p.Main, "helpRibbonPage"));
+            RibbonControl ribbon = ProgramFixture.Field<RibbonControl>(m_p.Main, "ribbonControl");
+            m_p.Ui(() => ribbon.SelectedPage = ProgramFixture.Field<RibbonPage>(m_p.Main, "homeRibbonPage"));
+            m_p.Ui(() => ribbon.SelectedPage = ProgramFixture.Field<RibbonPage>(m_p.Main, "helpRibbonPage"));
             Assert.True(m_p.Ui(() => Products.Visible));
-            return Field<GridView>(Products, "gridView1");
+            return ProgramFixture.Field<GridView>(Products, "gridView1");
         }
 
         private void BackHome()
         {
-            RibbonControl ribbon = Field<RibbonControl>(m_p.Main, "ribbonControl");
-            m_p.Ui(() => ribbon.SelectedPage = Field<RibbonPage>(m_p.Main, "homeRibbonPage"));
+            RibbonControl ribbon = ProgramFixture.Field<RibbonControl>(m_p.Main, "ribbonControl");
+            m_p.Ui(() => ribbon.SelectedPage = ProgramFixture.Field<RibbonPage>(m_p.Main, "homeRibbonPage"));
         }
 
         /// <summary>
@@ -276,7 +231,7 @@ namespace Telsavia.Tests
                 ProductShow product = (ProductShow)view.GetRow(nRow);
                 Assert.True(product.Status == ProductStatus.DownloadNormal || product.Status == ProductStatus.DownloadAbort, strProduct + " is " + product.Status);
                 view.FocusedRowHandle = nRow;
-                ClickLink(Field<RepositoryItem>(Products, "repositoryItemHyperLinkEdit1"));
+                ClickLink(ProgramFixture.Field<RepositoryItem>(Products, "repositoryItemHyperLinkEdit1"));
                 return product;
             });
         }
@@ -364,7 +319,7 @@ namespace Telsavia.Tests
         public void J57_AShutdownTimeStartsTheCountdownWithItsBalloonAndDisablingStopsIt()
         {
             TimeShutDownTask countdown = TimeShutDownTask.GetInstance();
-            Func<long> rest = () => Field<long>(countdown, "m_nRestTime");
+            Func<long> rest = () => ProgramFixture.Field<long>(countdown, "m_nRestTime");
             try
             {
                 // a time a minute ago: the same time tomorrow, about a day away

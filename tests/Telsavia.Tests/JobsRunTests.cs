@@ -67,7 +67,7 @@ namespace Telsavia.Tests
             SetStandInBids(m_initialBids);
 
             Options(0, 0);
-            Words(0, 13, "110001", "110002");
+            m_p.Words(m_task, 0, 13, "110001", "110002");
             m_p.Ui(() =>
             {
                 Ribbon("rCbxArea").EditValue = "北京";
@@ -137,7 +137,7 @@ namespace Telsavia.Tests
         [Fact]
         public void J26BidByPrecisionStepsByTheRibbonsPrecision()
         {
-            Words(1, 2, "1100022");
+            m_p.Words(m_task, 1, 2, "1100022");
             m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "0.20");
             List<decimal> trail = null;
             Trail(KYHL, t => trail = t, () => Run("按精度调价"));
@@ -166,7 +166,7 @@ namespace Telsavia.Tests
         [Fact]
         public void J28PauseHoldsTheRunningTaskAndResumeFinishesIt()
         {
-            Words(1, 2, "1100022");
+            m_p.Words(m_task, 1, 2, "1100022");
             ManualResetEventSlim paused = new ManualResetEventSlim();
             EventHandler<SingleWordRefreshEventArgs> pause = (s, e) =>
             {
@@ -206,7 +206,7 @@ namespace Telsavia.Tests
         {
             // the raised bids wait 30 s to be checked again
             Options(0, 30);
-            Words(1, 2, "1100022");
+            m_p.Words(m_task, 1, 2, "1100022");
             Func<bool> raised = () => StandInBids()[KYHL] != m_initialBids[KYHL] && StandInBids()[HLYD] != m_initialBids[HLYD];
 
             m_p.Click("一键智能竞价");
@@ -228,13 +228,13 @@ namespace Telsavia.Tests
         [Fact]
         public void J30ReAdjustAdjustsOnlyTheSelectedWordsWithTheDialogsSettings()
         {
-            Words(0, 5, "110002");
+            m_p.Words(m_task, 0, 5, "110002");
             Run("一键智能竞价");
             Dictionary<long, decimal?> adjusted = StandInBids();
             Select(KYHL, HLYD);
 
             Popup(KYHL, "重新调价");
-            Assert.Equal("是否需要重新调价？", Answer("Yes"));
+            Assert.Equal("是否需要重新调价？", m_p.Answer("Yes"));
             XtraFrmReSetParams dlg = m_p.Dialog<XtraFrmReSetParams>();
             // this time 顶部第一
             m_p.Ui(() => m_p.Find<ComboBoxEdit>(dlg, c => "第二".Equals(c.EditValue)).EditValue = "第一");
@@ -288,7 +288,7 @@ namespace Telsavia.Tests
                 foreach (string strCaption in new[] { "仅查看排名", "一键智能竞价", "按精度调价" })
                 {
                     m_p.Click(strCaption, false);
-                    Assert.Equal("您的域名为空，请先设置域名！", Answer("OK"));
+                    Assert.Equal("您的域名为空，请先设置域名！", m_p.Answer("OK"));
                 }
             }
             finally
@@ -301,14 +301,14 @@ namespace Telsavia.Tests
             foreach (string strCaption in new[] { "重新调价", "重新查看当前排名" })
             {
                 Popup(0, strCaption);
-                Assert.Equal("请选择关键词！", Answer("OK"));
+                Assert.Equal("请选择关键词！", m_p.Answer("OK"));
             }
 
             m_p.Ui(() => m_ws.RemoveAllWord());
             m_p.Click("仅查看排名", false);
-            Assert.Equal("请添加关键词！", Answer("OK"));
+            Assert.Equal("请添加关键词！", m_p.Answer("OK"));
             m_p.Click("一键恢复原价", false);
-            Assert.Equal("该任务没有关键词！", Answer("OK"));
+            Assert.Equal("该任务没有关键词！", m_p.Answer("OK"));
             Assert.Equal(m_initialBids, StandInBids());
         }
 
@@ -331,20 +331,6 @@ namespace Telsavia.Tests
                 m_p.Find<TextEdit>(dlg, c => c.Name == "textBox1").Text = nWait.ToString();
                 m_p.Find<SimpleButton>(dlg, b => b.Text == "确定").PerformClick();
             });
-        }
-
-        /// <summary>
-        /// The task's words: those of the plans (0) or units (1), as ticking their nodes hands them to TaskDataOptMgr.
-        /// </summary>
-        private void Words(int nType, int nCount, params string[] ids)
-        {
-            m_p.Ui(() => m_ws.RemoveAllWord());
-            foreach (string id in ids)
-            {
-                TaskDataOptMgr.GetInstance().PostTask(new ItemInfo { AccName = ACC, name = m_task.TaskName, id = id, type = nType, OperaType = 1 });
-            }
-            TaskDataOptMgr.GetInstance().AddTask();
-            m_p.WaitFor(() => m_ws.mList.Count == nCount, "the words in the task");
         }
 
         private void Run(string strCaption, Action whileRunning = null)
@@ -413,21 +399,6 @@ namespace Telsavia.Tests
             Form balloon = null;
             m_p.WaitFor(() => (balloon = Balloons().Except(before).FirstOrDefault(f => m_p.Ui(() => title(f)) == strTitle)) != null, "the balloon " + strTitle);
             Assert.Equal("账户名: " + ACC + "\r\n任务名: " + m_task.TaskName, m_p.Ui(() => balloon.Text));
-        }
-
-        /// <summary>
-        /// The text of the message box that is open, closed with the button.
-        /// </summary>
-        private string Answer(string strButton)
-        {
-            Form box = null;
-            m_p.WaitFor(() => (box = m_p.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null, "a message box");
-            return m_p.Ui(() =>
-            {
-                string strText = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                box.Controls.OfType<Button>().First(b => b.Text == strButton).PerformClick();
-                return strText;
-            });
         }
 
         private string Stat(string strField)

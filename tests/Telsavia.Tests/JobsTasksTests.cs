@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CommonUtility;
@@ -51,36 +50,9 @@ namespace Telsavia.Tests
         }
 
         #region 操作
-        private TreeList Accounts()
-        {
-            return m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
-        }
-
         private List<string> TaskNodes()
         {
-            return m_p.Ui(() => Accounts().Nodes[0].Nodes.Cast<TreeListNode>().Select(n => (string)n.Tag).ToList());
-        }
-
-        /// <summary>
-        /// Waits for the message box the program shows, answers it and returns its text once the
-        /// code that showed it has gone on.
-        /// </summary>
-        private string Message(DialogResult answer = DialogResult.OK)
-        {
-            Form box = m_p.Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
-            string strText = m_p.Ui(() =>
-            {
-                box.DialogResult = answer;
-                return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-            });
-            m_p.WaitFor(() => m_p.Ui(() => !box.Visible), "the message box to close");
-            m_p.Ui(() => { });
-            return strText;
-        }
-
-        private static T Field<T>(object obj, string strName)
-        {
-            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+            return m_p.Ui(() => m_p.AccountTree.Nodes[0].Nodes.Cast<TreeListNode>().Select(n => (string)n.Tag).ToList());
         }
 
         /// <summary>
@@ -110,7 +82,7 @@ namespace Telsavia.Tests
         {
             // the forbidden-word files live under the start-up folder, which in a test run is the test host's
             MoveChooseWord.DeleteSpecifyTaskForbidwordsFile(ACC, strName);
-            m_p.Ui(() => Accounts().SetFocusedNode(Accounts().Nodes[0]));
+            m_p.Ui(() => m_p.AccountTree.SetFocusedNode(m_p.AccountTree.Nodes[0]));
             TypeTaskName("新建任务", strName);
             m_p.WaitFor(() => TaskNodes().Contains(strName), "the new task's node");
             WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ACC, strName);
@@ -150,29 +122,23 @@ namespace Telsavia.Tests
         private void RunAndWait(TaskBase task, Action<ConcurrentQueue<string>> onChecked = null)
         {
             ConcurrentQueue<string> checkedWords = new ConcurrentQueue<string>();
-            ManualResetEventSlim end = new ManualResetEventSlim();
             EventHandler<SingleWordRefreshEventArgs> refresh = (s, e) => e.mList.Where(w => w.WordProgress == TaskStep.CHECKPOSITION).ToList().ForEach(w => checkedWords.Enqueue(w.WordName));
-            EventHandler<TaskEndEventArgs> ended = (s, e) => end.Set();
             task.SingleWordRefresh += refresh;
-            task.TaskEnd += ended;
             try
             {
-                m_p.Click("仅查看排名");
-                Assert.True(end.Wait(ProgramFixture.Timeout), "the task did not end");
-                m_p.WaitFor(() => task.GetTaskStatus() == TASK_STATUS.TS_FINISHED, "the task's end");
+                m_p.CheckRanks(task);
                 Thread.Sleep(500);
                 onChecked?.Invoke(checkedWords);
             }
             finally
             {
                 task.SingleWordRefresh -= refresh;
-                task.TaskEnd -= ended;
             }
         }
 
         private BarEditItem Ribbon(string strName)
         {
-            return Field<BarEditItem>(m_p.Main, strName);
+            return ProgramFixture.Field<BarEditItem>(m_p.Main, strName);
         }
         #endregion
 
@@ -182,7 +148,7 @@ namespace Telsavia.Tests
             m_p.Click("账户同步", false);
             XtraFrmSynManage dlg = m_p.Dialog<XtraFrmSynManage>();
             m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "完整同步").PerformClick());
-            object row = m_p.Ui(() => Field<IEnumerable<object>>(dlg, "_rows").First(r => (string)r.GetType().GetProperty("AccName").GetValue(r) == ACC));
+            object row = m_p.Ui(() => ProgramFixture.Field<IEnumerable<object>>(dlg, "_rows").First(r => (string)r.GetType().GetProperty("AccName").GetValue(r) == ACC));
             Func<string, object> value = p => m_p.Ui(() => row.GetType().GetProperty(p).GetValue(row));
             m_p.WaitFor(() => (string)value("Status") == "同步完成！", "同步完成！");
             m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "关闭").PerformClick());
@@ -204,11 +170,11 @@ namespace Telsavia.Tests
         [Fact]
         public void J11_ANewTaskNeedsAFreshNameAndIsStored()
         {
-            m_p.Ui(() => Accounts().SetFocusedNode(Accounts().Nodes[0]));
+            m_p.Ui(() => m_p.AccountTree.SetFocusedNode(m_p.AccountTree.Nodes[0]));
             XtraFrmNewTask dlg = TypeTaskName("新建任务", "  ");
-            Assert.Equal("任务名称不能为空！", Message());
+            Assert.Equal("任务名称不能为空！", m_p.Answer());
             TypeTaskName(dlg, "默认任务");
-            Assert.Equal("该任务名称已存在，请重新输入！", Message());
+            Assert.Equal("该任务名称已存在，请重新输入！", m_p.Answer());
             string strName = "新任务" + Guid.NewGuid().ToString("N").Substring(0, 6);
             TypeTaskName(dlg, strName);
 
@@ -230,7 +196,7 @@ namespace Telsavia.Tests
             string strId = task.TaskConfig.Id;
 
             TypeTaskName("重命名", "默认任务");
-            Assert.Equal("该任务名称已存在，请重新输入！", Message());
+            Assert.Equal("该任务名称已存在，请重新输入！", m_p.Answer());
             TypeTaskName(m_p.Dialog<XtraFrmNewTask>(), "改名后");
             m_p.WaitFor(() => TaskNodes().Contains("改名后"), "the renamed node");
 
@@ -275,10 +241,10 @@ namespace Telsavia.Tests
             string strId = task.TaskConfig.Id;
 
             m_p.Click("删除任务", false);
-            Assert.Equal("是否删除所选任务?", Message(DialogResult.No));
+            Assert.Equal("是否删除所选任务?", m_p.Answer("No"));
             Assert.Contains("将删除", TaskNodes());
             m_p.Click("删除任务", false);
-            Assert.Equal("是否删除所选任务?", Message(DialogResult.Yes));
+            Assert.Equal("是否删除所选任务?", m_p.Answer("Yes"));
             m_p.WaitFor(() => !TaskNodes().Contains("将删除"), "the node removed");
 
             Assert.Null(AdjustTaskMgr.GetInstance().GetTask(ACC, "将删除"));
@@ -320,7 +286,7 @@ namespace Telsavia.Tests
             m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "5");
 
             m_p.SelectTask("查看甲");
-            Func<string, string> caption = f => m_p.Ui(() => Field<BarStaticItem>(m_p.Main, f).Caption);
+            Func<string, string> caption = f => m_p.Ui(() => ProgramFixture.Field<BarStaticItem>(m_p.Main, f).Caption);
             Assert.Equal("当前账户:" + ACC + "\r当前任务:查看甲", caption("siAccountAndTask"));
             Assert.Equal(8, m_p.Ui(() => UIManager.Manager.GetTaskInfoGridView().RowCount));
             Assert.Matches("^关键词选择数:[01]/8$", caption("siSelectWordsCount"));
@@ -384,11 +350,11 @@ namespace Telsavia.Tests
             TaskBase task = NewTask("参数检查");
             m_p.Ui(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "2");
             m_p.Post(() => Ribbon("rTxtHighCapacitanceValue").EditValue = "20");
-            Assert.Equal("调价精度的值必须在0.1至10之间,请重新设置！", Message());
+            Assert.Equal("调价精度的值必须在0.1至10之间,请重新设置！", m_p.Answer());
             m_p.Post(() => Ribbon("rTxtLeftLimitedPrice").EditValue = "-1");
-            Assert.Equal("值不能为负数！", Message());
+            Assert.Equal("值不能为负数！", m_p.Answer());
             m_p.Post(() => Ribbon("rCbxEquipment").EditValue = "移动设备");
-            Assert.Equal("请核对“竞价排名设置”后进行调价！", Message());
+            Assert.Equal("请核对“竞价排名设置”后进行调价！", m_p.Answer());
 
             KES_TSKCONFIG_OPT stored = DBManager.GetInstance().GetParamSettingInfos(ACC).Single(x => x.TaskName == "参数检查");
             Assert.Equal(2.0, stored.FaultTolerant);
@@ -407,17 +373,17 @@ namespace Telsavia.Tests
             XtraFrmTimeChagePrice dlg = m_p.Dialog<XtraFrmTimeChagePrice>();
             m_p.Ui(() =>
             {
-                Field<CheckEdit>(dlg, "chkStatr").Checked = true;
-                Field<RadioGroup>(dlg, "radioSetType").SelectedIndex = 1;
-                Field<TextEdit>(dlg, "textTimes").Text = "-1";
-                Field<TextEdit>(dlg, "textMinute").Text = "0";
+                ProgramFixture.Field<CheckEdit>(dlg, "chkStatr").Checked = true;
+                ProgramFixture.Field<RadioGroup>(dlg, "radioSetType").SelectedIndex = 1;
+                ProgramFixture.Field<TextEdit>(dlg, "textTimes").Text = "-1";
+                ProgramFixture.Field<TextEdit>(dlg, "textMinute").Text = "0";
             });
-            m_p.Post(() => Field<SimpleButton>(dlg, "btnSurce").PerformClick());
-            Assert.Equal("参数填写错误！", Message());
+            m_p.Post(() => ProgramFixture.Field<SimpleButton>(dlg, "btnSurce").PerformClick());
+            Assert.Equal("参数填写错误！", m_p.Answer());
             m_p.Ui(() =>
             {
-                Field<TextEdit>(dlg, "textTimes").Text = "1";
-                Field<SimpleButton>(dlg, "btnSurce").PerformClick();
+                ProgramFixture.Field<TextEdit>(dlg, "textTimes").Text = "1";
+                ProgramFixture.Field<SimpleButton>(dlg, "btnSurce").PerformClick();
             });
 
             // stored for the next start
@@ -471,8 +437,8 @@ namespace Telsavia.Tests
                 XtraFrmGloableOption dlg = m_p.Dialog<XtraFrmGloableOption>();
                 m_p.Ui(() =>
                 {
-                    Field<RadioGroup>(dlg, "radioGroup1").SelectedIndex = n;
-                    Field<SimpleButton>(dlg, "btnOK").PerformClick();
+                    ProgramFixture.Field<RadioGroup>(dlg, "radioGroup1").SelectedIndex = n;
+                    ProgramFixture.Field<SimpleButton>(dlg, "btnOK").PerformClick();
                 });
                 m_p.WaitFor(() => m_p.Ui(() => !dlg.Visible), "the dialog to close");
             };

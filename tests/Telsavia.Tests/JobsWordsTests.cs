@@ -76,7 +76,7 @@ namespace Telsavia.Tests
             Assert.Equal(Words(), WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.Select(w => w.WordName));
 
             // a task whose run has finished takes ticks again
-            CheckRanks(task);
+            m_p.CheckRanks(task);
             plans = OpenTree("选择关键词", UIManager.Manager.GetSpecifyAccountPlanForm(ProgramFixture.AccName));
             Tick(plans, m_p.Ui(() => plan.Nodes[1]));
             Assert.Equal(new[] { "同城鲜花速递", "鲜花配送", "玫瑰花束", "生日鲜花", "生日送花", "送妈妈的花" }, Words());
@@ -141,7 +141,7 @@ namespace Telsavia.Tests
         [Fact]
         public void ImportAndSearchAskForATaskNode()
         {
-            TreeList accounts = m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
+            TreeList accounts = m_p.AccountTree;
             m_p.Ui(() => accounts.SetFocusedNode(accounts.Nodes[0]));
             Assert.Null(TaskAllocator.GetInstance().GetCurrentTask());
             Assert.Equal("请选中任务节点", BoxOf(GridCommand("导入")));
@@ -339,7 +339,7 @@ namespace Telsavia.Tests
         /// </summary>
         private TaskBase NewTask(string strName)
         {
-            TreeList accounts = m_p.Find<TreeList>(m_p.Child, t => t.Name == "treeListAccounts");
+            TreeList accounts = m_p.AccountTree;
             Func<bool> exists = () => m_p.Ui(() => accounts.Nodes[0].Nodes.Cast<TreeListNode>().Any(n => (string)n.Tag == strName));
             if (!exists())
             {
@@ -371,25 +371,11 @@ namespace Telsavia.Tests
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[0]));
                 Tick(plans, m_p.Ui(() => plans.Nodes[0].Nodes[1]));
                 Assert.Equal(13, Words().Count);
-                CheckRanks(task);
+                m_p.CheckRanks(task);
                 s_ranked = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ProgramFixture.AccName, task.TaskName).mList.ToList();
             }
             m_p.Ui(() => SetWords(task, s_ranked.ToList()));
             return s_ranked;
-        }
-
-        /// <summary>
-        /// 仅查看排名 on the task, to its end and the finished status that follows.
-        /// </summary>
-        private void CheckRanks(TaskBase task)
-        {
-            ManualResetEventSlim end = new ManualResetEventSlim();
-            EventHandler<TaskEndEventArgs> onEnd = (s, e) => end.Set();
-            task.TaskEnd += onEnd;
-            m_p.Click("仅查看排名");
-            Assert.True(end.Wait(ProgramFixture.Timeout), "仅查看排名 did not end");
-            task.TaskEnd -= onEnd;
-            m_p.WaitFor(() => task.TaskStatus.Status == TASK_STATUS.TS_FINISHED, "the finished status");
         }
 
         /// <summary>
@@ -463,7 +449,7 @@ namespace Telsavia.Tests
         /// </summary>
         private BarItem GridItem(string strCaption)
         {
-            BarManager bars = (BarManager)typeof(XtraFormTaskWordsInfo).GetField("barManager1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TaskForm());
+            BarManager bars = ProgramFixture.Field<BarManager>(TaskForm(), "barManager1");
             return bars.Items.Cast<BarItem>().First(i => i.Caption == strCaption && !(i is BarSubItem));
         }
 
@@ -523,9 +509,7 @@ namespace Telsavia.Tests
                     done.Set();
                 }
             });
-            Form box = m_p.Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
-            string strText = m_p.Ui(() => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-            m_p.Ui(() => m_p.Find<Button>(box).PerformClick());
+            string strText = m_p.Answer();
             Assert.True(done.Wait(ProgramFixture.Timeout), "the command did not end");
             return strText;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using BaiduServer;
@@ -22,21 +21,16 @@ namespace Telsavia.Tests
     public class LoginDealTests : IDisposable
     {
         private readonly SharedState m_state = new SharedState();
-        private readonly StubServer m_server = new StubServer(0, null);
         private readonly Recorder m_window = new Recorder();
 
         public LoginDealTests()
         {
-            m_server.Start();
-            CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + m_server.Port + "/");
             DealLogin.GetInstance().Start();
             DealLogin.RegLoginCallBack(LoginWindowType.LOGIN_WINDOWS_LOGIN_MANAGE, m_window);
         }
 
         public void Dispose()
         {
-            m_server.Stop();
-            File.Delete(m_server.WorkFile);
             m_state.Dispose();
         }
 
@@ -97,7 +91,7 @@ namespace Telsavia.Tests
             PLAN_INFO_DATA plans = new PLAN_INFO_DATA();
             Assert.True(JSONExtract.extractPlanInfo(strReply, ref plans, ref strStatus, ref strError));
             Assert.Equal("200", strStatus);
-            List<Plan> expected = m_server.Store.FindAccount("huayuan_sem").plans;
+            List<Plan> expected = m_state.Server.Store.FindAccount("huayuan_sem").plans;
             Assert.Equal(expected.Select(p => p.planid + "/" + p.planname + "/" + (p.pause ? "1" : "0")),
                 plans.listData.Select(p => p.planid + "/" + p.planname + "/" + p.pausestat));
 
@@ -109,11 +103,11 @@ namespace Telsavia.Tests
             Assert.True(JSONExtract.extractDiffBid(strReply, ref vRet, ref strStatus, ref strError, ref reqId));
             Assert.Equal(new[] { "2000000001", "2000000002" }, vRet.Select(r => r.wordid));
             Assert.Equal("有效", CommMethod.getWordStateInfo(vRet[0].wordinfo.wordstat));
-            Assert.Equal(2.35m, m_server.Store.FindAccount("huayuan_sem").FindWord(2000000002).bid);
+            Assert.Equal(2.35m, m_state.Server.Store.FindAccount("huayuan_sem").FindWord(2000000002).bid);
 
             // sessions live in the server's memory: after a restart the request reports 0
-            m_server.Stop();
-            m_server.Start();
+            m_state.Server.Stop();
+            m_state.Server.Start();
             Assert.Equal(0, BaiduInterface.fetchMaterialPlaninfo(acc, limit, strJson, ref strReply));
             DealLogin.GetInstance().MustOnlineMainAcc(acc, 1);
             Assert.Equal(LoginError.LOGIN_ERROR_SUC, worker.Next(pAccount).Item1);
@@ -123,10 +117,8 @@ namespace Telsavia.Tests
 
         private static LoginAccount Login(string strName, string strPwd, string strAnswer, bool bKaiqi)
         {
-            LoginAccount pAccount = new LoginAccount { m_bLoginKaiqiService = bKaiqi };
-            pAccount.m_SingleAccount.mInfo.strAccName = strName;
-            pAccount.m_SingleAccount.mInfo.strAccPWd = strPwd;
-            pAccount.m_SingleAccount.mInfo.strProtectAnwser = strAnswer;
+            LoginAccount pAccount = ProgramFixture.NewLoginAccount(strName, strPwd, strAnswer);
+            pAccount.m_bLoginKaiqiService = bKaiqi;
             DealLogin.GetInstance().AddMainAccountList(new List<LoginAccount> { pAccount });
             return pAccount;
         }

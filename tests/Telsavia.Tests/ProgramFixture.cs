@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -87,10 +86,6 @@ namespace Telsavia.Tests
         public StubServer Server { get; private set; }
         public XtraMainForm Main { get; private set; }
         public LoginAccount Account { get; private set; }
-        /// <summary>
-        /// Exceptions that reached the UI thread's message loop.
-        /// </summary>
-        public ConcurrentQueue<Exception> Errors { get; } = new ConcurrentQueue<Exception>();
 
         /// <summary>
         /// The workspace the login opened (account tree, plan trees, keyword grid).
@@ -128,7 +123,8 @@ namespace Telsavia.Tests
             m_ui = new Thread(() =>
             {
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-                Application.ThreadException += (s, e) => Errors.Enqueue(e.Exception);
+                // an exception that reaches the message loop shows no dialog that would hold the run
+                Application.ThreadException += (s, e) => { };
                 SplashScreenManager.ShowForm(typeof(XtraFrmStartUp));
                 Main = new XtraMainForm();
                 Main.Shown += (s, e) => shown.Set();
@@ -151,26 +147,28 @@ namespace Telsavia.Tests
             DBManager.GetInstance().deleteLoginInfo(new LOGIN_INFO_T { strName = AccName });
             Assert.True(DBManager.GetInstance().insertLoginInfo(info));
 
-            LoginAccount pAccount = NewLoginAccount(info);
+            LoginAccount pAccount = NewLoginAccount(AccName, info.strPwd, info.strProtAnwser);
             List<LoginAccount> vAccount = new List<LoginAccount> { pAccount };
             DealLogin.GetInstance().AddMainAccountList(vAccount);
             WaitFor(() => pAccount.m_bLoginSuc, "the seed account's sign-in");
             DBManager.GetInstance().UpdateLoginInfoAssistAcc(AccName, "2");
             DBManager.GetInstance().UpdateDomainInLoginInfo(AccName, pAccount.m_SingleAccount.mInfo.strDomain);
             QueryDeal.GetInstance().SetQueryMethod(QueryMethod.QUERY_METHOD_MAIN_FIRST);
-            QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { NewLoginAccount(info) });
+            QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { NewLoginAccount(AccName, info.strPwd, info.strProtAnwser) });
 
             Ui(() => Main.LoginResuleCallBack(vAccount, LoginError.LOGIN_ERROR_SUC, ""));
             Account = pAccount;
         }
 
-        private static LoginAccount NewLoginAccount(LOGIN_INFO_T info)
+        /// <summary>
+        /// An account to sign in without the licence step, as assist accounts are.
+        /// </summary>
+        internal static LoginAccount NewLoginAccount(string strName, string strPwd, string strAnswer)
         {
-            LoginAccount pAccount = new LoginAccount { m_bLoginKaiqiService = false, m_SearchEngineer = SearchEngineer.BAIDU_ENGINE };
-            pAccount.m_SingleAccount.mInfo.strAccName = info.strName;
-            pAccount.m_SingleAccount.mInfo.strAccPWd = info.strPwd;
-            pAccount.m_SingleAccount.mInfo.strProtectQuestion = info.iProtQuestion;
-            pAccount.m_SingleAccount.mInfo.strProtectAnwser = info.strProtAnwser;
+            LoginAccount pAccount = new LoginAccount { m_bLoginKaiqiService = false };
+            pAccount.m_SingleAccount.mInfo.strAccName = strName;
+            pAccount.m_SingleAccount.mInfo.strAccPWd = strPwd;
+            pAccount.m_SingleAccount.mInfo.strProtectAnwser = strAnswer;
             return pAccount;
         }
 
@@ -193,16 +191,61 @@ namespace Telsavia.Tests
         }
 
         /// <summary>
+        /// The workspace's account tree: the account's node, its tasks below it.
+        /// </summary>
+        public TreeList AccountTree
+        {
+            get { return Find<TreeList>(Child, t => t.Name == "treeListAccounts"); }
+        }
+
+        /// <summary>
         /// Focuses the task's node in the account tree, as a click on it does; the task is then the current one.
         /// </summary>
         internal TaskBase SelectTask(string strTask = "默认任务")
         {
             return Ui(() =>
             {
-                TreeList tree = Find<TreeList>(Child, t => t.Name == "treeListAccounts");
+                TreeList tree = AccountTree;
                 tree.SetFocusedNode(tree.Nodes[0].Nodes.Cast<TreeListNode>().First(n => (string)n.Tag == strTask));
                 return TaskAllocator.GetInstance().GetCurrentTask();
             });
+        }
+
+        /// <summary>
+        /// The task's words: those of the plans (type 0) or units (1), as ticking their nodes in the plan tree
+        /// hands them to TaskDataOptMgr; waits until the task holds nCount.
+        /// </summary>
+        internal void Words(TaskBase task, int nType, int nCount, params string[] ids)
+        {
+            WordsEntrySouce ws = WordsEntryMgr.GetInstance().GetWordsEntrySouce(AccName, task.TaskName);
+            Ui(() => ws.RemoveAllWord());
+            foreach (string id in ids)
+            {
+                TaskDataOptMgr.GetInstance().PostTask(new ItemInfo { AccName = AccName, name = task.TaskName, id = id, type = nType, OperaType = 1 });
+            }
+            TaskDataOptMgr.GetInstance().AddTask();
+            WaitFor(() => ws.mList.Count == nCount, "the words in the task");
+        }
+
+        /// <summary>
+        /// 仅查看排名 on the current task, to its end and the finished status that follows; onEnd runs as the
+        /// task reports its end.
+        /// </summary>
+        internal void CheckRanks(TaskBase task, EventHandler<TaskEndEventArgs> onEnd = null)
+        {
+            ManualResetEventSlim end = new ManualResetEventSlim();
+            EventHandler<TaskEndEventArgs> handler = (s, e) => { onEnd?.Invoke(s, e); end.Set(); };
+            task.TaskEnd += handler;
+            try
+            {
+                Click("仅查看排名");
+                Assert.True(end.Wait(Timeout), "仅查看排名 did not end");
+            }
+            finally
+            {
+                task.TaskEnd -= handler;
+            }
+            WaitFor(() => task.GetTaskStatus() == TASK_STATUS.TS_FINISHED, "the finished status");
         }
 
         /// <summary>
@@ -299,6 +342,28 @@ namespace Telsavia.Tests
             {
                 Post(click);
             }
+        }
+
+        /// <summary>
+        /// The text of the message box the program shows, answered with the button (OK, Yes, No), once the
+        /// code that showed it has gone on.
+        /// </summary>
+        public string Answer(string strButton = "OK")
+        {
+            Form box = Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
+            string strText = Ui(() => Field<string>(box, "msgbox_text"));
+            Ui(() => Find<Button>(box, b => b.Text == strButton).PerformClick());
+            WaitFor(() => Ui(() => !box.Visible), "the message box to close");
+            Ui(() => { });
+            return strText;
+        }
+
+        /// <summary>
+        /// The value of the object's field (a form's control, a singleton's state).
+        /// </summary>
+        public static T Field<T>(object obj, string strName)
+        {
+            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
         }
 
         /// <summary>

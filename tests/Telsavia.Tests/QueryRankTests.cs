@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
-using BaiduServer;
 using CommonUtility;
 using CommonUtility.BasicQueueManage;
 using CommonUtility.BusinessInterface;
@@ -24,16 +22,13 @@ namespace Telsavia.Tests
     {
         private const string ACC = "huayuan_sem";
         private readonly SharedState m_state = new SharedState();
-        private readonly StubServer m_server = new StubServer(0, null);
         private readonly Recorder m_rec = new Recorder();
         private readonly BasicQueue m_words = new BasicQueue();
         private readonly IQueryTask m_task;
 
         public QueryRankTests()
         {
-            m_server.Start();
-            CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + m_server.Port + "/");
-            QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { Assist(ACC, "Hy2024flower", "杭州"), Assist("nobody_sem", "none", "") });
+            QueryDeal.GetInstance().AddAssistAccountToLogin(new List<LoginAccount> { ProgramFixture.NewLoginAccount(ACC, "Hy2024flower", "杭州"), ProgramFixture.NewLoginAccount("nobody_sem", "none", "") });
             QueryDeal.GetInstance().DomainChangeNotify(ACC, "www.huayuan-flower.com");
             QueryDeal.GetInstance().DebarDomainNotify(ACC, "");
             QueryDeal.GetInstance().GroupSiteSetNotify(ACC, new KES_GROUPSITE_OPT { AccName = ACC });
@@ -46,8 +41,6 @@ namespace Telsavia.Tests
         public void Dispose()
         {
             m_task.StopTask();
-            m_server.Stop();
-            File.Delete(m_server.WorkFile);
             m_state.Dispose();
         }
 
@@ -117,10 +110,10 @@ namespace Telsavia.Tests
             Assert.Equal("顶部第1", CommMethod.GeneratePosString(se.GetPosi(se.pPCPosi)));
 
             // no result page: the word fails
-            m_server.Stop();
+            m_state.Server.Stop();
             se = Check("fail", Element("鲜花速递", false));
             Assert.Equal("查询排名失败", se.WordInfo.Status);
-            m_server.Start();
+            m_state.Server.Start();
         }
 
         [Fact]
@@ -174,9 +167,9 @@ namespace Telsavia.Tests
 
         private void SetBid(decimal dBid)
         {
-            lock (m_server.Store)
+            lock (m_state.Server.Store)
             {
-                m_server.Store.FindAccount(ACC).FindWord(2000000001).bid = dBid;
+                m_state.Server.Store.FindAccount(ACC).FindWord(2000000001).bid = dBid;
             }
         }
 
@@ -189,15 +182,6 @@ namespace Telsavia.Tests
             se.ElementType = TaskType.TT_CHECKPRICE;
             se.ShowTotalRank = bShowTotalRank;
             return se;
-        }
-
-        private static LoginAccount Assist(string strName, string strPwd, string strAnswer)
-        {
-            LoginAccount pAccount = new LoginAccount { m_bLoginKaiqiService = false };
-            pAccount.m_SingleAccount.mInfo.strAccName = strName;
-            pAccount.m_SingleAccount.mInfo.strAccPWd = strPwd;
-            pAccount.m_SingleAccount.mInfo.strProtectAnwser = strAnswer;
-            return pAccount;
         }
 
         /// <summary>

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using BaiduServer;
 using CallBackManager;
 using CommonUtility;
 using LoginDeal;
@@ -10,15 +12,18 @@ using QueryRank;
 namespace Telsavia.Tests
 {
     /// <summary>
-    /// What the classes that test the program's parts on a stand-in of their own change in the
-    /// process-wide state the program shares, taken when such a test starts and put back when it ends:
-    /// the [SERVER] BaseUrl setting, QueryDeal's query accounts, sites and query tasks, DealLogin's
-    /// known accounts and window callbacks, CallBackManage's sync callbacks.
+    /// For the classes that test the program's parts on a stand-in of their own: the stand-in, started on a
+    /// free port with [SERVER] BaseUrl pointing at it, and what such a test changes in the process-wide state
+    /// the program shares, taken when the test starts and put back when it ends: the [SERVER] BaseUrl setting,
+    /// QueryDeal's query accounts, sites and query tasks, DealLogin's known accounts and window callbacks,
+    /// CallBackManage's sync callbacks.
     /// </summary>
     internal sealed class SharedState : IDisposable
     {
         private readonly string m_strBaseUrl = CommMethod.ReadValue("SERVER", "BaseUrl", "http://127.0.0.1:8650/");
         private readonly List<Action> m_restore = new List<Action>();
+
+        public StubServer Server { get; } = new StubServer(0, null);
 
         public SharedState()
         {
@@ -27,6 +32,8 @@ namespace Telsavia.Tests
             Keep(CallBackManage.GetInstance(), "m_AccSynCallBack");
             IDictionary windows = (IDictionary)typeof(DealLogin).GetField("m_WindowCallBacks", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             Keep(windows, () => windows);
+            Server.Start();
+            CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + Server.Port + "/");
         }
 
         /// <summary>
@@ -89,6 +96,8 @@ namespace Telsavia.Tests
 
         public void Dispose()
         {
+            Server.Stop();
+            File.Delete(Server.WorkFile);
             m_restore.ForEach(restore => restore());
             CommMethod.WriteValue("SERVER", "BaseUrl", m_strBaseUrl);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using BaiduServer;
@@ -20,36 +19,28 @@ namespace Telsavia.Tests
     /// <summary>
     /// An account sync through CSynchronous (004) and keyword changes through ModifyDataMgr (003),
     /// against the server stand-in started in-process. The account is signed in through DealLogin
-    /// without the licence step. Until 002 builds, the sync reports to the small Receiver below
-    /// instead of the program's AccSynInfo.
+    /// without the licence step. The sync reports to the small Receiver below instead of the
+    /// program's AccSynInfo.
     /// </summary>
     [Collection("BaiduServer")]
     public class SyncAndModifyTests : IDisposable
     {
         private readonly SharedState m_state = new SharedState();
-        private readonly StubServer m_server = new StubServer(0, null);
-        private readonly LoginAccount m_account = new LoginAccount { m_bLoginKaiqiService = false };
+        private readonly LoginAccount m_account;
         private readonly Account m_data;
 
         public SyncAndModifyTests()
         {
-            m_server.Start();
-            CommMethod.WriteValue("SERVER", "BaseUrl", "http://127.0.0.1:" + m_server.Port + "/");
-            m_data = m_server.Store.FindAccount("huayuan_sem");
-            SingleAccount acc = m_account.m_SingleAccount;
-            acc.mInfo.strAccName = m_data.username;
-            acc.mInfo.strAccPWd = m_data.password;
-            acc.mInfo.strProtectAnwser = m_data.answer;
-            acc.mInfo.strBaiAPIToken = m_data.token;
+            m_data = m_state.Server.Store.FindAccount("huayuan_sem");
+            m_account = ProgramFixture.NewLoginAccount(m_data.username, m_data.password, m_data.answer);
+            m_account.m_SingleAccount.mInfo.strBaiAPIToken = m_data.token;
             DealLogin.GetInstance().AddMustLoginSucAcc(new List<LoginAccount> { m_account });
-            DealLogin.GetInstance().MustOnlineMainAcc(acc, 1);
+            DealLogin.GetInstance().MustOnlineMainAcc(m_account.m_SingleAccount, 1);
             Assert.True(m_account.m_bLoginSuc);
         }
 
         public void Dispose()
         {
-            m_server.Stop();
-            File.Delete(m_server.WorkFile);
             m_state.Dispose();
         }
 
@@ -115,8 +106,8 @@ namespace Telsavia.Tests
             {
                 if (restartAt.Contains(s))
                 {
-                    m_server.Stop();
-                    m_server.Start();
+                    m_state.Server.Stop();
+                    m_state.Server.Start();
                 }
             };
             // the plan tree of a signed-in account is registered for its sync
