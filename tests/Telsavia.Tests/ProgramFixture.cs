@@ -353,7 +353,7 @@ namespace Telsavia.Tests
             Form box = Dialog<Form>(f => f.GetType().Name == "MessageBoxForm");
             string strText = Ui(() => Field<string>(box, "msgbox_text"));
             Ui(() => Find<Button>(box, b => b.Text == strButton).PerformClick());
-            WaitFor(() => Ui(() => !box.Visible), "the message box to close");
+            WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(box)), "the message box to close");
             Ui(() => { });
             return strText;
         }
