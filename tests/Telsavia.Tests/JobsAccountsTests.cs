@@ -79,6 +79,16 @@ namespace Telsavia.Tests
             return add;
         }
 
+        /// <summary>
+        /// Cancels a dialog that refused its input, once its FormClosing has returned: a refused close puts the
+        /// result back to None, which would undo a cancel set while the refusal's message box was closing.
+        /// </summary>
+        private void Cancel(XtraFrmAddAccount add)
+        {
+            m_p.WaitFor(() => m_p.Ui(() => add.DialogResult == DialogResult.None), "the refused dialog to stay open");
+            m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
+        }
+
         [Fact]
         public void J02_ANewAccountIsStoredAndShownAndAnEmptyNameOrPasswordOrADuplicateIsRefused()
         {
@@ -86,10 +96,10 @@ namespace Telsavia.Tests
             XtraFrmLoginManage manage = Manager(out view);
             XtraFrmAddAccount add = Fill(manage, "新建账号", " ", "Car2024go");
             Assert.Equal("用户名不能为空！", m_p.Answer());
-            m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
+            Cancel(add);
             add = Fill(manage, "新建账号", "qiche_sem", " ");
             Assert.Equal("密码不能为空！", m_p.Answer());
-            m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
+            Cancel(add);
             Assert.True(Row(manage, view, "qiche_sem") < 0);
             Assert.Null(Stored("qiche_sem"));
 
@@ -101,7 +111,7 @@ namespace Telsavia.Tests
 
             add = Fill(manage, "新建账号", "qiche_sem", "Other1");
             Assert.Equal("您添加的账号已经存在！", m_p.Answer());
-            m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
+            Cancel(add);
             Assert.Equal("Car2024go", Stored("qiche_sem").strPwd);
             Assert.Single(m_p.Ui(() => manage.m_vLoginInfo.Where(x => x.strName == "qiche_sem").ToList()));
             m_p.Ui(() => manage.ShowDlg(false));
@@ -120,7 +130,7 @@ namespace Telsavia.Tests
             m_p.Ui(() => view.FocusedRowHandle = Row(manage, view, "lvxing_a"));
             XtraFrmAddAccount add = Fill(manage, "账号编辑", "lvxing_b", "Trip111");
             Assert.Equal("您修改的账号已经存在！", m_p.Answer());
-            m_p.Ui(() => add.DialogResult = DialogResult.Cancel);
+            Cancel(add);
             Assert.Equal("Trip222", Stored("lvxing_b").strPwd);
 
             m_p.Ui(() => view.FocusedRowHandle = Row(manage, view, "lvxing_a"));
