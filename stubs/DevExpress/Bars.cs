@@ -378,7 +378,19 @@ namespace DevExpress.XtraBars
                 BaseEdit editor = Edit == null ? null : Edit.CreateEditor();
                 Editor = editor ?? (Control)new Label { TextAlign = ContentAlignment.MiddleLeft };
                 Editor.Dock = DockStyle.Right;
-                if (editor != null)
+                if (editor is TextEdit && !(editor is ComboBoxEdit))
+                {
+                    // a bar's text editor posts its value when editing ends: Enter, or the box losing focus
+                    editor.Inner.Leave += (s, e) => item.OnEditorValueChanged(editor, e);
+                    editor.Inner.KeyDown += (s, e) =>
+                    {
+                        if (e.KeyCode == Keys.Enter)
+                        {
+                            item.OnEditorValueChanged(editor, e);
+                        }
+                    };
+                }
+                else if (editor != null)
                 {
                     editor.EditValueChanged += item.OnEditorValueChanged;
                 }

@@ -86,6 +86,10 @@ namespace Telsavia.Tests
             // the next run starts from the price history the first one stored
             SetServerBid(3.0m);
             Assert.Equal(new[] { "3 顶部第4", "3.5 顶部第3", "4 顶部第3", "4.5 顶部第2" }, Run(config));
+
+            // a new task's settings (top first within 30, precision 1) raise it too
+            SetServerBid(3.0m);
+            Assert.Equal(new[] { "3 顶部第4", "4 顶部第3", "5 顶部第2", "6 顶部第1" }, Run(new KES_TSKCONFIG_OPT()));
         }
 
         [Fact]
@@ -116,6 +120,24 @@ namespace Telsavia.Tests
             Assert.Equal(3.0m, ServerBid());
         }
 
+        [Fact]
+        public void ByPrecisionABidMovesAWholeStepARoundStepsBackUpWhenAStepDownLosesTheTargetAndStopsAtTheLowestLimit()
+        {
+            // one step of 1.0 a round from 5.4 (top 1) toward top 3: 3.4 falls to the 4th, back up to 4.4
+            KES_TSKCONFIG_OPT config = Config(0, 3, 30f);
+            config.FaultTolerant = 1.0;
+            SetServerBid(5.4m);
+            Assert.Equal(new[] { "5.4 顶部第1", "4.4 顶部第2", "3.4 顶部第4", "4.4 顶部第2" }, Run(config, TaskType.TT_ADJUSTPRICE, 2));
+
+            // toward 左侧第7, no lower than the enabled 最低限价 2.6
+            config = Config(7, 0, 30f);
+            config.LowestPriceCheck = true;
+            config.LowestPrice = 2.6f;
+            SetServerBid(3.0m);
+            Assert.Equal(new[] { "3 顶部第4", "2.6 左侧第5" }, Run(config, TaskType.TT_ADJUSTPRICE, 2));
+            Assert.Equal(2.6m, ServerBid());
+        }
+
         /// <summary>
         /// Left and top targets (0 忽略), right ignored, one limit, precision 0.5, the over-limit action
         /// and the skip rule.
@@ -137,7 +159,7 @@ namespace Telsavia.Tests
         /// The keyword in a task with these settings, from its bid on the server until the task lets it
         /// go: each bid checked and the rank found for it.
         /// </summary>
-        private List<string> Run(KES_TSKCONFIG_OPT config, TaskType type = TaskType.TT_ADJUSTPRICE)
+        private List<string> Run(KES_TSKCONFIG_OPT config, TaskType type = TaskType.TT_ADJUSTPRICE, int nMode = 0)
         {
             m_task.SetConfig(config);
             float fBid = (float)ServerBid();
@@ -145,6 +167,7 @@ namespace Telsavia.Tests
             m_se.Init();
             m_se.Account = ACC;
             m_se.ElementType = type;
+            m_se.MicAdjustMode = nMode;
             m_se.CurrBid = fBid;
             m_se.WordInfo = new REPORT_ENTITY_T { WordID = WORD.ToString(), WordName = "鲜花速递", FormalPrice = fBid.ToString() };
             List<string> vRounds = new List<string>();

@@ -143,10 +143,10 @@ namespace Telsavia.Tests
             Trail(KYHL, t => trail = t, () => Run("按精度调价"));
 
             Assert.Equal("按精度竞价", Stat("OperateType"));
-            Assert.True(trail.Count > 2, "one step");
-            Assert.All(trail.Skip(1).Zip(trail, (b, a) => Math.Abs(b - a)), d => Assert.InRange(d, 0.01m, 0.20m));
-            Assert.Equal("顶部第2", Result(KYHL).Item2);
-            Assert.Equal("顶部第2", Result(HLYD).Item2);
+            // up by the whole precision each round, and no lower once the target is reached
+            Assert.Equal(new[] { 2.80m, 3.00m, 3.20m }, trail);
+            Assert.Equal(Tuple.Create(3.20m, "顶部第2"), Result(KYHL));
+            Assert.Equal(Tuple.Create(1.50m, "顶部第2"), Result(HLYD));
         }
 
         [Fact]
@@ -204,11 +204,25 @@ namespace Telsavia.Tests
         [Fact]
         public void J29StopPutsTheAdjustedBidsBackForcedStopEndsWithoutWaitingForThem()
         {
-            // the raised bids wait 30 s to be checked again
-            Options(0, 30);
             m_p.Words(m_task, 1, 2, "1100022");
             Func<bool> raised = () => StandInBids()[KYHL] != m_initialBids[KYHL] && StandInBids()[HLYD] != m_initialBids[HLYD];
+            // stopped while the raised bids are checked again (the result page held until then)
+            m_p.Click("一键智能竞价");
+            m_p.WaitFor(raised, "the raised bids");
+            Run(() =>
+            {
+                lock (m_p.Server.Store)
+                {
+                    Thread.Sleep(2000);
+                    m_p.Click("停止", false);
+                    Thread.Sleep(500);
+                }
+            });
+            Assert.Equal(m_initialBids[KYHL], StandInBids()[KYHL]);
+            Assert.Equal(m_initialBids[HLYD], StandInBids()[HLYD]);
 
+            // the raised bids wait 30 s to be checked again
+            Options(0, 30);
             m_p.Click("一键智能竞价");
             m_p.WaitFor(raised, "the raised bids");
             Run("停止", () => Assert.Equal(TASK_STATUS.TS_STOP, m_task.GetTaskStatus()));

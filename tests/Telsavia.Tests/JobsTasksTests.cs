@@ -136,6 +136,23 @@ namespace Telsavia.Tests
             }
         }
 
+        /// <summary>
+        /// Types the text into the ribbon box a key at a time, then presses Enter.
+        /// </summary>
+        private void Type(string strName, string strText)
+        {
+            TextEdit box = m_p.Find<TextEdit>(m_p.Main, t => t.Properties == Ribbon(strName).Edit);
+            m_p.Ui(() =>
+            {
+                for (int i = 1; i <= strText.Length; i++)
+                {
+                    box.Text = strText.Substring(0, i);
+                }
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(m_p.Find<TextBox>(box), new object[] { new KeyEventArgs(Keys.Enter) });
+            });
+        }
+
         private BarEditItem Ribbon(string strName)
         {
             return ProgramFixture.Field<BarEditItem>(m_p.Main, strName);
@@ -321,27 +338,28 @@ namespace Telsavia.Tests
         [Fact]
         public void J18_RibbonBidSettingsAreStoredForTheTaskAtOnce()
         {
+            // a new task shows the values the ribbon is designed with
             NewTask("参数乙");
+            Assert.Equal(new object[] { "第一", "第一", "第一", 30.0, 30.0, 10.0, 1.0 }, m_p.Ui(() => new[] { "rCbxLeftRanking", "rCbxTopRanking", "rCbxRightRanking",
+                "rTxtLeftLimitedPrice", "rTxtTopLimitedPrice", "rTxtRightLimitedPrice", "rTxtHighCapacitanceValue" }.Select(x => Ribbon(x).EditValue).ToArray()));
             TaskBase task = NewTask("参数甲");
-            m_p.Ui(() =>
-            {
-                Ribbon("rTxtHighCapacitanceValue").EditValue = "2.5";
-                Ribbon("rCbxLeftRanking").EditValue = "第三";
-                Ribbon("rTxtTopLimitedPrice").EditValue = "8";
-            });
+            // typed key by key, taken when the typing ends
+            Type("rTxtHighCapacitanceValue", "0.3");
+            Type("rTxtTopLimitedPrice", "20");
+            m_p.Ui(() => Ribbon("rCbxLeftRanking").EditValue = "第三");
 
             // what the next start loads for each task
             List<KES_TSKCONFIG_OPT> stored = DBManager.GetInstance().GetParamSettingInfos(ACC);
             KES_TSKCONFIG_OPT a = stored.Single(x => x.TaskName == "参数甲");
-            Assert.Equal(2.5, a.FaultTolerant);
+            Assert.Equal(0.3, a.FaultTolerant);
             Assert.Equal(3, a.sLeftRankSet.TargetRank);
             Assert.False(a.sLeftRankSet.Ignore);
-            Assert.Equal(8.0, a.sTopRankSet.TargetBid);
+            Assert.Equal(20.0, a.sTopRankSet.TargetBid);
             Assert.Same(task.TaskConfig, TaskOptMgr.GetInstance().GetTaskConfig(ACC, "参数甲"));
-            Assert.Equal(2.5, task.TaskConfig.FaultTolerant);
+            Assert.Equal(0.3, task.TaskConfig.FaultTolerant);
             KES_TSKCONFIG_OPT b = stored.Single(x => x.TaskName == "参数乙");
-            Assert.Equal(0.0, b.FaultTolerant);
-            Assert.Equal(0, b.sLeftRankSet.TargetRank);
+            Assert.Equal(1.0, b.FaultTolerant);
+            Assert.Equal(1, b.sLeftRankSet.TargetRank);
         }
 
         [Fact]
@@ -358,7 +376,7 @@ namespace Telsavia.Tests
 
             KES_TSKCONFIG_OPT stored = DBManager.GetInstance().GetParamSettingInfos(ACC).Single(x => x.TaskName == "参数检查");
             Assert.Equal(2.0, stored.FaultTolerant);
-            Assert.Equal(0.0, stored.sLeftRankSet.TargetBid);
+            Assert.Equal(30.0, stored.sLeftRankSet.TargetBid);
             Assert.Equal(2, stored.Device);
             Assert.False(m_p.Ui(() => Ribbon("rCbxLeftRanking").Enabled));
             Assert.Equal("底部:", m_p.Ui(() => Ribbon("rCbxRightRanking").Caption));

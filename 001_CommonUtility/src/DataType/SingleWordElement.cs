@@ -27,6 +27,10 @@ namespace DataType
         /// </summary>
         public int Device = 1;
         public TaskType ElementType;
+        /// <summary>
+        /// 调价方式（AutoTask：0 智能竞价，2 按精度竞价）
+        /// </summary>
+        public int MicAdjustMode;
         public TaskStep ElementProgress;
         public bool AdjustedBidFlag;
         public int AliveTime;

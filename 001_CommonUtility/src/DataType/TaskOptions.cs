@@ -4,7 +4,7 @@ using CommonUtility;
 namespace DataType
 {
     /// <summary>
-    /// 任务的调价设置（目标排名、设备、地域、容错等）
+    /// 任务的调价设置（目标排名、设备、地域、容错等）；新任务从功能区的初始值开始
     /// </summary>
     public class KES_TSKCONFIG_OPT
     {
@@ -23,12 +23,12 @@ namespace DataType
         public bool LocalMode;
         public bool EnableForbidWord;
         public bool LowestPriceCheck;
-        public float LowestPrice;
+        public float LowestPrice = 1;
         public bool BaiduYichang;
-        public double FaultTolerant;
-        public Rank_Set_S sLeftRankSet;
-        public Rank_Set_S sTopRankSet;
-        public Rank_Set_S sRightRankSet;
+        public double FaultTolerant = 1;
+        public Rank_Set_S sLeftRankSet = new Rank_Set_S { TargetRank = 1, TargetBid = 30 };
+        public Rank_Set_S sTopRankSet = new Rank_Set_S { TargetRank = 1, TargetBid = 30 };
+        public Rank_Set_S sRightRankSet = new Rank_Set_S { TargetRank = 1, TargetBid = 10 };
     }
 
     /// <summary>

@@ -14,7 +14,8 @@ namespace QueryRank
     /// 一个查询任务：几个线程从登记的队列取关键词，查它在结果页上的排名，写入关键词的排名块
     /// （pPCPosi / pMPosi，GetPosi 读出的 Posi），再经 ICheckPosCallBack 交回。
     /// 暂停时正在查的词经 CheckPosSinglePauseResult 交回并留在任务中，恢复后重查；停止时正在查的词
-    /// 经 CheckPosSingleStopResult 交回（队列中剩下的词由队列自己处理）；强制停止时不等正在查的词，
+    /// 经 CheckPosSingleStopResult 交回，调过价的词经 AddSingleCheckPosResultToPostBidQue 恢复原价
+    /// （队列中剩下的词由队列自己处理）；强制停止时不等正在查的词，
     /// 经 ForbideStopNotify 通知任务。
     /// 调价任务的词查完后在这里决定下一次出价（AdjustBid）
     /// </summary>
@@ -165,7 +166,7 @@ namespace QueryRank
                 m_Held.Clear();
                 callBack = m_CheckPosCallBack;
             }
-            vHeld.ForEach(se => callBack.CheckPosSingleStopResult(se));
+            vHeld.ForEach(se => ReportStop(callBack, se));
         }
 
         /// <summary>
@@ -323,7 +324,7 @@ namespace QueryRank
             }
             if (bStop)
             {
-                callBack.CheckPosSingleStopResult(se);
+                ReportStop(callBack, se);
             }
             else if (bPause)
             {
@@ -354,8 +355,23 @@ namespace QueryRank
         }
 
         /// <summary>
+        /// 停止时交回一个词：调过价的词和其他停止的路径一样恢复原价后出价，其余的作为停止结果
+        /// </summary>
+        private static void ReportStop(ICheckPosCallBack callBack, SingleWordElement se)
+        {
+            if (se.AdjustedBidFlag)
+            {
+                callBack.AddSingleCheckPosResultToPostBidQue(se);
+            }
+            else
+            {
+                callBack.CheckPosSingleStopResult(se);
+            }
+        }
+
+        /// <summary>
         /// 调价任务的词查到排名后决定出价：词第一次查到排名时按任务设置建一个历史调价（AdjustByRecord），
-        /// 以后每次查到的出价和排名交给它，由它给出下一次出价。要出新价时 AdjustedBidFlag 为真，
+        /// 以后每次查到的出价和排名交给它，由它给出下一次出价（按精度竞价时由 PrecisionBid 给出）。要出新价时 AdjustedBidFlag 为真，
         /// 出价后等待、再查。达到目标、跳过排名、限价阻止（按“超过则”的设置出价）或历史调价结束时
         /// 调价结束：新出的价再查一次后、或出价不变时 AdjustedBidFlag 为假并保存调价记录
         /// </summary>
@@ -373,6 +389,7 @@ namespace QueryRank
                 record.GetTaskRecordPrice();
                 m_Adjust.Add(se, record);
             }
+            float fLast = record._RankInfo._CurrPrice;
             RankInfo info = new RankInfo();
             info._CurrPrice = fBid;
             info._Posi = se.GetPosi(2 == se.Device ? se.pMPosi : se.pPCPosi);
@@ -387,12 +404,21 @@ namespace QueryRank
             float fNew = fBid;
             if (!record._RecordAdjustFinished)
             {
-                if (1 != record.GetRecordPrice(ref fNew) || 0 == CommMethod.CompareValue(fNew, fBid))
+                bool bBeyond;
+                if ((int)AutoTask.autoPrecision == se.MicAdjustMode)
                 {
-                    fNew = fBid;
-                    record._RecordAdjustFinished = true;
+                    bBeyond = PrecisionBid(record, info, fLast, ref fNew);
                 }
-                if (record._RecordAdjustFinished && info._MatchTargetPosiType == MatchTargetPosiType.Under)
+                else
+                {
+                    if (1 != record.GetRecordPrice(ref fNew) || 0 == CommMethod.CompareValue(fNew, fBid))
+                    {
+                        fNew = fBid;
+                        record._RecordAdjustFinished = true;
+                    }
+                    bBeyond = record._RecordAdjustFinished && info._MatchTargetPosiType == MatchTargetPosiType.Under;
+                }
+                if (bBeyond)
                 {
                     fNew = BeyondLimitBid(se, config, info._TargetPosi.vType, fNew);
                 }
@@ -407,6 +433,41 @@ namespace QueryRank
                 m_Adjust.Remove(se);
                 record.FinishRecordAdjust();
             }
+        }
+
+        /// <summary>
+        /// 按精度竞价的一轮：从词的出价向目标排名走一个调价精度，低于目标时加价，高于目标时降价。
+        /// 到达目标、降价后失去目标（退回上一次的出价）、加价到限价或降价到最低限价（启用时）时调价结束。
+        /// 返回是否在限价处仍低于目标（按“超过则”出价）
+        /// </summary>
+        private static bool PrecisionBid(AdjustByRecord record, RankInfo info, float fLast, ref float fBid)
+        {
+            Posi target = new Posi();
+            info._MatchTargetPosiType = record.GetTargetPosi(ref target);
+            info._TargetPosi = target;
+            float fStep = record._AdjustConfig.GetPricePrecision(target);
+            bool bUnder = info._MatchTargetPosiType == MatchTargetPosiType.Under;
+            bool bBack = bUnder && CommMethod.CompareValue(fBid, fLast) < 0;
+            float fNew = fBid;
+            if (bBack)
+            {
+                fNew = fLast;
+            }
+            else if (bUnder)
+            {
+                fNew = Math.Max(fBid, Math.Min(fBid + fStep, record._AdjustConfig.GetLowestPrice(target)));
+            }
+            else if (info._MatchTargetPosiType == MatchTargetPosiType.Over)
+            {
+                fNew = Math.Min(fBid, Math.Max(fBid - fStep, record._AdjustConfig.GetHighestPrice(target)));
+            }
+            bool bMoved = CommMethod.CompareValue(fNew, fBid) != 0 && CommMethod.CompareValue(fNew, 0) > 0;
+            record._RecordAdjustFinished = !bMoved || bBack;
+            if (bMoved)
+            {
+                fBid = fNew;
+            }
+            return bUnder && !bMoved;
         }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace Telsavia.DataSource
                 nRuningNum = 0;
                 foreach (REPORT_ENTITY_T word in wordList)
                 {
-                    mWords.Add(NewElement(word, taskType));
+                    mWords.Add(NewElement(word, taskType, micAdjustMode));
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace Telsavia.DataSource
                 bRun = true;
                 HashSet<REPORT_ENTITY_T> reAdjustWords = new HashSet<REPORT_ENTITY_T>(wordList);
                 mWords.RemoveAll(e => reAdjustWords.Contains(e.WordInfo));
-                mWords.InsertRange(0, wordList.ConvertAll(w => NewElement(w, taskType)));
+                mWords.InsertRange(0, wordList.ConvertAll(w => NewElement(w, taskType, micAdjustMode)));
             }
         }
 
@@ -263,7 +263,7 @@ namespace Telsavia.DataSource
         }
         #endregion
 
-        private SingleWordElement NewElement(REPORT_ENTITY_T word, TaskType taskType)
+        private SingleWordElement NewElement(REPORT_ENTITY_T word, TaskType taskType, int micAdjustMode)
         {
             SingleWordElement pElement = new SingleWordElement();
             pElement.Init();
@@ -271,6 +271,7 @@ namespace Telsavia.DataSource
             pElement.TaskName = strTaskName;
             pElement.WordInfo = word;
             pElement.ElementType = taskType;
+            pElement.MicAdjustMode = micAdjustMode;
             pElement.ShowTotalRank = SysConfigMgr.GetInstance().GetRankType() == 1;
             if (mConfig != null)
             {
