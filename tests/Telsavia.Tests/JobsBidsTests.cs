@@ -266,15 +266,23 @@ namespace Telsavia.Tests
             Select("鲜花速递");
             m_p.Click("更改为“精确”");
             Select("同城鲜花速递");
-            m_p.Click("短语-精确包含");
-            m_p.WaitFor(() => Row("鲜花速递").MatchPattern == "63" && Row("同城鲜花速递").MatchPattern == "3163", "the match types in the grid");
+            m_p.Click("短语-同义包含");
+            Select("玫瑰花束");
+            m_p.Click("短语-核心包含");
+            m_p.WaitFor(() => Row("鲜花速递").MatchPattern == "63" && Row("同城鲜花速递").WCtrl == "0" && Row("玫瑰花束").MatchPattern != "15", "the match types in the grid");
 
+            // read as the sync gives them, in the grid and in the database
             Assert.Equal("63", Stub("鲜花速递").wmatch);
-            Assert.Equal(new[] { "31", "1" }, new[] { Stub("同城鲜花速递").wmatch, Stub("同城鲜花速递").wctrl });
+            Assert.Equal(new[] { "31", "0", "31", "3" }, new[] { Stub("同城鲜花速递").wmatch, Stub("同城鲜花速递").wctrl, Stub("玫瑰花束").wmatch, Stub("玫瑰花束").wctrl });
+            Assert.Equal(new[] { "31", "3" }, new[] { Row("玫瑰花束").MatchPattern, Row("玫瑰花束").WCtrl });
             Assert.Equal("63", DbValue("鲜花速递", "wmatch"));
-            Assert.Equal("31 1", DbValue("同城鲜花速递", "wmatch") + " " + DbValue("同城鲜花速递", "wctrl"));
+            Assert.Equal("31 0", DbValue("同城鲜花速递", "wmatch") + " " + DbValue("同城鲜花速递", "wctrl"));
+            Assert.Equal("31 3", DbValue("玫瑰花束", "wmatch") + " " + DbValue("玫瑰花束", "wctrl"));
             Assert.Equal("", Row("鲜花速递").CurrentPrice);
             Assert.Equal(3.0m, Stub("鲜花速递").bid);
+            // 按匹配模式选择 ▸ 短语_核心包含 finds the word just changed
+            m_p.Click("短语_核心包含");
+            Assert.Equal(new[] { "玫瑰花束" }, m_p.Ui(() => View.GetSelectedRows().Select(h => ((REPORT_ENTITY_T)View.GetRow(h)).WordName).ToArray()));
         }
 
         [Fact]

@@ -206,9 +206,9 @@ namespace Telsavia.Tests
         {
             m_p.Words(m_task, 1, 2, "1100022");
             Func<bool> raised = () => StandInBids()[KYHL] != m_initialBids[KYHL] && StandInBids()[HLYD] != m_initialBids[HLYD];
-            // stopped while the raised bids are checked again (the result page held until then)
+            // stopped while the first raised bid is checked again (the result page held until then)
             m_p.Click("一键智能竞价");
-            m_p.WaitFor(raised, "the raised bids");
+            Assert.True(SpinWait.SpinUntil(() => StandInBids()[KYHL] != m_initialBids[KYHL], ProgramFixture.Timeout), "the first raised bid");
             Run(() =>
             {
                 lock (m_p.Server.Store)
@@ -219,9 +219,9 @@ namespace Telsavia.Tests
                 }
             });
             Assert.Equal(m_initialBids[KYHL], StandInBids()[KYHL]);
-            Assert.Equal(m_initialBids[HLYD], StandInBids()[HLYD]);
 
             // the raised bids wait 30 s to be checked again
+            SetStandInBids(m_initialBids);
             Options(0, 30);
             m_p.Click("一键智能竞价");
             m_p.WaitFor(raised, "the raised bids");

@@ -104,10 +104,17 @@ namespace Telsavia.Tests
             QueryDeal.GetInstance().DomainChangeNotify(ACC, "www.unknown-flower.com");
             se = Check("success", Element("鲜花速递", false));
             Assert.Equal("没有排名", CommMethod.GeneratePosString(se.GetPosi(se.pPCPosi)));
-            // with the group sites on, their ads count as the account's
-            QueryDeal.GetInstance().GroupSiteSetNotify(ACC, new KES_GROUPSITE_OPT { AccName = ACC, UseGroup = true, GetGroupList = "www.flowerhub.cn\r\n" });
-            se = Check("success", Element("鲜花速递", false));
-            Assert.Equal("顶部第1", CommMethod.GeneratePosString(se.GetPosi(se.pPCPosi)));
+            // with the group sites on (the first and third ads, the account's fourth): 压制 counts only the
+            // account's domain, 跟随 leaves out the group sites above it, 间隔 counts their ads as the account's
+            QueryDeal.GetInstance().DomainChangeNotify(ACC, "www.huayuan-flower.com");
+            List<string> ranks = new List<string>();
+            foreach (KES_GROUPSITE_OPT.Policy policy in new[] { KES_GROUPSITE_OPT.Policy.Suppress, KES_GROUPSITE_OPT.Policy.Follow, KES_GROUPSITE_OPT.Policy.Insert })
+            {
+                QueryDeal.GetInstance().GroupSiteSetNotify(ACC, new KES_GROUPSITE_OPT { AccName = ACC, UseGroup = true, GetGroupList = "www.flowerhub.cn\r\nwww.meihua-shop.com", GetPolicy = policy });
+                se = Check("success", Element("鲜花速递", false));
+                ranks.Add(CommMethod.GeneratePosString(se.GetPosi(se.pPCPosi)));
+            }
+            Assert.Equal(new[] { "顶部第4", "顶部第2", "顶部第1" }, ranks);
 
             // no result page: the word fails
             m_state.Server.Stop();

@@ -49,12 +49,12 @@ namespace DataType
     }
 
     /// <summary>
-    /// 匹配方式（与 BATCH_CONTENT.MatchMode 相同）
+    /// 短语匹配的两种修改（BATCH_CONTENT.MatchMode）：3163 发送控制值 1，3166 发送控制值 3
     /// </summary>
     public enum WordMatch
     {
-        BROAD = 15,
-        EXACT = 63
+        BROAD = 3163,
+        EXACT = 3166
     }
 
     public enum WordPause

@@ -526,6 +526,14 @@ namespace DbMgr
         }
 
         /// <summary>
+        /// 匹配方式修改成功后关键词的控制值
+        /// </summary>
+        public void UpdateWctrlByWordId(string strAccName, string strWCtrl, string strId)
+        {
+            DB(strAccName).ExecuteNonQuery("UPDATE WordInfo SET wctrl=? WHERE winfoid=?", strWCtrl, strId);
+        }
+
+        /// <summary>
         /// 启用
         /// </summary>
         public void UpdateStatrPausestatByWordId(string strAccName, string strIds)
@@ -552,7 +560,7 @@ namespace DbMgr
         }
 
         /// <summary>
-        /// 任务保存的关键词；未保存过的任务为空列表
+        /// 任务保存的关键词，账户同步的数据中有的关键词取同步的数据，其余的按保存的状态；未保存过的任务为空列表
         /// </summary>
         public List<REPORT_ENTITY_T> GetSpecifyTaskWordInfos(string strAccName, string strId)
         {
@@ -561,7 +569,18 @@ namespace DbMgr
             {
                 return new List<REPORT_ENTITY_T>();
             }
-            return Select<REPORT_ENTITY_T>(sdb, "SELECT * FROM " + TaskTable(strId) + " ORDER BY rowid");
+            Dictionary<string, REPORT_ENTITY_T> synced = new Dictionary<string, REPORT_ENTITY_T>();
+            SelectWordInfoAll(strAccName).ForEach(x => synced[x.WordID] = x);
+            return Select<REPORT_ENTITY_T>(sdb, "SELECT * FROM " + TaskTable(strId) + " ORDER BY rowid").ConvertAll(x =>
+            {
+                REPORT_ENTITY_T w;
+                if (synced.TryGetValue(x.WordID, out w))
+                {
+                    return w;
+                }
+                x.Status = CommMethod.getWordStateInfo(x.WordrStat);
+                return x;
+            });
         }
 
         /// <summary>

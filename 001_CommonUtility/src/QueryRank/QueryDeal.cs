@@ -158,12 +158,14 @@ namespace QueryRank
         }
 
         /// <summary>
-        /// 账户的推广在页面上的序号，没有时为 -1：显示域名是账户的域名（启用集团网址时也可以是其中一个）
-        /// 或它们的下级域名，并且不在排除域名之下
+        /// 账户的推广在页面上的序号，没有时为 -1：显示域名是账户的域名或它的下级域名，并且不在排除域名之下。
+        /// 启用集团网址时按策略：压制时集团网址是别的推广者；跟随时排在账户前面、同一区域的集团网址不算
+        /// （nAhead 为它们的个数）；间隔时集团网址的推广也算账户的
         /// </summary>
-        internal int FindAd(string strAccount, List<RankAd> ads)
+        internal int FindAd(string strAccount, List<RankAd> ads, out int nAhead)
         {
             List<string> vSites = new List<string>();
+            List<string> vGroup = new List<string>();
             string strDomain, strDebarDomain;
             KES_GROUPSITE_OPT opt;
             lock (m_lock)
@@ -174,11 +176,19 @@ namespace QueryRank
                 }
                 if (m_GroupSites.TryGetValue(strAccount, out opt) && opt != null && opt.UseGroup)
                 {
-                    vSites.AddRange((opt.GetGroupList ?? "").Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                    vGroup.AddRange((opt.GetGroupList ?? "").Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 }
                 m_DebarDomains.TryGetValue(strAccount, out strDebarDomain);
             }
-            return ads.FindIndex(ad => !UnderDomain(ad.strDomain, strDebarDomain) && vSites.Any(s => UnderDomain(ad.strDomain, s)));
+            KES_GROUPSITE_OPT.Policy policy = vGroup.Count > 0 ? opt.GetPolicy : KES_GROUPSITE_OPT.Policy.Suppress;
+            if (policy == KES_GROUPSITE_OPT.Policy.Insert)
+            {
+                vSites.AddRange(vGroup);
+            }
+            int nIndex = ads.FindIndex(ad => !UnderDomain(ad.strDomain, strDebarDomain) && vSites.Any(s => UnderDomain(ad.strDomain, s)));
+            nAhead = policy != KES_GROUPSITE_OPT.Policy.Follow || nIndex < 0 ? 0
+                : ads.Take(nIndex).Count(ad => ad.strArea == ads[nIndex].strArea && vGroup.Any(s => UnderDomain(ad.strDomain, s)));
+            return nIndex;
         }
 
         /// <summary>

@@ -263,8 +263,10 @@ namespace QueryRank
                     se.WordInfo.Status = "查询排名失败";
                     return false;
                 }
-                int nIndex = QueryDeal.GetInstance().FindAd(m_strAccount, ads);
+                int nAhead;
+                int nIndex = QueryDeal.GetInstance().FindAd(m_strAccount, ads, out nAhead);
                 Posi posi = nIndex < 0 ? new Posi { vType = Layout.NONE, v = 0 } : ads[nIndex].ToPosi();
+                posi.v -= nAhead;
                 PosiBlocks blocks = m_Blocks.GetValue(se, k => new PosiBlocks());
                 IntPtr p = 2 == nPage ? blocks.pM : blocks.pPC;
                 if (nPage == nDevice && se.IsReChecked && IntPtr.Zero != (2 == nPage ? se.pMPosi : se.pPCPosi))

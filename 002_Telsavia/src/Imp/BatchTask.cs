@@ -248,7 +248,9 @@ namespace Telsavia.Imp
                     {
                         element.WordInfo.WCtrl = "0";
                     }
-                    element.WordInfo.MatchPattern = element.Match.ToString();
+                    // a phrase with a control value reads as the sync gives it: match 31
+                    element.WordInfo.MatchPattern = element.WordInfo.WCtrl == "0" ? element.Match.ToString() : "31";
+                    DbMgr.DBManager.GetInstance().UpdateWctrlByWordId(strAccountName, element.WordInfo.WCtrl, element.WordInfo.WordID);
                     break;
                 //设置暂停文本框
                 case DataType.BATCHTYPE.BATCH_PAUSE:
