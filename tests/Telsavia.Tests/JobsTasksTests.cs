@@ -165,24 +165,32 @@ namespace Telsavia.Tests
             // a saved task, and a bid changed on the server side since (开业花篮 2.80)
             NewTask("同步后", "110002");
             m_p.Click("保存任务");
-            Func<decimal?, Func<string, object>> sync = dBid =>
+            Action<decimal> bid = dBid =>
             {
                 lock (m_p.Server.Store)
                 {
                     m_p.Server.Store.FindAccount(ACC).FindWord(2000000012).bid = dBid;
                 }
+            };
+            bid(3.30m);
+            List<REPORT_ENTITY_T> words;
+            Func<string, object> value;
+            try
+            {
                 m_p.Click("账户同步", false);
                 XtraFrmSynManage dlg = m_p.Dialog<XtraFrmSynManage>();
                 m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "完整同步").PerformClick());
                 object row = m_p.Ui(() => ProgramFixture.Field<IEnumerable<object>>(dlg, "_rows").First(r => (string)r.GetType().GetProperty("AccName").GetValue(r) == ACC));
-                Func<string, object> get = p => m_p.Ui(() => row.GetType().GetProperty(p).GetValue(row));
-                m_p.WaitFor(() => SynAccInfoMgr.GetInstance().JudgeSynAccCompleted(ACC) && (string)get("Status") == "同步完成！", "同步完成！");
+                value = p => m_p.Ui(() => row.GetType().GetProperty(p).GetValue(row));
+                m_p.WaitFor(() => SynAccInfoMgr.GetInstance().JudgeSynAccCompleted(ACC) && (string)value("Status") == "同步完成！", "同步完成！");
                 m_p.Ui(() => m_p.Find<SimpleButton>(dlg, b => b.Text == "关闭").PerformClick());
-                return get;
-            };
-            Func<string, object> value = sync(3.30m);
-            List<REPORT_ENTITY_T> words = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ACC, "同步后").mList;
-            sync(2.80m);
+                words = WordsEntryMgr.GetInstance().GetWordsEntrySouce(ACC, "同步后").mList;
+            }
+            finally
+            {
+                bid(2.80m);
+                DBManager.GetInstance().UpdateBidByWordId(ACC, "2.80", "'2000000012'");
+            }
 
             // the task's words with the synced data
             Assert.Equal("3.30", words.Single(w => w.WordName == "开业花篮").FormalPrice);
