@@ -187,6 +187,9 @@ namespace Telsavia.Tests
             Ui(() => Find<SimpleButton>(dlg, b => b.Text == "完整同步").PerformClick());
             WaitFor(() => SynAccInfoMgr.GetInstance().JudgeSynAccCompleted(AccName), "the sync");
             Ui(() => Find<SimpleButton>(dlg, b => b.Text == "关闭").PerformClick());
+            // out of its modal loop before the next dialog opens
+            WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(dlg)), "the sync window to close");
+            Ui(() => { });
             m_bSynced = true;
         }
 
@@ -297,12 +300,13 @@ namespace Telsavia.Tests
         }
 
         /// <summary>
-        /// Waits until a form of the type (and matching the condition) is open, e.g. a dialog a click opened.
+        /// Waits until a form of the type (and matching the condition) is open, e.g. a dialog a click opened;
+        /// the newest (an earlier one may still be closing).
         /// </summary>
         public T Dialog<T>(Func<T, bool> match = null) where T : Form
         {
             T form = null;
-            WaitFor(() => (form = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f))))) != null, "a " + typeof(T).Name);
+            WaitFor(() => (form = Ui(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (match == null || match(f))))) != null, "a " + typeof(T).Name);
             return form;
         }
 
