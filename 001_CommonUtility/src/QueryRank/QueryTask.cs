@@ -373,9 +373,9 @@ namespace QueryRank
 
         /// <summary>
         /// 调价任务的词查到排名后决定出价：词第一次查到排名时按任务设置建一个历史调价（AdjustByRecord），
-        /// 以后每次查到的出价和排名交给它，由它给出下一次出价（按精度竞价时由 PrecisionBid 给出）。要出新价时 AdjustedBidFlag 为真，
-        /// 出价后等待、再查。达到目标、跳过排名、限价阻止（按“超过则”的设置出价）或历史调价结束时
-        /// 调价结束：新出的价再查一次后、或出价不变时 AdjustedBidFlag 为假并保存调价记录
+        /// 以后每次查到的出价和排名交给它，由它给出下一次出价（按精度竞价时由 PrecisionBid 给出）。
+        /// 要出新价时 AdjustedBidFlag 为真，出价后等待、再查。达到目标、跳过排名、限价阻止（按“超过则”的设置
+        /// 出价）或历史调价结束时调价结束：新出的价再查一次后、或出价不变时 AdjustedBidFlag 为假并保存调价记录
         /// </summary>
         private void AdjustBid(SingleWordElement se)
         {
