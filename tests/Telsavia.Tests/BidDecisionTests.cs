@@ -118,6 +118,14 @@ namespace Telsavia.Tests
             SetServerBid(3.0m);
             Assert.Equal(new[] { "3 顶部第4", "3.5 顶部第3", "4 顶部第3", "4.2 顶部第2", "3 顶部第4" }, Run(Config(0, 1, 4.2f, 3)));
             Assert.Equal(3.0m, ServerBid());
+
+            // with a price history above the limit (first and second on top, reached within 30): none bid above it
+            Run(Config(0, 1, 30f));
+            SetServerBid(3.0m);
+            KES_TSKCONFIG_OPT config = Config(0, 1, 4.0f);
+            config.FaultTolerant = 0.3;
+            Assert.All(Run(config), r => Assert.True(float.Parse(r.Split(' ')[0]) <= 4.0f, r));
+            Assert.Equal(3.9m, ServerBid());
         }
 
         [Fact]

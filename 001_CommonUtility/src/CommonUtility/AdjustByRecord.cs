@@ -359,7 +359,8 @@ namespace CommonUtility
             }
             // The neighbour clamps are applied again after the limit step so they take priority
             // over the configured limits. Swapping this order would let a limit reopen a range a
-            // neighbour had closed.
+            // neighbour had closed. A price above the limit is not bid: QueryTask.AdjustBid stops
+            // there.
             if (!lowerExtent.IsNull())
             {
                 if (currExtent.FindInExtent(lowerExtent.Max) == 0)

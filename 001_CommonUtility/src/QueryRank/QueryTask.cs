@@ -413,7 +413,9 @@ namespace QueryRank
                 }
                 else
                 {
-                    if (1 != record.GetRecordPrice(ref fNew) || 0 == CommMethod.CompareValue(fNew, fBid))
+                    // 历史调价给出的价高于该区域的限价时不出价：限价内达不到目标
+                    if (1 != record.GetRecordPrice(ref fNew) || 0 == CommMethod.CompareValue(fNew, fBid)
+                        || CommMethod.CompareValue(fNew, record._AdjustConfig.GetLowestPrice(info._TargetPosi)) > 0)
                     {
                         fNew = fBid;
                         record._RecordAdjustFinished = true;
