@@ -381,7 +381,7 @@ namespace DevExpress.XtraBars
                 if (editor is TextEdit && !(editor is ComboBoxEdit))
                 {
                     // a bar's text editor posts its value when editing ends: Enter, or the box losing focus
-                    editor.Inner.Leave += (s, e) => item.OnEditorValueChanged(editor, e);
+                    editor.Inner.LostFocus += (s, e) => item.OnEditorValueChanged(editor, e);
                     editor.Inner.KeyDown += (s, e) =>
                     {
                         if (e.KeyCode == Keys.Enter)

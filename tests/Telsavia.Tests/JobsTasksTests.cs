@@ -11,6 +11,7 @@ using DataType;
 using DbMgr;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -137,16 +138,22 @@ namespace Telsavia.Tests
         }
 
         /// <summary>
-        /// Types the text into the ribbon box a key at a time, then presses Enter.
+        /// Types the text into the ribbon box a key at a time, then presses Enter or clicks into the control.
         /// </summary>
-        private void Type(string strName, string strText)
+        private void Type(string strName, string strText, Control clicked = null)
         {
             TextEdit box = m_p.Find<TextEdit>(m_p.Main, t => t.Properties == Ribbon(strName).Edit);
             m_p.Ui(() =>
             {
+                m_p.Find<TextBox>(box).Focus();
                 for (int i = 1; i <= strText.Length; i++)
                 {
                     box.Text = strText.Substring(0, i);
+                }
+                if (clicked != null)
+                {
+                    clicked.Focus();
+                    return;
                 }
                 typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(m_p.Find<TextBox>(box), new object[] { new KeyEventArgs(Keys.Enter) });
@@ -370,8 +377,8 @@ namespace Telsavia.Tests
             Assert.Equal(new object[] { "第一", "第一", "第一", 30.0, 30.0, 10.0, 1.0 }, m_p.Ui(() => new[] { "rCbxLeftRanking", "rCbxTopRanking", "rCbxRightRanking",
                 "rTxtLeftLimitedPrice", "rTxtTopLimitedPrice", "rTxtRightLimitedPrice", "rTxtHighCapacitanceValue" }.Select(x => Ribbon(x).EditValue).ToArray()));
             TaskBase task = NewTask("参数甲");
-            // typed key by key, taken when the typing ends
-            Type("rTxtHighCapacitanceValue", "0.3");
+            // typed key by key, taken when the typing ends: by a click into the keyword grid, or Enter
+            Type("rTxtHighCapacitanceValue", "0.3", m_p.Find<GridControl>(m_p.Child));
             Type("rTxtTopLimitedPrice", "20");
             m_p.Ui(() => Ribbon("rCbxLeftRanking").EditValue = "第三");
 
