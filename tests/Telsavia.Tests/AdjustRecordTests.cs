@@ -70,6 +70,8 @@ namespace Telsavia.Tests
             Assert.Equal(3, config._RankConfigLeft._Posi.v);
             Assert.False(config.DepressTargetPosi(P(Layout.LEFT, 8)));
             Assert.False(config.DepressTargetPosi(P(Layout.RIGHT, 6)));
+            Assert.True(config.DepressTargetPosi(P(Layout.RIGHT, 2)));
+            Assert.Equal(3, config._RankConfigRight._Posi.v);
 
             config._RankConfigRight._Posi.v = 2;
             Assert.True(config.DepressTargetPosi(P(Layout.TOP, 3)));

@@ -146,11 +146,11 @@ namespace CommonUtility
                     }
                 case Layout.RIGHT:
                     {
-                        // Slots 1 to 5 step on and slot 6 or more ends the search. Note that the
-                        // new value is written to the LEFT config, not the RIGHT one.
+                        // Slots 1 to 5 step on and slot 6 or more ends the search. The new value
+                        // is written to the RIGHT config.
                         if (targetPosi.v >= 1 && targetPosi.v < 6)
                         {
-                            _RankConfigLeft._Posi.v = targetPosi.v + 1;
+                            _RankConfigRight._Posi.v = targetPosi.v + 1;
                         }
                         else
                         {
