@@ -214,7 +214,8 @@ namespace Telsavia.AdjustColumnManage
                 int len = lbShowColumns.SelectedItems.Count;
                 int[] indexArr = new int[len];
                 lbShowColumns.SelectedIndices.CopyTo(indexArr, 0);
-                // This assumes the indices are ascending. Each earlier removal shifts later items
+                Array.Sort(indexArr);
+                // The indices are sorted ascending first. Each earlier removal shifts later items
                 // down by one, so the i-th index is reduced by i. Example: selected 2, 5 and 7
                 // remove at 2, then 4, then 5.
                 for (int i = 0; i < len; ++i)
@@ -250,6 +251,7 @@ namespace Telsavia.AdjustColumnManage
                 int len = lbHideColumns.SelectedItems.Count;
                 int[] indexArr = new int[len];
                 lbHideColumns.SelectedIndices.CopyTo(indexArr, 0);
+                Array.Sort(indexArr);
                 for (int i = 0; i < len; ++i)
                 {
                     if (0 == i)
