@@ -104,8 +104,8 @@ namespace Telsavia
         }
 
         /// <summary>
-        /// The task's own TaskName is set before the key is moved. If the new name is already
-        /// taken, the key stays the same but the task object still carries the new name.
+        /// The task's own TaskName is set after the key is moved. If the new name is already
+        /// taken, the key stays the same and the task object keeps its old name.
         /// </summary>
         public void UpdateTaskName(string strAccount, string strOldTaskName, string strNewTaskName)
         {
@@ -118,11 +118,11 @@ namespace Telsavia
                     {
                         TaskBase task = tasks.GetTask(strOldTaskName);
                         //更新任务信息
-                        if (task != null)
+                        tasks.UpdateTaskName(strOldTaskName, strNewTaskName);
+                        if (task != null && tasks.GetTask(strNewTaskName) == task)
                         {
                             task.TaskName = strNewTaskName;
                         }
-                        tasks.UpdateTaskName(strOldTaskName, strNewTaskName);
                     }
                 }
             }
