@@ -207,6 +207,10 @@ namespace Telsavia.Tests
                 Fill(assist, "新建辅助账号", "banjia_fw", "Move789");
                 m_p.WaitFor(() => m_p.Ui(() => assist.m_vLoginInfo.Any(x => x.strName == "banjia_fw")), "the assist account's row");
                 Assert.Equal("0", Stored("banjia_fw").MainAcc);
+                // 辅助账号编辑: the changed password is the one 确定 stores
+                m_p.Ui(() => assistView.FocusedRowHandle = Enumerable.Range(0, assistView.RowCount).First(i => (string)assistView.GetRowCellValue(i, assistView.Columns[1]) == "banjia_fw"));
+                Fill(assist, "辅助账号编辑", "banjia_fw", "Move780");
+                m_p.WaitFor(() => m_p.Ui(() => !Application.OpenForms.OfType<XtraFrmAddAccount>().Any(f => f.Visible)), "the edit dialog to close");
                 m_p.Ui(() =>
                 {
                     for (int i = 0; i < assistView.RowCount; i++)
@@ -216,6 +220,7 @@ namespace Telsavia.Tests
                     m_p.Find<SimpleButton>(assist, b => b.Text == "确定").PerformClick();
                 });
                 Assert.Equal("2", Stored("yingyu_edu").AssistAcc);
+                Assert.Equal("Move780", Stored("banjia_fw").strPwd);
                 m_p.WaitFor(() => AssistStatus(true).Contains("yingyu_edu") && AssistStatus(false).Contains("banjia_fw"), "the assist logins");
 
                 // opened again, the dialog shows how they signed in

@@ -84,6 +84,16 @@ namespace Telsavia.DXForm
                 // not hit a duplicate key and a renamed account leaves no stale key behind.
                 _NameToLoginInfo.Remove(strOldName);
 
+                //替换数组中的账户
+                for (int i = 0; i < m_vLoginInfo.Count; i++)
+                {
+                    if (m_vLoginInfo[i].strName == strOldName)
+                    {
+                        m_vLoginInfo[i] = new_info;
+                        break;
+                    }
+                }
+
                 //把账户添加进map
                 _NameToLoginInfo.Add(new_info.strName, new_info);
             }
