@@ -61,6 +61,7 @@ namespace Telsavia.DXForm
         private Dictionary<string, TreeListNode> _planTreeNodes = new Dictionary<string, TreeListNode>();
         private Dictionary<string, Dictionary<string, TreeListNode>> _planNodes = 
           new Dictionary<string, Dictionary<string, TreeListNode>>();
+        private readonly object _nodeIndexLock = new object();
 
         //UI更新队列
         private CommonUtility.BasicQueueManage.BasicQueue _updateNodeQue = new CommonUtility.BasicQueueManage.BasicQueue();
@@ -293,6 +294,8 @@ namespace Telsavia.DXForm
         /// </summary>
         private void OnShowPlanlist(ref List<PLAN_INFO_T> PlanInfo, ref List<UNIT_INFO_T> UnitInfo)
         {
+            lock (_nodeIndexLock)
+            {
             _planNodes.Clear();
             _unitNodes.Clear();
             _planTreeNodes.Clear();
@@ -388,6 +391,7 @@ namespace Telsavia.DXForm
 
             selectAllnode.Expanded = true;
             treeListPlans.EndUnboundLoad();
+            }
         }
 
         /// <summary>
@@ -844,6 +848,8 @@ namespace Telsavia.DXForm
                     //缓存本次要设置状态的节点
                     List<NodeInfo> nodeList = new List<NodeInfo>();
 
+                    lock (_nodeIndexLock)
+                    {
                     //复制界面显示的节点索引
                     Dictionary<string, TreeListNode> tmpUnitNodes = new Dictionary<string, TreeListNode>();
                     foreach (KeyValuePair<string, TreeListNode> kv in _unitNodes)
@@ -941,6 +947,8 @@ namespace Telsavia.DXForm
                             infoA.state = CheckState.Indeterminate;
                             nodeList.Add(infoA);
                         }
+                    }
+
                     }
 
                     object[] sendPara = new object[] { nodeList };
