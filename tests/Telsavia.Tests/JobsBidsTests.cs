@@ -216,7 +216,12 @@ namespace Telsavia.Tests
         {
             int nRow = m_p.Ui(() => Enumerable.Range(0, View.RowCount).First(i => ((REPORT_ENTITY_T)View.GetRow(i)).WordName == "生日送花"));
             Mouse(PointOf("CurrentPrice", nRow), "OnMouseDown", "OnMouseClick", "OnMouseUp");
+            // nothing is stored or sent while the bid is being typed, only when the editor is left
+            string strBefore = DbValue("生日送花", "bid");
+            m_p.Ui(() => View.GridControl.Controls.OfType<TextEdit>().Single().Text = "1");
+            Assert.Equal(strBefore, DbValue("生日送花", "bid"));
             m_p.Ui(() => View.GridControl.Controls.OfType<TextEdit>().Single().Text = "1.95");
+            m_p.Ui(() => View.GridControl.Focus());
             m_p.WaitFor(() => Row("生日送花").Status == "关键词修改成功", "the batch's result in the grid");
 
             Assert.Equal(1.95m, Stub("生日送花").bid);

@@ -415,14 +415,40 @@ namespace Telsavia.DXForm
             }
         }
 
+        private bool _bBidEditCommitting = false;
+
+        private void repositoryItemTextEdit2_Validated(object sender, EventArgs e)
+        {
+            TextEdit edit = sender as TextEdit;
+            if (edit != null)
+            {
+                edit.Validated -= repositoryItemTextEdit2_Validated;
+            }
+            _bBidEditCommitting = true;
+            try
+            {
+                repositoryItemTextEdit2_EditValueChanged(sender, e);
+            }
+            finally
+            {
+                _bBidEditCommitting = false;
+            }
+        }
+
         /// <summary>
-        /// This runs on every change of the edit text. Empty text is ignored.
+        /// A change of the edit text is applied once the editor is validated. Empty text is ignored.
         /// </summary>
         private void repositoryItemTextEdit2_EditValueChanged(object sender, EventArgs e)
         {
             try
             {
                 TextEdit edit = sender as TextEdit;
+                if (edit != null && !_bBidEditCommitting)
+                {
+                    edit.Validated -= repositoryItemTextEdit2_Validated;
+                    edit.Validated += repositoryItemTextEdit2_Validated;
+                    return;
+                }
                 if (edit != null &&
                     !string.IsNullOrEmpty(edit.Text))
                 {
