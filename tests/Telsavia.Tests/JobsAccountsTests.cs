@@ -358,10 +358,10 @@ namespace Telsavia.Tests
 
                 AccOpt("Shop.Huayuan-Flower.com ", "HY-API-7F3A91C2", "确定");
                 LOGIN_INFO_T after = Stored(ProgramFixture.AccName);
-                Assert.Equal(new[] { before.Domain, "shop.huayuan-flower.com", "hy-api-7f3a91c2" }, new[] { after.Domain, after.DebarDomain, after.Token });
+                Assert.Equal(new[] { before.Domain, "shop.huayuan-flower.com", "HY-API-7F3A91C2" }, new[] { after.Domain, after.DebarDomain, after.Token });
                 Assert.Equal("www.huayuan-flower.com", QueryDealSetting<string>("m_Domains"));
                 Assert.Equal("shop.huayuan-flower.com", QueryDealSetting<string>("m_DebarDomains"));
-                Assert.Equal("hy-api-7f3a91c2", AccountsMgr.GetInstance().GetAccuntByName(ProgramFixture.AccName).mInfo.strBaiAPIToken);
+                Assert.Equal("HY-API-7F3A91C2", AccountsMgr.GetInstance().GetAccuntByName(ProgramFixture.AccName).mInfo.strBaiAPIToken);
             }
             finally
             {

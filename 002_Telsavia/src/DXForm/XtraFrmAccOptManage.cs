@@ -297,7 +297,7 @@ namespace Telsavia.DXForm
         {
             // Setting the text boxes below raises their EditValueChanged handlers. So when a shown
             // value differs from the one displayed before, the focused account gets OptChanged set
-            // and its value lowercased, even without typing.
+            // and its domain values lowercased, even without typing.
             object record = treeListAcc.GetDataRecordByNode(e.Node);
             if (record == null || !(record is SingleAccount))
             {
@@ -349,7 +349,7 @@ namespace Telsavia.DXForm
                 switch (optType)
                 {
                     case "Domain":
-                        // Domain and token are lowercased but not trimmed. Only the excluded
+                        // Domain is lowercased but not trimmed. Only the excluded
                         // domain is trimmed.
                         _dicAccOptData[strAccName].Domain = txtDomain.Text.ToLower();
                         break;
@@ -357,7 +357,7 @@ namespace Telsavia.DXForm
                         _dicAccOptData[strAccName].DebarDomain = textDebarDomain.Text.Trim().ToLower();
                         break;
                     case "TokenValue":
-                        _dicAccOptData[strAccName].TokenValue = txtTokenValue.Text.ToLower();
+                        _dicAccOptData[strAccName].TokenValue = txtTokenValue.Text;
                         break;
                 }
                 // One changed field is enough for closing to write all three fields of this
