@@ -272,6 +272,12 @@ namespace Telsavia.DXForm
                         object[] objs = new object[] { 1 };
                         this.Invoke(pFreshRow, objs); 
                     }
+                    else if (pRequestState.Request.RequestUri.AbsoluteUri.Contains("KLIVE_Setup"))
+                    {
+                        Products[4].ProductDownProgress = ((int)(pRequestState.CurrentSize * 100 / pRequestState.Response.ContentLength));
+                        object[] objs = new object[] { 4 };
+                        this.Invoke(pFreshRow, objs);
+                    }
                     #endregion
                     pRequestState.FileStream.Write(pRequestState.BufferRead, 0, read);
 
@@ -299,6 +305,12 @@ namespace Telsavia.DXForm
                     {
                         Products[1].Status = ProductStatus.Download;
                         object[] objs = new object[] { 1, ProductStatus.Download };
+                        this.Invoke(pFreshInstallStatus, objs);
+                    }
+                    else if (pRequestState.Request.RequestUri.AbsoluteUri.Contains("KLIVE_Setup"))
+                    {
+                        Products[4].Status = ProductStatus.Download;
+                        object[] objs = new object[] { 4, ProductStatus.Download };
                         this.Invoke(pFreshInstallStatus, objs);
                     }
                     #endregion
