@@ -771,6 +771,8 @@ namespace Telsavia.DataSource
             }
             finally
             {
+                try
+                {
                 List<string> plan = new List<string>();
                 List<string> unit = new List<string>();
                 List<string> monitor = new List<string>();
@@ -945,8 +947,11 @@ namespace Telsavia.DataSource
                  Synmanager.XtraFrmSynManage.GetInstance().CurrentInfo(_strAccName, strStatus);
                  Synmanager.XtraFrmSynManage.GetInstance().DataFinish(_strAccName, bIsSucc, Content);
                  bFinish = true;
-
+                }
+                finally
+                {
                 System.Threading.Monitor.Exit(m_lock);
+                }
             }
           
         }
