@@ -115,7 +115,7 @@ namespace Telsavia.DataSource
 			AddGroupOpt(opt, true);
 
 			QueryDeal.GetInstance().GroupSiteSetNotify(opt.AccName, opt);
-			return false;
+			return true;
 		}
 
 		/// <summary>
