@@ -240,6 +240,19 @@ namespace Telsavia.Imp
                     Thread.Sleep(200);
                     continue;
                 }
+                finally
+                {
+                    if (sRead != null)
+                    {
+                        sRead.Close();
+                        sRead = null;
+                    }
+                    if (response0 != null)
+                    {
+                        response0.Close();
+                        response0 = null;
+                    }
+                }
                 break;
             }
         }
