@@ -300,9 +300,17 @@ namespace Telsavia.Imp
         public void BatchFinishFailNotify(BasicQueue QueFail)
         {
             // Failed words still count toward FinishNum and get their results recorded. They do
-            // not refresh the list or trigger the stop check here.
-            FinishNum += QueFail.Count();
+            // not refresh the list, but they do trigger the stop check.
+            lock (this.m_Lock)
+            {
+                FinishNum += QueFail.Count();
+            }
             WordFinish(QueFail);
+
+            if (FinishNum >= TotalNum)
+            {
+                mQueryTask.ForbideStopTask();
+            }
         }
 
         /// <summary>
