@@ -804,7 +804,7 @@ namespace Telsavia.Imp
                 m_bForbideStopModifyData = true;
             }
           
-            if (mTaskStatus.Status != TASK_STATUS.TS_INIT || mTaskStatus.Status != TASK_STATUS.TS_FINISHED)
+            if (mTaskStatus.Status != TASK_STATUS.TS_INIT && mTaskStatus.Status != TASK_STATUS.TS_FINISHED)
             {
                 if (m_bForbideStopQuery && m_bForbideStopSynWord && m_bForbideStopModifyData)
                 {
@@ -1057,8 +1057,23 @@ namespace Telsavia.Imp
         {
             // Failed submissions also count as finished, so a run where every post fails still
             // reaches its total and finishes.
-            mTaskInfo.FinishNum += QueFail.Count();
+            int iFailNum = QueFail.Count();
+            mPrepareQue.ReduceRuningNum(iFailNum);
+            lock (m_Lock)
+            {
+                mTaskInfo.FinishNum += iFailNum;
+            }
             WordFinish(QueFail);
+            int iTargetTotalNum = _bIsReAdjustTask ? _reAdjustWordsInfo.Count : mDataSource.mList.Count;
+            if (mTaskInfo.FinishNum >= iTargetTotalNum)
+            {
+                TaskFinish();
+                return;
+            }
+            if (mPrepareQue.CheckNeedPostNewWord())
+            {
+                mPrepareQue.PostToRenewPool(iPostNumPer);
+            }
         }
 
 
@@ -1288,6 +1303,11 @@ namespace Telsavia.Imp
 
         private void ReAdjustPriceStartByThread()
         {
+            mPrepareQue.Clear();
+            mWaitQue.Clear();
+            mCheckPosQue.Clear();
+            mPostBidQue.Clear();
+            mFinishQue.Clear();
             LoadForbid();
             mPrepareQue.SetFobidWordConfig(mTaskForbidWords, mTaskConfig.EnableForbidWord);
 
