@@ -141,7 +141,8 @@ namespace Telsavia.Imp
                             if (endTime < fCurrentTime)
                             {
                                 bStartNow = false;
-                                m_bStartNow = false;
+                                m_bStartNow = true;
+                                return true;
                             }
                             else
                             {
