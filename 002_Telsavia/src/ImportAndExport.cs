@@ -422,11 +422,11 @@ namespace Telsavia
                 List<REPORT_ENTITY_T> list = DbMgr.DBManager.GetInstance().SelectWordInfoLikeShowword(userName, unitid);
                 string readContent = string.Empty;
 
-                // ReadLine returns null for an empty file, and the Equals call on the next line
-                // then throws. Only the header line is not trimmed, so trailing spaces or a BOM
+                // ReadLine returns null for an empty file, and the file is then rejected like any
+                // other wrong header. Only the header line is not trimmed, so trailing spaces or a BOM
                 // after the header cause it to be rejected.
                 readContent = reader.ReadLine();
-                if (readContent.Equals("关键词名称"))
+                if ("关键词名称".Equals(readContent))
                 {
                     while (!reader.EndOfStream)
                     {
