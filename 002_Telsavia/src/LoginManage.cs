@@ -684,7 +684,8 @@ namespace Telsavia
                     if (m_vSucLoginAccount.Count > 0)
                     {
                         this.Hide();
-                        m_pMainForm.LoginResuleCallBack(m_vSucLoginAccount, ret, strContent);
+                        m_pMainForm.LoginResuleCallBack(new List<LoginAccount>(m_vSucLoginAccount), ret, strContent);
+                        m_vSucLoginAccount.Clear();
 
                     }
 
