@@ -953,7 +953,6 @@ namespace Telsavia.MenuAndToolBarManage
         private void FallOrRiseBySelectWordName(object sender, EventArgs e)
         {
             List<int> listIndex = SelectChooseWord.SelectPitchByWordName(_currentGrid);
-            string strWordIdList = string.Empty;
             double newBid = 0.0d;
             XtraFrmUpdateFallOrRise xtraFrmUpdateFallOrRise = new XtraFrmUpdateFallOrRise(0);
             if (DialogResult.OK == xtraFrmUpdateFallOrRise.ShowDialog())
@@ -965,7 +964,6 @@ namespace Telsavia.MenuAndToolBarManage
 
                     for (int i = 0; i < listIndex.Count; i++)
                     {
-                        strWordIdList += "'" + bindingSource[listIndex[i]].WordID + "',";
                         if (difBid.Contains("-"))
                         {
                             string difBidNew = difBid.Substring(1, difBid.Length - 1);
@@ -975,11 +973,9 @@ namespace Telsavia.MenuAndToolBarManage
                         {
                             newBid = Convert.ToDouble(bindingSource[listIndex[i]].FormalPrice) + Convert.ToDouble(difBid);
                         }
-
+                        DbMgr.DBManager.GetInstance().UpdateBidByWordId(TaskAllocator.GetInstance().GetCurrentTask().AccountName, newBid.ToString(), "'" + bindingSource[listIndex[i]].WordID + "'");
 
                     }
-                    string strNewWordId = strWordIdList.Substring(0, strWordIdList.Length - 1);
-                    DbMgr.DBManager.GetInstance().UpdateBidByWordId(TaskAllocator.GetInstance().GetCurrentTask().AccountName, newBid.ToString(), strNewWordId);
                 }
             }
         }
