@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DataType;
+using DevExpress.Data;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
@@ -163,6 +164,8 @@ namespace Telsavia.Tests
                 m_p.Ui(() => text.Text = "");
                 Assert.Equal(13, Words().Count);
 
+                // 定位查找 in a grid sorted by another order than its list's
+                m_p.Ui(() => View().Columns["UnitName"].SortOrder = ColumnSortOrder.Ascending);
                 m_p.Ui(() => mode.SelectedIndex = 1);
                 m_p.Ui(() => text.Text = "生日送花");
                 Assert.Equal(new[] { "生日送花" }, Selected());
@@ -172,6 +175,7 @@ namespace Telsavia.Tests
             {
                 m_p.Ui(() => text.Text = "");
                 m_p.Ui(() => mode.SelectedIndex = 0);
+                m_p.Ui(() => View().SortInfo.Clear());
             }
         }
 

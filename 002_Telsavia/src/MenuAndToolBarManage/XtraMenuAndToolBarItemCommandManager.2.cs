@@ -608,11 +608,11 @@ namespace Telsavia.MenuAndToolBarManage
                 gridView.ClearSelection();
                 if (-1 != nFoundRowIndex)
                 {
-                    // The list index is used directly as the row handle. The selected row matches
-                    // the found word while the view shows the list in its own order, with no
-                    // sorting or grouping.
-                    gridView.SelectRow(nFoundRowIndex);
-                    gridView.FocusedRowHandle = nFoundRowIndex;
+                    // The list index is converted to the view's row handle, so the selected row
+                    // matches the found word whatever the view's sorting or grouping.
+                    int nRowHandle = gridView.GetRowHandle(nFoundRowIndex);
+                    gridView.SelectRow(nRowHandle);
+                    gridView.FocusedRowHandle = nRowHandle;
 
                 }
             }
