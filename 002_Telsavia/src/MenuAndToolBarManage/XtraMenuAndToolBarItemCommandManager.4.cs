@@ -580,7 +580,7 @@ namespace Telsavia.MenuAndToolBarManage
             }
             finally
             {
-                if (DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible)
+                if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null && DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible)
                 {
                     DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
                 }
@@ -626,10 +626,9 @@ namespace Telsavia.MenuAndToolBarManage
             if (DialogResult.OK == (changePrice).ShowDialog() && indexList.Count != 0)
             {
                 //通过长度循环，通过数组里面的数修改DATASOURCE里面的东西，需修改的次数显示到进度条上
-                BindingList<REPORT_ENTITY_T> trueViewList = trueView.DataSource as BindingList<REPORT_ENTITY_T>;
                 for (int i = 0; i < indexList.Count; i++)
                 {
-                    ids += "'" + trueViewList[indexList[i]].WordID + "',";
+                    ids += "'" + (trueView.GetRow(indexList[i]) as REPORT_ENTITY_T).WordID + "',";
                     trueView.SetRowCellValue(indexList[i], "CurrentPrice", changePrice.GetChangePrice());
                 }
                 string idArray = ids.Substring(0, ids.Length - 1);
