@@ -83,8 +83,8 @@ namespace Telsavia.MenuAndToolBarManage
         private void MoveWordsToOtherTask(object sender, ItemClickEventArgs e)
         {
             // Any exception in this method is only written to the console; the user sees no
-            // message, and if it is thrown after the wait form is shown, that form is not closed
-            // here.
+            // message, and if it is thrown after the wait form is shown, that form is closed in
+            // the catch block.
             try
             {
                 GridView gridView = UIManager.Manager.GetTaskInfoGridView();
@@ -195,7 +195,7 @@ namespace Telsavia.MenuAndToolBarManage
                         // edited.
                         gridView.RefreshData();
 
-                        // The wait form is closed only on the success path, after the refresh.
+                        // On the success path the wait form is closed after the refresh.
                         if (SplashScreenManager.Default.IsSplashFormVisible)
                         {
                             SplashScreenManager.CloseForm();
@@ -206,6 +206,10 @@ namespace Telsavia.MenuAndToolBarManage
             }
             catch (Exception ex)
             {
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                {
+                    SplashScreenManager.CloseForm();
+                }
                 Console.WriteLine(ex);
             }
         }
