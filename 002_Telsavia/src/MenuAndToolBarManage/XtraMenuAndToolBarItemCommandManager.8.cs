@@ -275,15 +275,19 @@ namespace Telsavia.MenuAndToolBarManage
             GridView currentGrid = UIManager.Manager.GetTaskInfoGridView();
             if (currentGrid != null)
             {
-                if (currentGrid.DataSource is BindingList<REPORT_ENTITY_T>)
+                if (currentGrid.DataSource == null || currentGrid.DataSource is BindingList<REPORT_ENTITY_T>)
                 {
                     if (bAppendFlag == true)
                     {
-                        // This branch cannot be reached, because the enclosing type check already
-                        // fails when DataSource is null.
+                        // Nothing is bound yet, so the new words become the whole list.
                         if (currentGrid.DataSource == null)
                         {
                             currentGrid.GridControl.DataSource = new BindingList<REPORT_ENTITY_T>(newList);
+                            WordsEntrySouce wsNew = WordsEntryMgr.GetInstance().GetWordsEntrySouce(strAccountName, strTaskName);
+                            if (wsNew != null)
+                            {
+                                wsNew.mList = newList;
+                            }
                             return;
                         }
                         else if (currentGrid.DataSource is BindingList<REPORT_ENTITY_T>)
