@@ -34,6 +34,7 @@ namespace Telsavia.Synmanager
         /// </summary>
         private Dictionary<string, AccSynInfo> _synInfoManager = new Dictionary<string, AccSynInfo>();
         private Synchronous.CSynchronous synchronous;
+        private List<Synchronous.CSynchronous> _synchronousList = new List<Synchronous.CSynchronous>();
 
         public static SynManager GetInstance()
         {
@@ -449,12 +450,12 @@ namespace Telsavia.Synmanager
 
                         if (strFail == "")
                         {
-                            strFail = "全部数据下载成功！";
+                            strFail = bIsSucc ? "全部数据下载成功！" : "数据下载失败！";
                         }
                         //
                         // 更新显示列表
                         //
-                        dataGridView1.Rows[i].Cells[7].Value = "同步完成！";
+                        dataGridView1.Rows[i].Cells[7].Value = bIsSucc ? "同步完成！" : "同步失败！";
                         dataGridView1.Rows[i].Cells[8].Value = strFail;
                     }
                 }
@@ -503,8 +504,9 @@ namespace Telsavia.Synmanager
                 dataGridView1.Rows[i].Cells[8].Value = "";
 
                 // A new CSynchronous is made for each account, and the field keeps the last one.
-                // StopSynchronous acts on that one and needs StartSynchronous to have run first.
+                // Each one is also kept in _synchronousList, and StopSynchronous stops all of them.
                 synchronous = new Synchronous.CSynchronous();
+                _synchronousList.Add(synchronous);
                 int num = _TaskInfo.ids.Count;
                 synchronous.StartSyn();
             }
@@ -512,7 +514,11 @@ namespace Telsavia.Synmanager
 
         public void StopSynchronous()
         {
-            synchronous.StopSyn();
+            foreach (Synchronous.CSynchronous syn in _synchronousList)
+            {
+                syn.StopSyn();
+            }
+            _synchronousList.Clear();
         }
 
         public void SetShowDlgType(Boolean bShowOnly)
