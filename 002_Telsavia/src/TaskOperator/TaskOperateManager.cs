@@ -300,7 +300,8 @@ namespace Telsavia.TaskOperator
                 //更新关键词的信息集合
                 WordsEntrySouce wordsSource = WordsEntryMgr.GetInstance().GetWordsEntrySouce(userName, taskName);
                 // Replaces the in-memory list wholesale with the stored words.
-                wordsSource.mList = wordsInfo;
+                if (wordsSource != null)
+                    wordsSource.mList = wordsInfo;
 
                 //刷新界面
                 UIManager.Manager.RefreshTaskInfoForm(userName, wordsInfo, true);
