@@ -305,9 +305,13 @@ namespace Telsavia.TimeChagePrice
                 }
             }
             // Both fields are parsed in either mode. Text that is not a whole number, or that
-            // exceeds Int32, makes Convert.ToInt32 throw instead of returning true.
-            int times = Convert.ToInt32(textTimes.Text.ToString());
-            int spaceTimes = Convert.ToInt32(textMinute.Text.ToString());
+            // exceeds Int32, returns true.
+            int times;
+            int spaceTimes;
+            if (!int.TryParse(textTimes.Text.ToString(), out times) || !int.TryParse(textMinute.Text.ToString(), out spaceTimes))
+            {
+                return true;
+            }
             // Zero passes. Per the label, a count of 0 means unlimited.
             if (times < 0 || spaceTimes < 0)
             {
@@ -324,6 +328,10 @@ namespace Telsavia.TimeChagePrice
             if (HaveWrongPar())
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show("参数填写错误！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+                return;
+            }
+            if (m_currOpt == null)
+            {
                 return;
             }
             if (chkStatr.CheckState == CheckState.Checked)
