@@ -200,7 +200,7 @@ namespace ModuleModifyData
     /// </summary>
     public class ModifyDataMgr
     {
-        private static ModifyDataMgr instance = null;
+        private static volatile ModifyDataMgr instance = null;
         private static object _lock = new Object();          //同步锁
 
         private List<ModifyDataTask> mTasks;                //修改任务队列
@@ -218,8 +218,9 @@ namespace ModuleModifyData
                 {
                     if (instance == null)
                     {
-                        instance = new ModifyDataMgr();
-                        instance.Init();
+                        ModifyDataMgr mgr = new ModifyDataMgr();
+                        mgr.Init();
+                        instance = mgr;
                     }
                 }
             }
