@@ -471,9 +471,17 @@ namespace ModuleModifyData
                     retMsg.Clear();
                 int ret = -1;
 
-                // No try block here, so an exception leaves ThreadPoolCallback and ends this
-                // worker's loop.
-                ret = BaiduInterface.fetchModeWord(mAccount, _TimeLimit, sPostKeySet, ref sRetKeySet);
+                // A request exception is logged and the request retried after 200 ms.
+                try
+                {
+                    ret = BaiduInterface.fetchModeWord(mAccount, _TimeLimit, sPostKeySet, ref sRetKeySet);
+                }
+                catch (System.Exception e)
+                {
+                    System.Console.WriteLine(e.ToString());
+                    Thread.Sleep(200);
+                    continue;
+                }
 
                 if (sRetKeySet == null)
                 {
@@ -585,8 +593,17 @@ namespace ModuleModifyData
 
                 int ret = -1;
 
-                // Same retry rules as HttpSameBid, but with no exception handling.
-                ret = BaiduInterface.fetchModeWord(mAccount, _TimeLimit, sPostKeySet, ref sRetKeySet);
+                // Same retry rules as HttpSameBid; a request exception is logged and retried after 200 ms.
+                try
+                {
+                    ret = BaiduInterface.fetchModeWord(mAccount, _TimeLimit, sPostKeySet, ref sRetKeySet);
+                }
+                catch (System.Exception e)
+                {
+                    System.Console.WriteLine(e.ToString());
+                    Thread.Sleep(200);
+                    continue;
+                }
 
                 if (sRetKeySet == null)
                 {
