@@ -454,7 +454,7 @@ namespace Synchronous
         }
 
         /// <summary>
-        /// Retries until the state loader returns 1. On 0 the session is treated as expired, a
+        /// Retries until the state loader returns 1 or a code other than 0. On 0 the session is treated as expired, a
         /// re-login is forced and the call is retried after 200 ms.
         /// </summary>
         private bool SynAccInfo()
@@ -468,8 +468,8 @@ namespace Synchronous
             int num = -1;
             try
             {
-                // Any other non-1 result also loops with no delay. Only Stop or an exception ends
-                // it, and "状态加载失败" is then overwritten on success.
+                // Any other non-1 result ends the loop, and "状态加载失败" is kept as the state
+                // text.
                 while (1 != (num = LoadAccountInfo.HttpLoadAccountStateInfo(this._Acc, this._TimeLimit, ref strAccState)))
                 {
                     if (this._CtrlFactor.IsStop())
@@ -484,10 +484,11 @@ namespace Synchronous
                     else
                     {
                         str2 = "状态加载失败";
+                        break;
                     }
                 }
-                // Reached only when num is 1. The loop exits on success or by return, so the raw
-                // state is always translated here.
+                // The raw state is translated only when num is 1. Otherwise the failure text
+                // set in the loop is kept.
                 if (1 == num)
                 {
                     str2 = CommonUtility.CommMethod.getAccStateInfo(strAccState);
