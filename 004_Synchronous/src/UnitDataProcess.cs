@@ -182,6 +182,13 @@ namespace Synchronous
                         // second gives 6000, so the first id is flushed alone and the second is
                         // reprocessed.
                         nUnit = 0;
+                        if (vID.Count == 0)
+                        {
+                            vID.Add(SingleInfo.id);
+                            AddTask(nType, vID.ToArray());
+                            vID.Clear();
+                            continue;
+                        }
                         AddTask(nType, vID.ToArray());
                         vID.Clear();
                         j--;
