@@ -432,10 +432,12 @@ namespace Synchronous
                             List<UNIT_INFO_T> vUnitList = new List<UNIT_INFO_T>();
                             int nRet = -1;
                             List<SingleTaskInfo> vInfo = new List<SingleTaskInfo>();
+                            bool bRelogined = false;
                             while ((int)ObroTra.DealLogicError.SUCCESS != (nRet = CLoadUnit.LoadUnitList(_Acc, _TimeLimit,_iType, (int)DataType.CommConstant.UNIT_TYPE.BYPLANID, cProc.ID, ref vUnitList, ref  vInfo, _startTime, _endTime)))
                             {
-                                if ((int)DLErrCode.DEAL_FAIL_CODE.FAIL_AUTHORITY == nRet)
+                                if ((int)DLErrCode.DEAL_FAIL_CODE.FAIL_AUTHORITY == nRet && !bRelogined && !_CtrlFactor.IsStop())
                                 {
+                                    bRelogined = true;
                                     LoginDeal.DealLogin.GetInstance().MustOnlineMainAcc(_Acc, 1);
                                     continue;
                                 }
