@@ -27,7 +27,7 @@ using Xunit;
 namespace Telsavia.Tests
 {
     /// <summary>
-    /// Issue 14, J33–J40: the keyword list of a task in the task grid (XtraFormTaskWordsInfo), driven
+    /// J33–J40: the keyword list of a task in the task grid (XtraFormTaskWordsInfo), driven
     /// through its toolbar and popup items, its dialogs and the plan trees, on tasks of this class
     /// made through 新建任务 (the other classes use 默认任务).
     /// </summary>
