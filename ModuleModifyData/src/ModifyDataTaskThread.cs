@@ -593,7 +593,8 @@ namespace ModuleModifyData
 
                 int ret = -1;
 
-                // Same retry rules as HttpSameBid; a request exception is logged and retried after 200 ms.
+                // Same retry rules as HttpSameBid; a request exception is logged and retried after
+                // 200 ms.
                 try
                 {
                     ret = BaiduInterface.fetchModeWord(mAccount, _TimeLimit, sPostKeySet, ref sRetKeySet);

@@ -454,8 +454,8 @@ namespace Synchronous
         }
 
         /// <summary>
-        /// Retries until the state loader returns 1 or a code other than 0. On 0 the session is treated as expired, a
-        /// re-login is forced and the call is retried after 200 ms.
+        /// Retries until the state loader returns 1 or a code other than 0. On 0 the session is
+        /// treated as expired, a re-login is forced and the call is retried after 200 ms.
         /// </summary>
         private bool SynAccInfo()
         {

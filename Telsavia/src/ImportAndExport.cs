@@ -423,8 +423,8 @@ namespace Telsavia
                 string readContent = string.Empty;
 
                 // ReadLine returns null for an empty file, and the file is then rejected like any
-                // other wrong header. Only the header line is not trimmed, so trailing spaces or a BOM
-                // after the header cause it to be rejected.
+                // other wrong header. Only the header line is not trimmed, so trailing spaces or a
+                // BOM after the header cause it to be rejected.
                 readContent = reader.ReadLine();
                 if ("关键词名称".Equals(readContent))
                 {

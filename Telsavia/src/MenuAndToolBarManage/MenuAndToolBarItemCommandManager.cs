@@ -974,7 +974,6 @@ namespace Telsavia.MenuAndToolBarManage
                             newBid = Convert.ToDouble(bindingSource[listIndex[i]].FormalPrice) + Convert.ToDouble(difBid);
                         }
                         DbMgr.DBManager.GetInstance().UpdateBidByWordId(TaskAllocator.GetInstance().GetCurrentTask().AccountName, newBid.ToString(), "'" + bindingSource[listIndex[i]].WordID + "'");
-
                     }
                 }
             }
