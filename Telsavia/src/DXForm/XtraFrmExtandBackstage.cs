@@ -215,8 +215,8 @@ namespace Telsavia.DXForm
                 _bFlagAppendUrl = false;
                 string strNavigateUrl = url.HistoryUrls[url.CurrentUrlIndex - 1];
                 AccExtandBackstageUrlMgr.GetInstance().UpdateCurrentUrlIndex(account.mInfo.strAccName, url.CurrentUrlIndex - 1);
-                // A history entry may be on another host, so the cookies are written for that
-                // exact URL.
+                // A history entry may be on another host. SetCookie writes the cookies only where
+                // that host is the platform's own.
                 SetCookie(strNavigateUrl, account);
                 webBrowser1.Navigate(strNavigateUrl);
             }
@@ -254,10 +254,14 @@ namespace Telsavia.DXForm
 
         /// <summary>
         /// CopyCookie fills a fresh collection, and each cookie is then written by name and value
-        /// for this URL only.
+        /// for this URL only. A URL on any host outside baidu.com gets none.
         /// </summary>
         private void SetCookie(string url, SingleAccount account)
         {
+            if (!new Uri(url).Host.EndsWith(".baidu.com"))
+            {
+                return;
+            }
             CookieCollection collection = new CookieCollection();
             account.CopyCookie(collection);
             foreach (Cookie cookie in collection)
