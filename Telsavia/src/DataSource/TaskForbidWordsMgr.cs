@@ -159,14 +159,13 @@ namespace Telsavia.DataSource
                 if (mConfigs.ContainsKey(strOldTaskName))
                 {
                     KES_TASK_FORBIDWORDS_INFO sTask = mConfigs[strOldTaskName];
-                    // If the new name is already in use, its existing entry is kept and the old
-                    // entry is still removed below, so the settings under the old name are lost.
+                    // If the new name is already in use, both entries stay as they are.
                     if (!mConfigs.ContainsKey(strNewTaskName))
                     {
                         sTask.TaskName = strNewTaskName;
                         mConfigs.Add(strNewTaskName, sTask);
+                        mConfigs.Remove(strOldTaskName);
                     }
-                    mConfigs.Remove(strOldTaskName);
                 }
             }
             catch (Exception e)

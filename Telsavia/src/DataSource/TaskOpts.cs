@@ -47,14 +47,13 @@ namespace Telsavia.DataSource
                 if (mConfigs.ContainsKey(strOldTaskName))
                 {
                     KES_TSKCONFIG_OPT opt = mConfigs[strOldTaskName];
-                    // If the new name is already taken, the old entry is still removed below, so
-                    // its options are dropped. The existing entry under the new name is kept.
+                    // If the new name is already taken, both entries stay as they are.
                     if (!mConfigs.ContainsKey(strNewTaskName))
                     {
                         opt.TaskName = strNewTaskName;
                         mConfigs.Add(strNewTaskName, opt);
+                        mConfigs.Remove(strOldTaskName);
                     }
-                    mConfigs.Remove(strOldTaskName);
                 }
             }
             catch (Exception ex)

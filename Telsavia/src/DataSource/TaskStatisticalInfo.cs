@@ -217,16 +217,14 @@ namespace Telsavia.DataSource
                 if (mConfigs.ContainsKey(strOldTaskName))
                 {
                     DataType.TELSAVIA_TASK_STATISTICAL_INFO pTask = (DataType.TELSAVIA_TASK_STATISTICAL_INFO)mConfigs[strOldTaskName];
-                    // If the new name is taken, the existing entry is kept and the old one is just
-                    // dropped, so its statistics are lost.
+                    // If the new name is taken, both entries stay as they are.
                     if (!mConfigs.ContainsKey(strNewTaskName))
                     {
                         pTask.TaskName = strNewTaskName;
                         mConfigs.Add(strNewTaskName, pTask);
+                        // Removed after the add so the entry is never absent from both names.
+                        mConfigs.Remove(strOldTaskName);
                     }
-                    // Removed after the add so the entry is never absent from both names; renaming
-                    // to the same name removes it.
-                    mConfigs.Remove(strOldTaskName);
                 }
             }
             catch (Exception ex)

@@ -58,8 +58,8 @@ namespace Telsavia.DataSource
                     {
                         taskStatuses.TaskName = strNewTaskName;
                         mConfigs.Add(strNewTaskName, taskStatuses);
+                        mConfigs.Remove(strOldTaskName);
                     }
-                    mConfigs.Remove(strOldTaskName);
                 }
             }
             catch (Exception e)

@@ -93,8 +93,8 @@ namespace Telsavia.DataSource
         }
 
         /// <summary>
-        /// Same rule as TaskOpts.UpdateTaskName: the old entry is removed, and an entry already
-        /// under the new name is kept.
+        /// Same rule as TaskOpts.UpdateTaskName: the entry moves only when the new name is free,
+        /// and otherwise both entries are kept.
         /// </summary>
         public void EditTaskNameOpt(string strAccount, string strOldTaskName, string strNewTaskName)
         {
@@ -104,9 +104,9 @@ namespace Telsavia.DataSource
                 if (!opts.ContainsKey(strNewTaskName))
                 {
                     UpdateTimeOptByAddTask(strAccount, strNewTaskName, opts[strOldTaskName]);
+                    opts.Remove(strOldTaskName);
+                    DBManager.GetInstance().DeleteTaskTimer(strAccount, strOldTaskName);
                 }
-                opts.Remove(strOldTaskName);
-                DBManager.GetInstance().DeleteTaskTimer(strAccount, strOldTaskName);
             }
         }
         #endregion
