@@ -169,12 +169,11 @@ namespace Telsavia.MenuAndToolBarManage
 
                         string targetTaskName = taskDlg.GetSelectedTaskName();
                         WordsEntrySouce targetTaskWordsInfo = WordsEntryMgr.GetInstance().GetWordsEntrySouce(accountName, targetTaskName);
-                        // If the target task has no word list yet, a new WordsEntrySouce is made
-                        // and merged into. That object is not registered with WordsEntryMgr here,
-                        // so the merged words are held only by this local.
+                        // If the target task has no word list yet, one is registered with
+                        // WordsEntryMgr for it and merged into.
                         if (targetTaskWordsInfo == null)
                         {
-                              targetTaskWordsInfo = new WordsEntrySouce();
+                              targetTaskWordsInfo = WordsEntryMgr.GetInstance().AddNewWordsEntrySouce(accountName, targetTaskName);
                         }
                         // The merge runs before removal from the current task, so a word has been
                         // added to the target before it leaves the source. The list is passed by
