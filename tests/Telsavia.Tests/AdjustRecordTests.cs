@@ -85,5 +85,26 @@ namespace Telsavia.Tests
             Assert.Equal(4.5f, config.GetHighestPrice(P(Layout.TOP, 1)));
             Assert.False(config._RankConfigTop.IsLowestPrice());
         }
+
+        [Fact]
+        public void AboveATargetWithOneRecordedPriceAndNoUnderPriceTheBidIsMidwayFromTheHighestLimit()
+        {
+            AdjustConfig config = new AdjustConfig();
+            config._RankConfigLeft._Posi.v = 2;
+            config._RankConfigLeft._LowestPrice = 5.00f;
+            config._RankConfigLeft._HighestPrice = 1.20f;
+            config._RankConfigLeft._PricePrecision = 5.00f;
+            PCRecordPrice history = new PCRecordPrice { _LeftSecond = "2.00" };
+            history.InitRecordList("101");
+            AdjustByRecord adjust = new AdjustByRecord { _RecordPricePC = history };
+            adjust.SetConfig(config);
+            adjust.SetOriginalPrice(3.00f);
+
+            // 3.00 reaches left 1, above the target left 2, whose one recorded price is 2.00
+            adjust.CommitRankInfo(new RankInfo { _CurrPrice = 3.00f, _Posi = P(Layout.LEFT, 1) });
+            float fBid = 0;
+            Assert.Equal(1, adjust.GetRecordPrice(ref fBid));
+            Assert.Equal(2.10f, fBid, 2);
+        }
     }
 }

@@ -621,7 +621,7 @@ namespace CommonUtility
                             }
                             else
                             {
-                                fResult = (fMaxUnderPrice + fMinEQorOverPrice) / 2;
+                                fResult = (fHighestPrice + fMinEQorOverPrice) / 2;
                             }
                         }
                         else if (CommMethod.CompareValue(fMinEQorOverPrice, currExtent.Max) <= 0
