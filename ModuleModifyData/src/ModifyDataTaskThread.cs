@@ -185,14 +185,20 @@ namespace ModuleModifyData
         private void ApiDifBid(List<CJsonLibrary.POST_DIF_BID> t, ref BasicQueue SQue, ref BasicQueue FQue)
         {
             //API差异化关键词
-            BaiduAPI.v2.KeywordService.updateKeywordDif(this.mAccount, t);
+            var changed = BaiduAPI.v2.KeywordService.updateKeywordDif(this.mAccount, t);
 
-            // The API call's outcome is not inspected. Every keyword in the batch is reported as a
-            // success and FQue stays empty.
+            // A keyword is a success only when the answer holds it. A failed call (null) or a
+            // keyword the answer leaves out goes to FQue, as on the web interface.
             for (var i = 0; i < mTaskAllocator.mWordList.Count; i++)
             {
-                //修改成功
                 var item = mTaskAllocator.mWordList[i];
+                if (changed == null || !changed.Any(k => k.keywordId.ToString() == item.WordInfo.WordID))
+                {
+                    item.WordInfo.Status = "关键词修改失败";
+                    FQue.Enqueue(item);
+                    continue;
+                }
+                //修改成功
                 item.AliveTime = Environment.TickCount;
                 if (item.ElementType != DataType.TaskType.TASK_TYPE_GRUBBING)
                 {
@@ -303,13 +309,19 @@ namespace ModuleModifyData
         private void ApiSameBid(BATCH_MOD_T1 t, ref BasicQueue SQue, ref BasicQueue FQue)
         {
             //API批量修改关键词
-            BaiduAPI.v2.KeywordService.updateKeyword(this.mAccount, t);
+            var changed = BaiduAPI.v2.KeywordService.updateKeyword(this.mAccount, t);
 
             for (var i = 0; i < mTaskAllocator.mWordList.Count; i++)
             {
-                //修改成功
                 var item = mTaskAllocator.mWordList[i];
-                // As with the differential API path, success is assumed for the whole batch.
+                // As on the differential API path, only a keyword the answer holds is a success.
+                if (changed == null || !changed.Any(k => k.keywordId.ToString() == item.WordInfo.WordID))
+                {
+                    item.WordInfo.Status = "关键词修改失败";
+                    FQue.Enqueue(item);
+                    continue;
+                }
+                //修改成功
                 item.AliveTime = Environment.TickCount;
                 if (item.ElementType != DataType.TaskType.TASK_TYPE_GRUBBING)
                 {
